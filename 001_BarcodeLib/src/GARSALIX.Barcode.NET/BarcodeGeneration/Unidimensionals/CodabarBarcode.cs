@@ -1,0 +1,42 @@
+namespace GARSALIX.Barcode4NET
+{
+	///<summary>Encoding / decoding Codabar barcode</summary>
+	public class CodabarBarcode : UnidimensionalBarcode
+	{
+		///<summary>Constructor</summary>
+		public CodabarBarcode()
+		{
+		}
+		///<summary>Constructor</summary>
+		///<param name="data">Data to be encoded into barcode</param>
+		public CodabarBarcode(string data): base(data)
+		{
+		}
+		///<summary>Initialize the state of this object</summary>
+		protected override void Initialize()
+		{
+			startSymbol     = 'A';
+			stopSymbol      = 'B';
+			allowedSymbols  = "0123456789-$:/.+";
+
+            barcodeSymbols['0'] = new BarcodeSymbol('0',     0, new byte[] {1, 1, 1, 1, 1, 2, 2});
+            barcodeSymbols['1'] = new BarcodeSymbol('1',     0, new byte[] {1, 1, 1, 1, 2, 2, 1});
+            barcodeSymbols['2'] = new BarcodeSymbol('2',     0, new byte[] {1, 1, 1, 2, 1, 1, 2});
+            barcodeSymbols['3'] = new BarcodeSymbol('3',     0, new byte[] {2, 2, 1, 1, 1, 1, 1});
+            barcodeSymbols['4'] = new BarcodeSymbol('4',     0, new byte[] {1, 1, 2, 1, 1, 2, 1});
+            barcodeSymbols['5'] = new BarcodeSymbol('5',     0, new byte[] {2, 1, 1, 1, 1, 2, 1});
+            barcodeSymbols['6'] = new BarcodeSymbol('6',     0, new byte[] {1, 2, 1, 1, 1, 1, 2});
+            barcodeSymbols['7'] = new BarcodeSymbol('7',     0, new byte[] {1, 2, 1, 1, 2, 1, 1});
+            barcodeSymbols['8'] = new BarcodeSymbol('8',     0, new byte[] {1, 2, 2, 1, 1, 1, 1});
+            barcodeSymbols['9'] = new BarcodeSymbol('9',     0, new byte[] {2, 1, 1, 2, 1, 1, 1});
+            barcodeSymbols['-'] = new BarcodeSymbol('-',     0, new byte[] {1, 1, 1, 2, 2, 1, 1});
+            barcodeSymbols['$'] = new BarcodeSymbol('$',     0, new byte[] {1, 1, 2, 2, 1, 1, 1});
+            barcodeSymbols[':'] = new BarcodeSymbol(':',     0, new byte[] {2, 1, 1, 1, 2, 1, 2});
+            barcodeSymbols['/'] = new BarcodeSymbol('/',     0, new byte[] {2, 1, 2, 1, 1, 1, 2});
+            barcodeSymbols['.'] = new BarcodeSymbol('.',     0, new byte[] {2, 1, 2, 1, 2, 1, 1});
+            barcodeSymbols['+'] = new BarcodeSymbol('+',     0, new byte[] {1, 1, 2, 1, 2, 1, 2});
+            barcodeSymbols['A'] = new BarcodeSymbol('A',     0, new byte[] {1, 1, 2, 2, 1, 2, 1});
+            barcodeSymbols['B'] = new BarcodeSymbol('B',     0, new byte[] {1, 1, 1, 2, 1, 2, 2});
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using GARSALIX.Barcode4NET;
+namespace barcode4net_symbol00
+{
+	internal class SymbologySummary
+	{
+		public int ImageIndex;
+		public string Name;
+		public string Description;
+		public BarcodeSymbology Value;
+		public SymbologySummary(
+			int imageIndex,
+			string name,
+			string description,
+			BarcodeSymbology symbology
+			)
+		{
+			ImageIndex = imageIndex;
+			Name = name;
+			Description = description;
+			Value = symbology;
+		}
+	}
+}

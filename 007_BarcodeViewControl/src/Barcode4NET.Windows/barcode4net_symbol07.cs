@@ -1,0 +1,35 @@
+namespace barcode4net_symbol00
+{
+    using GARSALIX.Barcode4NET.WinControls.Design;
+    using System;
+    using System.ComponentModel.Design;
+    using System.Windows.Forms;
+    using System.Windows.Forms.Design;
+
+    internal class barcode4net_symbol07 : ControlDesigner
+    {
+        public override DesignerActionListCollection ActionLists
+        {
+            get
+            {
+                return new DesignerActionListCollection { new BarcodeTextBoxDesignerActionList(this.Component) };
+            }
+        }
+
+        public override DesignerVerbCollection Verbs
+        {
+            get
+            {
+                DesignerVerb[] value = new DesignerVerb[1];
+                value[0] = new DesignerVerb("About Barcode4NET ...", new EventHandler(this.ShowAboutDialog));
+                return new DesignerVerbCollection(value);
+            }
+        }
+
+        protected void ShowAboutDialog(object sender, EventArgs e)
+        {
+            barcode4net_symbol00 aboutForm = new barcode4net_symbol00();
+            aboutForm.ShowDialog();
+        }
+    }
+}

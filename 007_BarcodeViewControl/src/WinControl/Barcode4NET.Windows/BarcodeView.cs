@@ -1,0 +1,1364 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using barcode4net_symbol00;
+
+namespace GARSALIX.Barcode4NET.WinControls
+{
+	[Designer(typeof(DesignerCtrl_wrapper))]
+	[DefaultBindingProperty("Data")]
+	[ToolboxBitmap(typeof(BarcodeView), "WinControl.Images.BarcodeView.ico")]
+	public class BarcodeView : Control
+	{
+		#region Private Fields
+
+		private Container components;
+		private Barcode barcode;
+
+		private Border3DStyle borderStyle;
+		private Color borderColor;
+		private int borderWidth;
+
+		// properties memoreis for each barcode symmbology type
+		private BarcodeTextLocation memo_DataDisplayLocation;
+		private bool memo_EnableCheckSum;
+		private bool memo_DisplayCheckSum;
+
+		private int memo_CodablockFRows;
+		private int memo_CodablockFColumns;
+
+		private int memo_Code16KRows;
+
+		private float memo_Code39WideToNarrowRatio;
+
+		private DataMatrixSymbolSize memo_DataMatrixSymbolSize;
+		private DataMatrixEncoding memo_DataMatrixEncoding;
+
+		private string memo_EAN128ApplicationIdentifier;
+
+		private string memo_EANSupplement;
+		private BarcodeTextLocation memo_EANSupplementDisplayLocation;
+		private float memo_EANSupplementYDimension;
+
+		private MicroPDF417SymbolSize memo_MicroPDF417SymbolSize;
+
+		private int memo_Pdf417Rows;
+		private int memo_Pdf417Columns;
+		private PDF417ErrorCorrectionLevel memo_Pdf417ErrorCorrectionLevel;
+		private PDF417DataCompactionMode memo_Pdf417DataCompactionMode;
+
+		private float memo_PharmacodeWideToNarrowRatio;
+		private float memo_PharmacodeBarSpacing;
+
+		private BarcodeSymbology symbology;
+
+		private string unsuppotedData;
+
+		#endregion
+
+		public BarcodeView() : base()
+		{
+			#region Control Constructor Code
+
+			// This call is required by the Windows.Forms Designer.
+			InitializeComponent();
+
+			#region New barcode library Code
+
+			this.unsuppotedData = null;
+
+			this.borderStyle = System.Windows.Forms.Border3DStyle.Sunken;
+			this.borderWidth = 0;
+			this.borderColor = Color.Black;
+			this.symbology	 = BarcodeSymbology.Code39;
+
+			this.barcode = new Code39Barcode();
+			barcode.Data = "0123456789";
+			((Code39Barcode)barcode).WideToNarrowRatio = 3;
+			barcode.DimensionUnit = XYDimensionUnit.Mil;
+			barcode.XDimension		= 12;
+			barcode.YDimension		= 500;
+			((UnidimensionalBarcode)(barcode as Code39Barcode)).DataDisplayLocation = BarcodeTextLocation.BelowBarcodeOutside;
+			((UnidimensionalBarcode)(barcode as Code39Barcode)).EnableCheckSum		= true;
+			((Barcode)(barcode as Code39Barcode)).Font = this.Font;
+
+			memo_DataDisplayLocation	  = BarcodeTextLocation.BelowBarcodeOutside;
+			memo_EnableCheckSum			  = true;
+			memo_DisplayCheckSum = false;
+
+			memo_Code39WideToNarrowRatio  = 3;
+
+			memo_EAN128ApplicationIdentifier = "";
+			memo_EANSupplement				 = "";
+			memo_EANSupplementDisplayLocation = BarcodeTextLocation.AboveBarcodeInside;
+			memo_EANSupplementYDimension      = 200;
+
+			memo_PharmacodeWideToNarrowRatio = 3;
+			memo_PharmacodeBarSpacing = 40;
+
+			memo_CodablockFRows = 2;
+			memo_CodablockFColumns = 7;
+
+			memo_Code16KRows = 2;
+
+			memo_DataMatrixSymbolSize = (DataMatrixSymbolSize)(-1);
+			memo_DataMatrixEncoding = DataMatrixEncoding.ANSI;
+
+			memo_MicroPDF417SymbolSize = (MicroPDF417SymbolSize)(-1);
+
+			memo_Pdf417Rows = 3;
+			memo_Pdf417Columns = 3;
+			memo_Pdf417ErrorCorrectionLevel = PDF417ErrorCorrectionLevel.Level0;
+			memo_Pdf417DataCompactionMode	= PDF417DataCompactionMode.Text;
+
+			#endregion
+
+			#endregion Control Constructor Code
+
+			#region Design Time Only Code
+			if (this.DesignMode == true)
+			{
+				// Set the Barcode license for Design Time.
+				System.Version version = Assembly.GetExecutingAssembly().GetName().Version;
+				barcode.SerialNumber = global::barcode4net_symbol01.barcode4net_symbol01.barcode4net_symbol00("Windows", version.Major + "." + version.Minor);
+			}
+			#endregion
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+				components.Dispose();
+			base.Dispose(disposing);
+		}
+
+		#region Component Designer generated code
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+		}
+		#endregion
+
+		#region New Barcode library code
+
+		/// <summary>
+		/// The toolbox do not display this property.
+		/// No one can change the background image.
+		/// </summary>
+		[Browsable(false)]
+		public override System.Drawing.Image BackgroundImage
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+
+		[Browsable(false)]
+		public override Color ForeColor
+		{
+			get
+			{
+				return base.ForeColor;
+			}
+			set
+			{
+			}
+		}
+
+		protected override System.Drawing.Size DefaultSize
+		{
+			get
+			{
+				return new System.Drawing.Size(250, 80);
+			}
+		}
+
+		[Browsable(false)]
+		public Barcode Barcode
+		{
+			get { return barcode; }
+		}
+		#endregion New Barcode library code
+
+		#region Border Styles
+
+		/// <summary>
+		/// The border style
+		/// </summary>
+		[Description("The border style for the barcode.")]
+		[DefaultValue(Border3DStyle.Sunken)]
+		[Category("Appearance")]
+		public Border3DStyle BorderStyle
+		{
+			get { return borderStyle; }
+			set
+			{
+				borderStyle = value;
+				Redraw();
+			}
+		}
+
+		[Description("The border color for the barcode.")]
+		[DefaultValue(typeof(Color), "Black")]
+		[Category("Appearance")]
+		public Color BorderColor
+		{
+			get { return borderColor; }
+			set
+			{
+				borderColor = value;
+				Redraw();
+			}
+		}
+
+		[Description("The border width for the barcode.")]
+		[DefaultValue(0)]
+		[Category("Appearance")]
+		public int BorderWidth
+		{
+			get { return borderWidth; }
+			set
+			{
+				borderWidth = value;
+				Redraw();
+			}
+		}
+		#endregion Border Styles
+
+		#region Appearance
+
+		[Description("The background color for the barcode.")]
+		[DefaultValue(typeof(Color), "White")]
+		[Category("Appearance")]
+		public override Color BackColor
+		{
+			get { return barcode.BackColor; }
+			set 
+			{ 
+				barcode.BackColor = value; 
+				base.BackColor = value;
+				Redraw();
+			}
+		}
+
+		[Description("The color used to draw the bars.")]
+		[DefaultValue(typeof(Color), "Black")]
+		[Category("Appearance")]
+		public Color BarColor
+		{
+			get { return barcode.BarColor; }
+			set 
+			{ 
+				barcode.BarColor = value; 
+				Redraw();
+			}
+		}
+
+		[Description("The color used to draw the barcode text.")]
+		[DefaultValue(typeof(Color), "Black")]
+		[Category("Appearance")]
+		public Color TextColor
+		{
+			get { return barcode.TextColor; }
+			set 
+			{ 
+				barcode.TextColor = value; 
+				Redraw();
+			}
+		}
+
+		[Description("The font used to display the barcode data.")]
+		[Category("Appearance")]
+		public override Font Font
+		{
+			get { return barcode.Font; }
+			set
+			{
+				barcode.Font = value;
+				base.Font = value;
+				Redraw();
+			}
+		}
+
+		[Description("The rotation angle of the barcode.")]
+		[DefaultValue(BarcodeRotation.Rotate0)]
+		[Editor(typeof(BarcodeRotationHelper_wrapper), typeof(System.Drawing.Design.UITypeEditor))]
+		[Category("Appearance")]
+		public BarcodeRotation Rotation
+		{
+			get { return barcode.Rotation; }
+			set 
+			{ 
+				barcode.Rotation = value; 
+				Redraw();
+			}
+		}
+
+		#endregion Appearance
+
+		#region Dimension
+
+		[Description("The width of the left quiet zone.")]
+		[Category("Dimension")]
+		public float LeftQuietZone
+		{
+			get { return barcode.LeftQuietZone; }
+			set 
+			{ 
+				barcode.LeftQuietZone = value; 
+				Redraw();
+			}
+		}
+
+		[Description("The width of the right quiet zone.")]
+		[Category("Dimension")]
+		public float RightQuietZone
+		{
+			get { return barcode.RightQuietZone; }
+			set 
+			{ 
+				barcode.RightQuietZone = value; 
+				Redraw();
+			}
+		}
+
+		[Description("The width of the top quiet zone.")]
+		[Category("Dimension")]
+		public float TopQuietZone
+		{
+			get { return barcode.TopQuietZone; }
+			set 
+			{ 
+				barcode.TopQuietZone = value; 
+				Redraw();
+			}
+		}
+
+		[Description("The width of the bottom quiet zone.")]
+		[Category("Dimension")]
+		public float BottomQuietZone
+		{
+			get { return barcode.BottomQuietZone; }
+			set 
+			{ 
+				barcode.BottomQuietZone = value; 
+				Redraw();
+			}
+		}
+
+		[Description("The width of a narrow bar.")]
+		[DefaultValue(12)]
+		[Category("Dimension")]
+		public float XDimension
+		{
+			get { return barcode.XDimension; }
+			set 
+			{ 
+				barcode.XDimension = value; 
+				Redraw();
+			}
+		}
+
+		[Description("The height of a bar.")]
+		[DefaultValue(500)]
+		[Category("Dimension")]
+		public float YDimension
+		{
+			get { return barcode.YDimension; }
+			set 
+			{ 
+				barcode.YDimension = value; 
+				Redraw();
+			}
+		}
+
+		[Description("The measure unit for XDimension and YDimension properties.")]
+		[DefaultValue(XYDimensionUnit.Mil)]
+		[Category("Dimension")]
+		public XYDimensionUnit DimensionUnit
+		{
+			get { return barcode.DimensionUnit; }
+			set 
+			{ 
+				barcode.DimensionUnit = value; 
+				Redraw();
+			}
+		}
+
+		#endregion Dimension
+
+		#region Symbology - 1D
+
+		[Description("The location of the barcode data for 1D barcodes.")]
+		[DefaultValue(BarcodeTextLocation.BelowBarcodeOutside)]
+		[Editor(typeof(UnidimensionalTextDataDisplayLocation_wrapper), typeof(System.Drawing.Design.UITypeEditor))]
+		[Category("Symbology - 1D")]
+		public BarcodeTextLocation DataDisplayLocation
+		{
+			get 
+			{
+				UnidimensionalBarcode unibarcode = barcode as UnidimensionalBarcode;
+				if (unibarcode != null)
+					return unibarcode.DataDisplayLocation;
+				
+				return memo_DataDisplayLocation;
+			}
+			set 
+			{ 
+				UnidimensionalBarcode unibarcode = barcode as UnidimensionalBarcode;
+				if (unibarcode != null)
+				{
+					unibarcode.DataDisplayLocation = value;
+					Redraw();
+				}
+				memo_DataDisplayLocation = value;
+			}
+		}
+
+		[Description("Indicates whether the checksum is enabled.")]
+		[DefaultValue(true)]
+		[Category("Symbology - 1D")]
+		public bool EnableCheckSum
+		{
+			get 
+			{
+				UnidimensionalBarcode unibarcode = barcode as UnidimensionalBarcode;
+				if (unibarcode != null)
+					return unibarcode.EnableCheckSum;
+
+				return memo_EnableCheckSum;
+			}
+			set 
+			{ 
+				UnidimensionalBarcode unibarcode = barcode as UnidimensionalBarcode;
+				if (unibarcode != null)
+				{
+					unibarcode.EnableCheckSum = value;
+					Redraw();
+				}
+				memo_EnableCheckSum = value;
+			}
+		}
+
+		[Description("Indicates whether the checksum characters are displayed.")]
+		[DefaultValue(false)]
+		[Category("Symbology - 1D")]
+		public bool DisplayCheckSum
+		{
+			get 
+			{
+				UnidimensionalBarcode unibarcode = barcode as UnidimensionalBarcode;
+				if (unibarcode != null)
+					return unibarcode.DisplayCheckSum;
+
+				return memo_DisplayCheckSum;
+			}
+			set 
+			{ 
+				UnidimensionalBarcode unibarcode = barcode as UnidimensionalBarcode;
+				if (unibarcode != null)
+				{
+					unibarcode.DisplayCheckSum = value;
+					Redraw();
+				}
+				memo_DisplayCheckSum = value;
+			}
+		}
+
+		#endregion Symbology - 1D
+
+		#region Symbology - CodablockF
+
+		[Description("The number of rows in a CODABLOCK F barcode.")]
+		[DefaultValue(2)]
+		[Category("Symbology - CodablockF")]
+		public int CodablockFRows
+		{
+			get 
+			{
+				CodablockFBarcode cbfbarcode = barcode as CodablockFBarcode;
+				if (cbfbarcode != null)
+					return cbfbarcode.Rows;
+
+				return memo_CodablockFRows;
+			}
+			set 
+			{ 
+				if (value < 2 || value > 44)
+					throw new ArgumentOutOfRangeException("CodablockFRows", "CodablockFRows property can not be less than 2 or greater than 44.");
+
+				CodablockFBarcode cbfbarcode = barcode as CodablockFBarcode;
+				if (cbfbarcode != null)
+				{
+					cbfbarcode.Rows = value;
+					Redraw();
+				}
+				memo_CodablockFRows = value;
+			}
+		}
+
+		[Description("The number of columns in a CODABLOCK F barcode.")]
+		[DefaultValue(7)]
+		[Category("Symbology - CodablockF")]
+		public int CodablockFColumns
+		{
+			get 
+			{
+				CodablockFBarcode cbfbarcode = barcode as CodablockFBarcode;
+				if (cbfbarcode != null)
+					return cbfbarcode.Columns;
+
+				return memo_CodablockFColumns;
+			}
+			set 
+			{ 
+				if (value < 7 || value > 65)
+					throw new ArgumentOutOfRangeException("CodablockFColumns", "CodablockFColumns property can not be less than 7 or greater than 65.");
+
+				CodablockFBarcode cbfbarcode = barcode as CodablockFBarcode;
+				if (cbfbarcode != null)
+				{
+					cbfbarcode.Columns = value;
+					Redraw();
+				}
+				memo_CodablockFColumns = value;
+			}
+		}
+
+		#endregion Symbology - CODABLOCK F
+
+		#region Symbology - Code16K
+
+		[Description("The number of rows in a Code 16K barcode.")]
+		[DefaultValue(2)]
+		[Category("Symbology - Code16K")]
+		public int Code16KRows
+		{
+			get 
+			{
+				Code16KBarcode c16barcode = barcode as Code16KBarcode;
+				if (c16barcode != null)
+					return c16barcode.Rows;
+
+				return memo_Code16KRows;
+			}
+			set 
+			{ 
+				if ((value < 2 && value != 0) || value > 16)
+					throw new ArgumentOutOfRangeException("Code16KRows", "Code16KRows property can not be less than 2 or greater than 16.");
+
+				Code16KBarcode c16barcode = barcode as Code16KBarcode;
+				if (c16barcode != null)
+				{
+					c16barcode.Rows = value;
+					Redraw();
+				}
+				memo_Code16KRows = value;
+			}
+		}
+
+		#endregion Symbology - Code16K
+
+		#region Symbology - Code39
+
+		[Description("The ratio between wide and narrow bars.")]
+		[DefaultValue(3)]
+		[Category("Symbology - Code39")]
+		public float Code39WideToNarrowRatio
+		{
+			get 
+			{
+				Code39Barcode c39barcode = barcode as Code39Barcode;
+				if (c39barcode != null)
+					return c39barcode.WideToNarrowRatio;
+
+				return memo_Code39WideToNarrowRatio;
+			}
+			set 
+			{ 
+				if (value <= 0)
+					throw new ArgumentOutOfRangeException("Code39WideToNarrowRatio", "Code39WideToNarrowRatio property can not be less than or equal to 0.");
+
+				Code39Barcode c39barcode = barcode as Code39Barcode;
+				if (c39barcode != null)
+				{
+					c39barcode.WideToNarrowRatio = value;
+					Redraw();
+				}
+				memo_Code39WideToNarrowRatio = value;
+			}
+		}
+
+		#endregion Symbology - Code39
+
+		#region Symbology - DataMatrix
+
+		[Description("The size of the DataMatrix barcode.")]
+		[DefaultValue(DataMatrixSymbolSize.Auto)]
+		[Category("Symbology - DataMatrix")]
+		public DataMatrixSymbolSize DataMatrixSymbolSize
+		{
+			get 
+			{
+				DataMatrixBarcode dmbarcode = barcode as DataMatrixBarcode;
+				if (dmbarcode != null)
+					return dmbarcode.SymbolSize;
+
+				return memo_DataMatrixSymbolSize;
+			}
+			set 
+			{ 
+				DataMatrixBarcode dmbarcode = barcode as DataMatrixBarcode;
+				if (dmbarcode != null)
+				{
+					dmbarcode.SymbolSize = value;
+					Redraw();
+				}
+				memo_DataMatrixSymbolSize = value;
+			}
+		}
+
+		[Description("The encoding of the DataMatrix barcode.")]
+		[DefaultValue(DataMatrixEncoding.ANSI)]
+		[Category("Symbology - DataMatrix")]
+		public DataMatrixEncoding DataMatrixEncoding
+		{
+			get 
+			{
+				DataMatrixBarcode dmbarcode = barcode as DataMatrixBarcode;
+				if (dmbarcode != null)
+					return dmbarcode.Encoding;
+				
+				return memo_DataMatrixEncoding;
+			}
+			set 
+			{ 
+				DataMatrixBarcode dmbarcode = barcode as DataMatrixBarcode;
+				if (dmbarcode != null)
+				{
+					dmbarcode.Encoding = value;
+					Redraw();
+				}
+				memo_DataMatrixEncoding = value;
+			}
+		}
+
+		#endregion Symbology - DataMatrix
+
+		#region Symbology - EAN-128
+
+		[Description("The application identifier for the barcode.")]
+		[DefaultValue("")]
+		[Category("Symbology - EAN-128")]
+		public string EAN128ApplicationIdentifier
+		{
+			get 
+			{
+				EAN128Barcode ean128Barcode = barcode as EAN128Barcode;
+				if (ean128Barcode != null)
+					return ean128Barcode.ApplicationIdentifier;
+				
+				return memo_EAN128ApplicationIdentifier;
+			}
+			set 
+			{ 
+				EAN128Barcode ean128Barcode = barcode as EAN128Barcode;
+				if (ean128Barcode != null)
+				{
+					ean128Barcode.ApplicationIdentifier = value;
+					Redraw();
+				}
+				memo_EAN128ApplicationIdentifier = value;
+			}
+		}
+
+		#endregion Symbology - EAN-128
+
+		#region Symbology - EAN/UPC based barcodes
+
+		[Description("The data encoded as a supplement barcode.")]
+		[DefaultValue("")]
+		[Category("Symbology - EAN/UPC based barcodes")]
+		public string EANSupplement
+		{
+			get 
+			{
+				EANBarcode eanBarcode = barcode as EANBarcode;
+				if (eanBarcode != null)
+					return eanBarcode.Supplement;
+
+				return memo_EANSupplement;
+			}
+			set 
+			{
+				EAN13Barcode eanBarcode = new EAN13Barcode();
+				eanBarcode.Supplement = value;
+
+				EANBarcode eanBarcode1 = barcode as EANBarcode;
+				if (eanBarcode1 != null)
+				{
+					eanBarcode1.Supplement = value;
+					Redraw();
+				}
+				memo_EANSupplement = value;
+			}
+		}
+
+		[Description("The location of the supplement text for EAN based barcodes.")]
+		[DefaultValue(BarcodeTextLocation.AboveBarcodeInside)]
+		[Category("Symbology - EAN/UPC based barcodes")]
+		[Editor(typeof(EANSupplementDisplayLocation_wrapper), typeof(System.Drawing.Design.UITypeEditor))]
+		public BarcodeTextLocation EANSupplementDisplayLocation
+		{
+			get 
+			{
+				EANBarcode eanBarcode = barcode as EANBarcode;
+				if (eanBarcode != null)
+					return eanBarcode.SupplementDisplayLocation;
+
+				return memo_EANSupplementDisplayLocation;
+			}
+			set 
+			{ 
+				EANBarcode eanBarcode = barcode as EANBarcode;
+				if (eanBarcode != null)
+				{
+					eanBarcode.SupplementDisplayLocation = value;
+					Redraw();
+				}
+				memo_EANSupplementDisplayLocation = value;
+			}
+		}
+
+		[Description("The height of a bar in the supplement barcode.")]
+		[DefaultValue(200)]
+		[Category("Symbology - EAN/UPC based barcodes")]
+		public float EANSupplementYDimension
+		{
+			get 
+			{
+				EANBarcode eanBarcode = barcode as EANBarcode;
+				if (eanBarcode != null)
+					return eanBarcode.SupplementYDimension;
+
+				return memo_EANSupplementYDimension;
+			}
+			set 
+			{ 
+				if (value <= 0)
+					throw new ArgumentOutOfRangeException("EANSupplementYDimension", "EANSupplementYDimension property can not be less than or equal to 0.");
+
+				EANBarcode eanBarcode = barcode as EANBarcode;
+				if (eanBarcode != null)
+				{
+					eanBarcode.SupplementYDimension = value;
+					Redraw();
+				}
+				memo_EANSupplementYDimension = value;
+			}
+		}
+
+		#endregion Symbology - EAN/UPC based barcodes
+
+		#region Symbology - MicroPDF417
+
+		[Description("The size of the MicroPDF417 barcode.")]
+		[DefaultValue(MicroPDF417SymbolSize.Auto)]
+		[Category("Symbology - MicroPDF417")]
+		public MicroPDF417SymbolSize MicroPDF417SymbolSize
+		{
+			get 
+			{
+				MicroPDF417Barcode mpbarcode = barcode as MicroPDF417Barcode;
+				if (mpbarcode != null)
+					return mpbarcode.SymbolSize;
+				
+				return memo_MicroPDF417SymbolSize;
+			}
+			set 
+			{ 
+				MicroPDF417Barcode mpbarcode = barcode as MicroPDF417Barcode;
+				if (mpbarcode != null)
+				{
+					mpbarcode.SymbolSize = value;
+					Redraw();
+				}
+				memo_MicroPDF417SymbolSize = value;
+			}
+		}
+
+		#endregion Symbology - MicroPDF417
+
+		#region Symbology - PDF417
+
+		[Description("The number of rows in a PDF417 barcode.")]
+		[DefaultValue(3)]
+		[Category("Symbology - PDF417")]
+		public int Pdf417Rows
+		{
+			get 
+			{
+				PDF417Barcode p417barcode = barcode as PDF417Barcode;
+				if (p417barcode != null)
+					return p417barcode.Rows;
+
+				return memo_Pdf417Rows;
+			}
+			set 
+			{ 
+				if ((value < 3 && value != 0) || value > 90)
+					throw new ArgumentOutOfRangeException("Pdf417Rows", "Pdf417Rows property can not be less than 3 or greater than 90.");
+
+				PDF417Barcode p417barcode = barcode as PDF417Barcode;
+				if (p417barcode != null)
+				{
+					p417barcode.Rows = value;
+					Redraw();
+				}
+				memo_Pdf417Rows = value;
+			}
+		}
+
+		[Description("The number of columns in a PDF417 barcode.")]
+		[DefaultValue(3)]
+		[Category("Symbology - PDF417")]
+		public int Pdf417Columns
+		{
+			get 
+			{
+				PDF417Barcode p417barcode = barcode as PDF417Barcode;
+				if (p417barcode != null)
+					return p417barcode.Columns;
+
+				return memo_Pdf417Columns;
+			}
+			set 
+			{ 
+				if ((value < 1 && value != 0) || value > 30)
+					throw new ArgumentOutOfRangeException("Pdf417Columns", "Pdf417Columns property can not be less than 1 or greater than 30.");
+
+				PDF417Barcode p417barcode = barcode as PDF417Barcode;
+				if (p417barcode != null)
+				{
+					p417barcode.Columns = value;
+					Redraw();
+				}
+				memo_Pdf417Columns = value;
+			}
+		}
+
+		[Description("The level of error correction in a PDF417 barcode.")]
+		[DefaultValue(PDF417ErrorCorrectionLevel.Level0)]
+		[Category("Symbology - PDF417")]
+		public PDF417ErrorCorrectionLevel Pdf417ErrorCorrectionLevel
+		{
+			get 
+			{
+				PDF417Barcode p417barcode = barcode as PDF417Barcode;
+				if (p417barcode != null)
+					return p417barcode.ErrorCorrectionLevel;
+
+				return memo_Pdf417ErrorCorrectionLevel;
+			}
+			set 
+			{ 
+				PDF417Barcode p417barcode = barcode as PDF417Barcode;
+				if (p417barcode != null)
+				{
+					p417barcode.ErrorCorrectionLevel = value;
+					Redraw();
+				}
+				memo_Pdf417ErrorCorrectionLevel = value;
+			}
+		}
+
+		[Description("The data compaction mode in a PDF417 barcode.")]
+		[DefaultValue(PDF417DataCompactionMode.Text)]
+		[Category("Symbology - PDF417")]
+		public PDF417DataCompactionMode Pdf417DataCompactionMode
+		{
+			get 
+			{
+				PDF417Barcode p417barcode = barcode as PDF417Barcode;
+				if (p417barcode != null)
+					return ((BasePDF417Barcode)p417barcode).CompactionMode;
+
+				return memo_Pdf417DataCompactionMode;
+			}
+			set 
+			{ 
+				PDF417Barcode p417barcode = barcode as PDF417Barcode;
+				if (p417barcode != null)
+				{
+					((BasePDF417Barcode)p417barcode).CompactionMode = value;
+					Redraw();
+				}
+				memo_Pdf417DataCompactionMode = value;
+			}
+		}
+
+		#endregion Symbology - PDF417
+
+		#region Symbology - Pharmacode
+
+		[Description("The ratio between wide and narrow bars.")]
+		[DefaultValue(3)]
+		[Category("Symbology - Pharmacode")]
+		public float PharmacodeWideToNarrowRatio
+		{
+			get 
+			{
+				PharmacodeBarcode phbarcode = barcode as PharmacodeBarcode;
+				if (phbarcode != null)
+					return phbarcode.WideToNarrowRatio;
+
+				return memo_PharmacodeWideToNarrowRatio;
+			}
+			set 
+			{ 
+				if (value <= 0)
+					throw new ArgumentOutOfRangeException("PharmacodeWideToNarrowRatio", "PharmacodeWideToNarrowRatio property can not be less than or equal to 0.");
+
+				PharmacodeBarcode phbarcode = barcode as PharmacodeBarcode;
+				if (phbarcode != null)
+				{
+					phbarcode.WideToNarrowRatio = value;
+					Redraw();
+				}
+				memo_PharmacodeWideToNarrowRatio = value;
+			}
+		}
+
+		[Description("The spacing between bars.")]
+		[DefaultValue(40)]
+		[Category("Symbology - Pharmacode")]
+		public float PharmacodeBarSpacing
+		{
+			get 
+			{
+				PharmacodeBarcode phbarcode = barcode as PharmacodeBarcode;
+				if (phbarcode != null)
+					return phbarcode.BarSpacing;
+
+				return memo_PharmacodeBarSpacing;
+			}
+			set 
+			{ 
+				if (value <= 0)
+					throw new ArgumentOutOfRangeException("PharmacodeBarSpacing", "PharmacodeBarSpacing property can not be less than or equal to 0.");
+
+				PharmacodeBarcode phbarcode = barcode as PharmacodeBarcode;
+				if (phbarcode != null)
+				{
+					phbarcode.BarSpacing = value;
+					Redraw();
+				}
+				memo_PharmacodeBarSpacing = value;
+			}
+		}
+
+		#endregion Symbology - Pharmacode
+
+		#region Barcode
+
+		[Description("The Barcode4NET serial number.")]
+		[DefaultValue("")]
+		[RefreshProperties(RefreshProperties.All)]
+		[Category("Barcode")]
+		public string SerialNumber
+		{
+			get { return barcode.SerialNumber; }
+			set 
+			{
+                bool isValid = global::barcode4net_symbol01.barcode4net_symbol01.barcode4net_symbol00(
+                value, "GARSALIX.Barcode4NET.WinControls.WinControl.Barcode4NET.Windows.lic",
+                "GARSALIX.Barcode4NET.WinControls.LicenseSignKeys.Barcode4NET.plsk");
+                barcode.SerialNumber = isValid ? value : "";
+				Redraw();
+			}
+		}
+
+		[Description("Indicates the type of the barcode displayed in the control.")]
+		[DefaultValue(BarcodeSymbology.Code39)]
+		[Editor(typeof(BarcodeSymbologyHelper_wrapper), typeof(System.Drawing.Design.UITypeEditor))]
+		[RefreshProperties(RefreshProperties.All)]
+		[Category("Barcode")]
+		public BarcodeSymbology Symbology
+		{
+			get { return symbology; }
+			set 
+			{ 
+				ChangeSymbology(value);
+				Redraw();
+			}
+		}
+
+		[Description("The data encoded as barcode.")]
+		[DefaultValue("0123456789")]
+		[Category("Barcode")]
+		public string Data
+		{
+			get 
+			{
+				if (this.unsuppotedData != null)
+					return this.unsuppotedData;
+				return barcode.Data; 
+			}
+			set 
+			{
+				try
+				{
+					barcode.Data = value;
+					this.unsuppotedData = null;
+				}
+				catch
+				{
+					this.unsuppotedData = value;
+				}
+				Redraw();
+			}
+		}
+
+		private string GetDefaultData(BarcodeSymbology symbology)
+		{
+			string data = "0123456789";
+			if ((int) symbology == (int) BarcodeSymbology.Code32)
+				data = "12345678";
+			if ((int) symbology == (int) BarcodeSymbology.EAN13)
+				data = "012345678901";
+			if ((int) symbology == (int) BarcodeSymbology.EAN8)
+				data = "0123456";
+			if ((int) symbology == (int) BarcodeSymbology.FedExGround96)
+				data = "963456789012345678901";
+			if ((int) symbology == (int) BarcodeSymbology.Identcode)
+				data = "12345678901";
+			if ((int) symbology == (int) BarcodeSymbology.ISBN)
+				data = "012345678";
+			if ((int) symbology == (int) BarcodeSymbology.ISMN)
+				data = "012345678";
+			if ((int) symbology == (int) BarcodeSymbology.ISSN)
+				data = "012345678";
+			if ((int) symbology == (int) BarcodeSymbology.JAN13)
+				data = "0123456789";
+			if ((int) symbology == (int) BarcodeSymbology.Leitcode)
+				data = "1234567890123";
+			if ((int) symbology == (int) BarcodeSymbology.Pharmacode)
+				data = "12345";
+			if ((int) symbology == (int) BarcodeSymbology.Planet)
+				data = "012345678901";
+			if ((int) symbology == (int) BarcodeSymbology.Postnet)
+				data = "01234";
+			if ((int) symbology == (int) BarcodeSymbology.PZN)
+				data = "123456";
+			if ((int) symbology == (int) BarcodeSymbology.SCC14)
+				data = "0123456789012";
+			if ((int) symbology == (int) BarcodeSymbology.SSCC18)
+				data = "01234567890123456";
+			if ((int) symbology == (int) BarcodeSymbology.UPCA)
+				data = "0123456789";
+			if ((int) symbology == (int) BarcodeSymbology.UPCE)
+				data = "012345";
+			if ((int) symbology == (int) BarcodeSymbology.USPSFIM)
+				data = "A";
+			if ((int) symbology == (int) BarcodeSymbology.USPSHorizontal)
+				data = "111111";
+			if ((int) symbology == (int) BarcodeSymbology.USPSPIC)
+				data = "912345678901234567890";
+
+			return data;
+		}
+
+		private void ChangeSymbology(BarcodeSymbology value)
+		{
+			Barcode newBarcode = null;
+			if (value == BarcodeSymbology.Codabar)
+				newBarcode = new CodabarBarcode();
+			if ((int) value == (int) BarcodeSymbology.Code11)
+				newBarcode = new Code11Barcode();
+			if ((int) value == (int) BarcodeSymbology.Code128A)
+				newBarcode = new Code128ABarcode();
+			if ((int) value == (int) BarcodeSymbology.Code128B)
+				newBarcode = new Code128BBarcode();
+			if ((int) value == (int) BarcodeSymbology.Code128C)
+				newBarcode = new Code128CBarcode();
+			if ((int) value == (int) BarcodeSymbology.Code25)
+				newBarcode = new Code25Barcode();
+			if ((int) value == (int) BarcodeSymbology.Code25Interleaved)
+				newBarcode = new Code25InterleavedBarcode();
+			if ((int) value == (int) BarcodeSymbology.Code32)
+			{
+				newBarcode = new Code32Barcode();
+				((Code39Barcode)(newBarcode as Code32Barcode)).WideToNarrowRatio = memo_Code39WideToNarrowRatio;
+			}
+			if ((int) value == (int) BarcodeSymbology.Code39)
+			{
+				newBarcode = new Code39Barcode();
+				((Code39Barcode)(newBarcode as Code39Barcode)).WideToNarrowRatio = memo_Code39WideToNarrowRatio;
+			}
+			if ((int) value == (int) BarcodeSymbology.Code39Extended)
+			{
+				newBarcode = new Code39ExtendedBarcode();
+				((Code39Barcode)(newBarcode as Code39ExtendedBarcode)).WideToNarrowRatio = memo_Code39WideToNarrowRatio;
+			}
+			if ((int) value == (int) BarcodeSymbology.Code93)
+				newBarcode = new Code93Barcode();
+			if ((int) value == (int) BarcodeSymbology.Code93Extended)
+				newBarcode = new Code93ExtendedBarcode();
+			if ((int) value == (int) BarcodeSymbology.COOP25)
+				newBarcode = new COOP25Barcode();
+			if ((int) value == (int) BarcodeSymbology.EAN128)
+			{
+				newBarcode = new EAN128Barcode();
+				((EAN128Barcode)(newBarcode as EAN128Barcode)).ApplicationIdentifier = memo_EAN128ApplicationIdentifier;
+			}
+			if ((int) value == (int) BarcodeSymbology.EAN13)
+			{
+				newBarcode = new EAN13Barcode();
+				((EANBarcode)(newBarcode as EAN13Barcode)).Supplement = memo_EANSupplement;
+				((EANBarcode)(newBarcode as EAN13Barcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((EANBarcode)(newBarcode as EAN13Barcode)).SupplementYDimension = memo_EANSupplementYDimension;
+			}
+			if ((int) value == (int) BarcodeSymbology.EAN8)
+			{
+				newBarcode = new EAN8Barcode();
+				((EANBarcode)(newBarcode as EAN8Barcode)).Supplement = memo_EANSupplement;
+				((EANBarcode)(newBarcode as EAN8Barcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((EANBarcode)(newBarcode as EAN8Barcode)).SupplementYDimension = memo_EANSupplementYDimension;
+			}
+			if ((int) value == (int) BarcodeSymbology.FedExGround96)
+				newBarcode = new FedExGround96Barcode();
+			if ((int) value == (int) BarcodeSymbology.IATA25)
+				newBarcode = new IATA25Barcode();
+			if ((int) value == (int) BarcodeSymbology.Identcode)
+				newBarcode = new IdentcodeBarcode();
+			if ((int) value == (int) BarcodeSymbology.ISBN)
+			{
+				newBarcode = new ISBNBarcode();
+				((EANBarcode)(newBarcode as ISBNBarcode)).Supplement = memo_EANSupplement;
+				((EANBarcode)(newBarcode as ISBNBarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((EANBarcode)(newBarcode as ISBNBarcode)).SupplementYDimension = memo_EANSupplementYDimension;
+			}
+			if ((int) value == (int) BarcodeSymbology.ISMN)
+			{
+				newBarcode = new ISMNBarcode();
+				((EANBarcode)(newBarcode as ISMNBarcode)).Supplement = memo_EANSupplement;
+				((EANBarcode)(newBarcode as ISMNBarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((EANBarcode)(newBarcode as ISMNBarcode)).SupplementYDimension = memo_EANSupplementYDimension;
+			}
+			if ((int) value == (int) BarcodeSymbology.ISSN)
+			{
+				newBarcode = new ISSNBarcode();
+				((EANBarcode)(newBarcode as ISSNBarcode)).Supplement = memo_EANSupplement;
+				((EANBarcode)(newBarcode as ISSNBarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((EANBarcode)(newBarcode as ISSNBarcode)).SupplementYDimension = memo_EANSupplementYDimension;
+			}
+			if ((int) value == (int) BarcodeSymbology.JAN13)
+			{
+				newBarcode = new JAN13Barcode();
+				((EANBarcode)(newBarcode as JAN13Barcode)).Supplement = memo_EANSupplement;
+				((EANBarcode)(newBarcode as JAN13Barcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((EANBarcode)(newBarcode as JAN13Barcode)).SupplementYDimension = memo_EANSupplementYDimension;
+			}
+			if ((int) value == (int) BarcodeSymbology.Kix)
+				newBarcode = new KixBarcode();
+			if ((int) value == (int) BarcodeSymbology.Leitcode)
+				newBarcode = new LeitcodeBarcode();
+			if ((int) value == (int) BarcodeSymbology.Matrix25)
+				newBarcode = new Matrix25Barcode();
+			if ((int) value == (int) BarcodeSymbology.MSIPlessey)
+				newBarcode = new MSIPlesseyBarcode();
+			if ((int) value == (int) BarcodeSymbology.Pharmacode)
+			{
+				newBarcode = new PharmacodeBarcode();
+				((PharmacodeBarcode)(newBarcode as PharmacodeBarcode)).WideToNarrowRatio = memo_PharmacodeWideToNarrowRatio;
+				((PharmacodeBarcode)(newBarcode as PharmacodeBarcode)).BarSpacing = memo_PharmacodeBarSpacing;
+			}
+			if ((int) value == (int) BarcodeSymbology.Planet)
+				newBarcode = new PlanetBarcode();
+			if ((int) value == (int) BarcodeSymbology.Postnet)
+				newBarcode = new PostnetBarcode();
+			if ((int) value == (int) BarcodeSymbology.PZN)
+				newBarcode = new PZNBarcode();
+			if ((int) value == (int) BarcodeSymbology.RM4SCC)
+				newBarcode = new RM4SCCBarcode();
+			if ((int) value == (int) BarcodeSymbology.SCC14)
+				newBarcode = new SCC14Barcode();
+			if ((int) value == (int) BarcodeSymbology.SingaporePost)
+				newBarcode = new SingaporePostBarcode();
+			if ((int) value == (int) BarcodeSymbology.SSCC18)
+				newBarcode = new SSCC18Barcode();
+			if ((int) value == (int) BarcodeSymbology.UPCA)
+			{
+				newBarcode = new UPCABarcode();
+				((EANBarcode)(newBarcode as UPCABarcode)).Supplement = memo_EANSupplement;
+				((EANBarcode)(newBarcode as UPCABarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((EANBarcode)(newBarcode as UPCABarcode)).SupplementYDimension = memo_EANSupplementYDimension;
+			}
+			if ((int) value == (int) BarcodeSymbology.UPCE)
+			{
+				newBarcode = new UPCEBarcode();
+				((EANBarcode)(newBarcode as UPCEBarcode)).Supplement = memo_EANSupplement;
+				((EANBarcode)(newBarcode as UPCEBarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((EANBarcode)(newBarcode as UPCEBarcode)).SupplementYDimension = memo_EANSupplementYDimension;
+			}
+			if ((int) value == (int) BarcodeSymbology.USPSFIM)
+				newBarcode = new USPSFIMBarcode();
+			if ((int) value == (int) BarcodeSymbology.USPSHorizontal)
+				newBarcode = new USPSHorizontalBarcode();
+			if ((int) value == (int) BarcodeSymbology.USPSPIC)
+				newBarcode = new USPSPICBarcode();
+
+			if (newBarcode != null)
+			{
+				((UnidimensionalBarcode)(newBarcode as UnidimensionalBarcode)).EnableCheckSum = memo_EnableCheckSum;
+				((UnidimensionalBarcode)(newBarcode as UnidimensionalBarcode)).DisplayCheckSum = memo_DisplayCheckSum;
+				((UnidimensionalBarcode)(newBarcode as UnidimensionalBarcode)).DataDisplayLocation = memo_DataDisplayLocation;
+			}
+
+			if ((int) value == (int) BarcodeSymbology.CodablockF)
+			{
+				newBarcode = new CodablockFBarcode();
+				((CodablockFBarcode)(newBarcode as CodablockFBarcode)).Rows = memo_CodablockFRows;
+				((CodablockFBarcode)(newBarcode as CodablockFBarcode)).Columns = memo_CodablockFColumns;
+			}
+			if ((int) value == (int) BarcodeSymbology.Code16K)
+			{
+				newBarcode = new Code16KBarcode();
+				((Code16KBarcode)(newBarcode as Code16KBarcode)).Rows = memo_Code16KRows;
+			}
+			if ((int) value == (int) BarcodeSymbology.DataMatrix)
+			{
+				newBarcode = new DataMatrixBarcode();
+				((DataMatrixBarcode)(newBarcode as DataMatrixBarcode)).Encoding = memo_DataMatrixEncoding;
+				((DataMatrixBarcode)(newBarcode as DataMatrixBarcode)).SymbolSize = memo_DataMatrixSymbolSize;
+			}
+			if ((int) value == (int) BarcodeSymbology.MicroPDF417)
+			{
+				newBarcode = new MicroPDF417Barcode();
+				((MicroPDF417Barcode)(newBarcode as MicroPDF417Barcode)).SymbolSize = memo_MicroPDF417SymbolSize;
+			}
+			if ((int) value == (int) BarcodeSymbology.PDF417)
+			{
+				newBarcode = new PDF417Barcode();
+				((PDF417Barcode)(newBarcode as PDF417Barcode)).Rows = memo_Pdf417Rows;
+				((PDF417Barcode)(newBarcode as PDF417Barcode)).Columns = memo_Pdf417Columns;
+				((PDF417Barcode)(newBarcode as PDF417Barcode)).ErrorCorrectionLevel = memo_Pdf417ErrorCorrectionLevel;
+				((BasePDF417Barcode)(newBarcode as PDF417Barcode)).CompactionMode = memo_Pdf417DataCompactionMode;
+			}
+
+			newBarcode.SerialNumber = this.barcode.SerialNumber;
+			newBarcode.XDimension	= this.barcode.XDimension;
+			newBarcode.YDimension	= this.barcode.YDimension;
+			newBarcode.DimensionUnit = this.barcode.DimensionUnit;
+			
+			newBarcode.BackColor	= this.barcode.BackColor;
+			newBarcode.BarColor		= this.barcode.BarColor;
+			newBarcode.TextColor	= this.barcode.TextColor;
+			newBarcode.Font			= this.barcode.Font;
+			newBarcode.Rotation		= this.barcode.Rotation;
+			try
+			{
+				newBarcode.Data = this.barcode.Data;
+				this.unsuppotedData = null;
+			}
+			catch
+			{
+				this.unsuppotedData = this.barcode.Data;
+			}
+
+			this.barcode = null;
+			this.barcode = newBarcode;
+			newBarcode = null;
+			symbology = value;
+		}
+
+		#endregion Barcode
+
+		private void Redraw()
+		{
+			Invalidate();
+			Update();
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			e.Graphics.Clear(barcode.BackColor);
+			SizeF size = barcode.GetSize(e.Graphics.DpiX, e.Graphics.DpiY);
+			float xPos, yPos;
+			xPos = (this.ClientSize.Width - size.Width) / 2;
+			yPos = (ClientSize.Height - size.Height) / 2;
+			if (barcode.Rotation != BarcodeRotation.Rotate0)
+			{
+				if (barcode.Rotation == BarcodeRotation.Rotate90)
+					yPos = yPos + size.Height;
+				
+				if (barcode.Rotation == BarcodeRotation.Rotate180)
+				{
+					xPos = xPos + size.Width;
+					yPos = yPos + size.Height;
+				}
+				
+				if (barcode.Rotation == BarcodeRotation.Rotate270)
+					xPos = xPos + size.Width;
+			}
+			try
+			{
+				if (this.unsuppotedData == null)
+					barcode.Draw(e.Graphics, xPos, yPos);
+			}
+			catch
+			{
+				e.Graphics.Clear(barcode.BackColor);
+			}
+
+			DrawBorders(e.Graphics);
+		}
+
+		protected override void OnResize(EventArgs e)
+		{
+			Invalidate();
+			Update();
+			base.OnResize (e);
+		}
+
+		/// <summary>
+		/// Draw the border arround the barcode control.
+		/// </summary>
+		/// <param name="g"></param>
+		private void DrawBorders(Graphics g)
+		{
+			if(Application.RenderWithVisualStyles && borderStyle == Border3DStyle.Sunken)
+			{
+				Pen pen = new Pen(VisualStyleInformation.TextControlBorder, 1);
+				g.DrawRectangle(pen, 0, 0, this.ClientSize.Width-1, this.ClientSize.Height-1);
+				pen.Dispose();
+			}
+			else
+			{
+				if(borderStyle == Border3DStyle.Adjust)
+				{
+					if(borderWidth > 0)
+					{
+						Pen pen = new Pen(borderColor, borderWidth);
+						g.DrawRectangle(pen, borderWidth/2, borderWidth/2,
+							this.ClientSize.Width-borderWidth, this.ClientSize.Height-borderWidth);
+						pen.Dispose();
+					}
+				}
+				else 
+					ControlPaint.DrawBorder3D(g, this.ClientRectangle, borderStyle);
+			}
+		}
+	}
+}
