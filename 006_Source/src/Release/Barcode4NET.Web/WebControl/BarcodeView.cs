@@ -43,7 +43,7 @@ namespace GARSALIX.Barcode4NET.WebControls
 			m_TmpData    = null;
 			m_BarcodeSymbology = BarcodeSymbology.Code39;
 			m_Barcode    = new Code39Barcode();
-			((m_Barcode as Code39Barcode) as Code39Barcode).DataDisplayLocation = BarcodeTextLocation.BelowCenter;
+			((m_Barcode as Code39Barcode) as Code39Barcode).DataDisplayLocation = BarcodeTextLocation.Below;
 			((m_Barcode as Code39Barcode) as Code39Barcode).EnableCheckSum = true;
 			(m_Barcode as Code39Barcode).WideToNarrowRatio = 3;
 			m_Barcode.Data   = "0123456789";
@@ -151,7 +151,7 @@ namespace GARSALIX.Barcode4NET.WebControls
 		/// Gets or sets the barcode text Font. The default is Arial 8pt
 		/// </summary>
 		[Category("Appearance"), Description("The font used to display the barcode text.")]
-		public Font Font
+		public new Font Font
 		{
 			get
 			{
@@ -170,7 +170,7 @@ namespace GARSALIX.Barcode4NET.WebControls
 		/// <summary>
 		/// Gets or sets the barcode rotation. The default is NoRotation
 		/// </summary>
-		[Category("Appearance"), Description("The rotation angle of the barcode."), DefaultValue(BarcodeRotation.NoRotation), Editor(typeof(Editors.RotationEditor),typeof(UITypeEditor))]
+		[Category("Appearance"), Description("The rotation angle of the barcode."), DefaultValue(BarcodeRotation.NoRotation), Editor("Barcode4NET.Windows.BarcodeRotationEditor, Barcode4NET.Windows",typeof(UITypeEditor))]
 		public BarcodeRotation Rotation
 		{
 			get
@@ -339,16 +339,16 @@ namespace GARSALIX.Barcode4NET.WebControls
 		#region Symbology - 1D
 
 		/// <summary>
-		/// Gets or sets the display location of the text data for 1D barcodes.  The default is BelowCenter
+		/// Gets or sets the display location of the text data for 1D barcodes.  The default is Below
 		/// </summary>
-		[Category("Symbology - 1D"), Description("The location of the barcode data for 1D barcodes."), DefaultValue(BarcodeTextLocation.BelowCenter), Editor(typeof(Editors.DataDisplayLocationEditor),typeof(UITypeEditor))]
+		[Category("Symbology - 1D"), Description("The location of the barcode data for 1D barcodes."), DefaultValue(BarcodeTextLocation.Below), Editor("GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor, Barcode4NET.Windows",typeof(UITypeEditor))]
 		public BarcodeTextLocation DataDisplayLocation
 		{
 			get
 			{
 				object location = ViewState["DataDisplayLocation"];
 				if( location == null ) 
-					return BarcodeTextLocation.BelowCenter;
+					return BarcodeTextLocation.Below;
 				return (BarcodeTextLocation)location;
 			}
 			set
@@ -493,16 +493,16 @@ namespace GARSALIX.Barcode4NET.WebControls
 		#region Symbology - DataMatrix
 
 		/// <summary>
-		/// Gets or sets the DataMatrix symbol size. The default is SSquare_AutodetectSize.
+		/// Gets or sets the DataMatrix symbol size. The default is Auto.
 		/// </summary>
-		[Category("Symbology - DataMatrix"), Description("The size of the DataMatrix barcode."), DefaultValue(DataMatrixSymbolSize.SSquare_AutodetectSize)]
+		[Category("Symbology - DataMatrix"), Description("The size of the DataMatrix barcode."), DefaultValue(DataMatrixSymbolSize.Auto)]
 		public DataMatrixSymbolSize DataMatrixSymbolSize
 		{
 			get
 			{
 				object size = ViewState["DataMatrixSymbolSize"];
 				if( size == null ) 
-					return DataMatrixSymbolSize.SSquare_AutodetectSize;
+					return DataMatrixSymbolSize.Auto;
 				return (DataMatrixSymbolSize)size;
 			}
 			set
@@ -576,16 +576,16 @@ namespace GARSALIX.Barcode4NET.WebControls
 		}
 
 		/// <summary>
-		/// Gets or sets the supplement display location. The default is AboveCenter.
+		/// Gets or sets the supplement display location. The default is Above.
 		/// </summary>
-		[Category("Symbology - EAN/UPC based barcodes"), Description("The location of the supplement text for EAN based barcodes."), DefaultValue( BarcodeTextLocation.AboveCenter), Editor(typeof(Editors.SupplementDisplayLocationEditor),typeof(UITypeEditor))]
+		[Category("Symbology - EAN/UPC based barcodes"), Description("The location of the supplement text for EAN based barcodes."), DefaultValue( BarcodeTextLocation.Above), Editor("GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor, Barcode4NET.Windows",typeof(UITypeEditor))]
 		public BarcodeTextLocation EANSupplementDisplayLocation
 		{
 			get
 			{
 				object loc = ViewState["EANSupplementDisplayLocation"];
 				if( loc == null ) 
-					return BarcodeTextLocation.AboveCenter;
+					return BarcodeTextLocation.Above;
 				return (BarcodeTextLocation)loc;
 			}
 			set
@@ -619,16 +619,16 @@ namespace GARSALIX.Barcode4NET.WebControls
 		#region Symbology - MicroPDF417
 
 		/// <summary>
-		/// Gets or sets the selected MicroPDF417 symbol size. The default is Rows11Columns34.
+		/// Gets or sets the selected MicroPDF417 symbol size. The default is Auto.
 		/// </summary>
-		[Category("Symbology - MicroPDF417"), Description("The size of the MicroPDF417 barcode."), DefaultValue(MicroPDF417SymbolSize.Rows11Columns34)]
+		[Category("Symbology - MicroPDF417"), Description("The size of the MicroPDF417 barcode."), DefaultValue(MicroPDF417SymbolSize.Auto)]
 		public MicroPDF417SymbolSize MicroPDF417SymbolSize
 		{
 			get
 			{
 				object size = ViewState["MicroPDF417SymbolSize"];
 				if( size == null ) 
-					return MicroPDF417SymbolSize.Rows11Columns34;
+					return MicroPDF417SymbolSize.Auto;
 				return (MicroPDF417SymbolSize)size;
 			}
 			set
@@ -676,7 +676,7 @@ namespace GARSALIX.Barcode4NET.WebControls
 			}
 			set
 			{
-				if( ((value < 3) && (value != 0)) || (value > 90) )
+				if( ((value < 1) && (value != 0)) || (value > 30) )
 					throw new ArgumentOutOfRangeException("Pdf417Columns", "Pdf417Columns property can not be less than 1 or greater than 30.");
 				ViewState["Pdf417Columns"] = value;
 			}
@@ -684,16 +684,16 @@ namespace GARSALIX.Barcode4NET.WebControls
 
 
 		/// <summary>
-		/// Gets or sets the PDF417 error correction level. The default is LowLevel.
+		/// Gets or sets the PDF417 error correction level. The default is Level0.
 		/// </summary>
-		[Category("Symbology - PDF417"), Description("The level of error correction in a PDF417 barcode."), DefaultValue(PDF417ErrorCorrectionLevel.LowLevel)]
+		[Category("Symbology - PDF417"), Description("The level of error correction in a PDF417 barcode."), DefaultValue(PDF417ErrorCorrectionLevel.Level0)]
 		public PDF417ErrorCorrectionLevel Pdf417ErrorCorrectionLevel
 		{
 			get
 			{
 				object level = ViewState["Pdf417ErrorCorrectionLevel"];
 				if( level == null ) 
-					return PDF417ErrorCorrectionLevel.LowLevel;
+					return PDF417ErrorCorrectionLevel.Level0;
 				return (PDF417ErrorCorrectionLevel)level;
 			}
 			set
@@ -704,16 +704,16 @@ namespace GARSALIX.Barcode4NET.WebControls
 
 
 		/// <summary>
-		/// Gets or sets the Data Compaction mode. The default is Automatic.
+		/// Gets or sets the Data Compaction mode. The default is Text.
 		/// </summary>
-		[Category("Symbology - PDF417"), Description("The data compaction mode in a PDF417 barcode."), DefaultValue(PDF417DataCompactionMode.Automatic)]
+		[Category("Symbology - PDF417"), Description("The data compaction mode in a PDF417 barcode."), DefaultValue(PDF417DataCompactionMode.Text)]
 		public PDF417DataCompactionMode Pdf417DataCompactionMode
 		{
 			get
 			{
 				object mode = ViewState["Pdf417DataCompactionMode"];
 				if( mode == null ) 
-					return PDF417DataCompactionMode.Automatic;
+					return PDF417DataCompactionMode.Text;
 				return (PDF417DataCompactionMode)mode;
 			}
 			set
@@ -792,7 +792,7 @@ namespace GARSALIX.Barcode4NET.WebControls
 		/// <summary>
 		/// Gets or sets the Symbology. Defsault is Code39.
 		/// </summary>
-		[Category("Barcode"), DefaultValue(typeof(BarcodeSymbology), "Code39"), Description("Indicates the type of the barcode displayed in the control."), Editor(typeof(Editors.SymbologyEditor),typeof(UITypeEditor)), RefreshProperties(RefreshProperties.All)]
+		[Category("Barcode"), DefaultValue(typeof(BarcodeSymbology), "Code39"), Description("Indicates the type of the barcode displayed in the control."), Editor("Barcode4NET.Windows.BarcodeSymbologyEditor, Barcode4NET.Windows",typeof(UITypeEditor)), RefreshProperties(RefreshProperties.All)]
 		public BarcodeSymbology Symbology
 		{
 			get
@@ -932,7 +932,7 @@ namespace GARSALIX.Barcode4NET.WebControls
 					SerialNumber = ConfigurationSettings.AppSettings["Barcode4NET." + ver_name];
 					if( SerialNumber.Trim().Length == 0 )
 					{
-						SerialNumber = Licensing.LicenseValidator.GetSerialNumber("Web", ver_name);
+						SerialNumber = global::Barcode4NET.Licensing.LicenseValidator.ReadRegistryLicense("Web", ver_name);
 					}
 				}
 			}
@@ -947,21 +947,21 @@ namespace GARSALIX.Barcode4NET.WebControls
 			string data = "0123456789";
 			if( symb == BarcodeSymbology.Code32 )
 				data = "12345678";
-			if( symb == BarcodeSymbology.EAN13 )
+			if( symb == BarcodeSymbology.Ean13 )
 				data = "012345678901";
-			if( symb == BarcodeSymbology.EAN8 )
+			if( symb == BarcodeSymbology.Ean8 )
 				data = "0123456";
 			if( symb == BarcodeSymbology.FedExGround96 )
 				data = "963456789012345678901";
 			if( symb == BarcodeSymbology.Identcode )
 				data = "12345678901";
-			if( symb == BarcodeSymbology.ISBN )
+			if( symb == BarcodeSymbology.Isbn )
 				data = "012345678";
-			if( symb == BarcodeSymbology.ISMN )
+			if( symb == BarcodeSymbology.Ismn )
 				data = "012345678";
-			if( symb == BarcodeSymbology.ISSN )
+			if( symb == BarcodeSymbology.Issn )
 				data = "012345678";
-			if( symb == BarcodeSymbology.JAN13 )
+			if( symb == BarcodeSymbology.Jan13 )
 				data = "0123456789";
 			if( symb == BarcodeSymbology.Leitcode )
 				data = "1234567890123";
@@ -969,21 +969,21 @@ namespace GARSALIX.Barcode4NET.WebControls
 				data = "12345";
 			if( symb == BarcodeSymbology.Planet )
 				data = "012345678901";
-			if( symb == BarcodeSymbology.Postnet )
+			if( symb == BarcodeSymbology.PostNet )
 				data = "01234";
 			if( symb == BarcodeSymbology.PZN )
 				data = "123456";
-			if( symb == BarcodeSymbology.SCC14 )
+			if( symb == BarcodeSymbology.Scc14 )
 				data = "0123456789012";
-			if( symb == BarcodeSymbology.SSCC18 )
+			if( symb == BarcodeSymbology.Sscc18 )
 				data = "01234567890123456";
-			if( symb == BarcodeSymbology.UPCA )
-				data = "0123456789";
-			if( symb == BarcodeSymbology.UPCE )
-				data = "012345";
+			if( symb == BarcodeSymbology.UpcA )
+				data = "01234567890";
+			if( symb == BarcodeSymbology.UpcE )
+				data = "0123456";
 			if( symb == BarcodeSymbology.USPSFIM )
 				data = "A";
-			if( symb == BarcodeSymbology.USPSHorizontal )
+			if( symb == BarcodeSymbology.USPSHorizontalBars )
 				data = "111111";
 			if( symb == BarcodeSymbology.USPSPIC )
 				data = "912345678901234567890";
@@ -1028,21 +1028,21 @@ namespace GARSALIX.Barcode4NET.WebControls
 				bc = new Code93Barcode();
 			if( symb == BarcodeSymbology.Code93Extended )
 				bc = new Code93ExtendedBarcode();
-			if( symb == BarcodeSymbology.COOP25 )
+			if( symb == BarcodeSymbology.Coop25 )
 				bc = new COOP25Barcode();
-			if( symb == BarcodeSymbology.EAN128 )
+			if( symb == BarcodeSymbology.Ean128 )
 			{
 				bc = new EAN128Barcode();
 				(bc as EAN128Barcode).ApplicationIdentifier = EAN128ApplicationIdentifier;
 			}
-			if( symb == BarcodeSymbology.EAN13 )
+			if( symb == BarcodeSymbology.Ean13 )
 			{
 				bc = new EAN13Barcode();
 				((bc as EAN13Barcode) as EANBarcode).Supplement = EANSupplement;
 				((bc as EAN13Barcode) as EANBarcode).SupplementDisplayLocation = EANSupplementDisplayLocation;
 				((bc as EAN13Barcode) as EANBarcode).SupplementYDimension = EANSupplementYDimension;
 			}
-			if( symb == BarcodeSymbology.EAN8 )
+			if( symb == BarcodeSymbology.Ean8 )
 			{
 				bc = new EAN8Barcode();
 				((bc as EAN8Barcode) as EANBarcode).Supplement = EANSupplement;
@@ -1051,45 +1051,45 @@ namespace GARSALIX.Barcode4NET.WebControls
 			}
 			if( symb == BarcodeSymbology.FedExGround96 )
 				bc = new FedExGround96Barcode();
-			if( symb == BarcodeSymbology.IATA25 )
+			if( symb == BarcodeSymbology.Iata25 )
 				bc = new IATA25Barcode();
 			if( symb == BarcodeSymbology.Identcode )
 				bc = new IdentcodeBarcode();
-			if( symb == BarcodeSymbology.ISBN )
+			if( symb == BarcodeSymbology.Isbn )
 			{
 				bc = new ISBNBarcode();
 				((bc as ISBNBarcode) as EANBarcode).Supplement = EANSupplement;
 				((bc as ISBNBarcode) as EANBarcode).SupplementDisplayLocation = EANSupplementDisplayLocation;
 				((bc as ISBNBarcode) as EANBarcode).SupplementYDimension = EANSupplementYDimension;
 			}
-			if( symb == BarcodeSymbology.ISMN )
+			if( symb == BarcodeSymbology.Ismn )
 			{
 				bc = new ISMNBarcode();
 				((bc as ISMNBarcode) as EANBarcode).Supplement = EANSupplement;
 				((bc as ISMNBarcode) as EANBarcode).SupplementDisplayLocation = EANSupplementDisplayLocation;
 				((bc as ISMNBarcode) as EANBarcode).SupplementYDimension = EANSupplementYDimension;
 			}
-			if( symb == BarcodeSymbology.ISSN )
+			if( symb == BarcodeSymbology.Issn )
 			{
 				bc = new ISSNBarcode();
 				((bc as ISSNBarcode) as EANBarcode).Supplement = EANSupplement;
 				((bc as ISSNBarcode) as EANBarcode).SupplementDisplayLocation = EANSupplementDisplayLocation;
 				((bc as ISSNBarcode) as EANBarcode).SupplementYDimension = EANSupplementYDimension;
 			}
-			if( symb == BarcodeSymbology.JAN13 )
+			if( symb == BarcodeSymbology.Jan13 )
 			{
 				bc = new JAN13Barcode();
 				((bc as JAN13Barcode) as EANBarcode).Supplement = EANSupplement;
 				((bc as JAN13Barcode) as EANBarcode).SupplementDisplayLocation = EANSupplementDisplayLocation;
 				((bc as JAN13Barcode) as EANBarcode).SupplementYDimension = EANSupplementYDimension;
 			}
-			if( symb == BarcodeSymbology.KIX )
+			if( symb == BarcodeSymbology.Kix )
 				bc = new KixBarcode();
 			if( symb == BarcodeSymbology.Leitcode )
 				bc = new LeitcodeBarcode();
 			if( symb == BarcodeSymbology.Matrix25 )
 				bc = new Matrix25Barcode();
-			if( symb == BarcodeSymbology.MSIPlessey )
+			if( symb == BarcodeSymbology.MsiPlessey )
 				bc = new MSIPlesseyBarcode();
 			if( symb == BarcodeSymbology.Pharmacode )
 			{
@@ -1099,26 +1099,26 @@ namespace GARSALIX.Barcode4NET.WebControls
 			}
 			if( symb == BarcodeSymbology.Planet )
 				bc = new PlanetBarcode();
-			if( symb == BarcodeSymbology.Postnet )
+			if( symb == BarcodeSymbology.PostNet )
 				bc = new PostnetBarcode();
 			if( symb == BarcodeSymbology.PZN )
 				bc = new PZNBarcode();
-			if( symb == BarcodeSymbology.RM4SCC )
+			if( symb == BarcodeSymbology.Rm4Scc )
 				bc = new RM4SCCBarcode();
-			if( symb == BarcodeSymbology.SCC14 )
+			if( symb == BarcodeSymbology.Scc14 )
 				bc = new SCC14Barcode();
 			if( symb == BarcodeSymbology.SingaporePost )
 				bc = new SingaporePostBarcode();
-			if( symb == BarcodeSymbology.SSCC18 )
+			if( symb == BarcodeSymbology.Sscc18 )
 				bc = new SSCC18Barcode();
-			if( symb == BarcodeSymbology.UPCA )
+			if( symb == BarcodeSymbology.UpcA )
 			{
 				bc = new UPCABarcode();
 				((bc as UPCABarcode) as EANBarcode).Supplement = EANSupplement;
 				((bc as UPCABarcode) as EANBarcode).SupplementDisplayLocation = EANSupplementDisplayLocation;
 				((bc as UPCABarcode) as EANBarcode).SupplementYDimension = EANSupplementYDimension;
 			}
-			if( symb == BarcodeSymbology.UPCE )
+			if( symb == BarcodeSymbology.UpcE )
 			{
 				bc = new UPCEBarcode();
 				((bc as UPCEBarcode) as EANBarcode).Supplement = EANSupplement;
@@ -1127,7 +1127,7 @@ namespace GARSALIX.Barcode4NET.WebControls
 			}
 			if( symb == BarcodeSymbology.USPSFIM )
 				bc = new USPSFIMBarcode();
-			if( symb == BarcodeSymbology.USPSHorizontal )
+			if( symb == BarcodeSymbology.USPSHorizontalBars )
 				bc = new USPSHorizontalBarcode();
 			if( symb == BarcodeSymbology.USPSPIC )
 				bc = new USPSPICBarcode();
@@ -1156,12 +1156,12 @@ namespace GARSALIX.Barcode4NET.WebControls
 				(bc as DataMatrixBarcode).Encoding = DataMatrixEncoding;
 				(bc as DataMatrixBarcode).SymbolSize = DataMatrixSymbolSize;
 			}
-			if( symb == BarcodeSymbology.MicroPDF417 )
+			if( symb == BarcodeSymbology.MicroPdf417 )
 			{
 				bc = new MicroPDF417Barcode();
 				(bc as MicroPDF417Barcode).SymbolSize = MicroPDF417SymbolSize;
 			}
-			if( symb == BarcodeSymbology.PDF417 )
+			if( symb == BarcodeSymbology.Pdf417 )
 			{
 				bc = new PDF417Barcode();
 				(bc as PDF417Barcode).Rows = Pdf417Rows;
@@ -1198,7 +1198,13 @@ namespace GARSALIX.Barcode4NET.WebControls
 
 		private void UpdateBarCodeProperties()
 		{
-			bool lic_ok = Licensing.LicenseValidator.Validate(SerialNumber,"GARSALIX.Barcode4NET.WebControls.WebControl.Barcode4NET.Web.lic", "GARSALIX.Barcode4NET.WebControls.LicenseSignKeys.Barcode4NET.plsk");
+			if( m_BarcodeSymbology != Symbology )
+			{
+				string data = Data;
+				CreateBarcode(Symbology);
+				Data = data;
+			}
+			bool lic_ok = global::Barcode4NET.Licensing.LicenseValidator.ValidateLicense(SerialNumber,"GARSALIX.Barcode4NET.WebControls.WebControl.Barcode4NET.Web.lic", "GARSALIX.Barcode4NET.WebControls.LicenseSignKeys.Barcode4NET.plsk");
 			m_Barcode.SerialNumber = lic_ok ? SerialNumber : "";
 			m_Barcode.BackColor = this.BackColor;
 			m_Barcode.BarColor = this.BarColor;
@@ -1329,7 +1335,7 @@ namespace GARSALIX.Barcode4NET.WebControls
 				string s = ImageStreamingUrl.EndsWith("/") ? "" : "/";
 				string path   = Page.Server.MapPath(ImageStreamingUrl);
 				string b_path = ImageStreamingUrl + s + extension;
-				bmp.Save(path + @"\" + extension, format);
+				bmp.Save(Path.Combine(path, extension), format);
 			}
 			if( ImageStreamingMode == ImageStreamingMode.HttpHandler || ImageStreamingMode == ImageStreamingMode.ServerPage )
 			{

@@ -47,7 +47,7 @@ namespace GARSALIX.Barcode4NET.WebControls.Design
 
 		protected void OnAboutVerb(object sender, EventArgs e)
 		{
-			barcode4net_symbol00.barcode4net_symbol00 frm = new barcode4net_symbol00.barcode4net_symbol00();
+			global::Barcode4NET.Windows.AboutForm frm = new global::Barcode4NET.Windows.AboutForm();
 			frm.ShowDialog();
 		}
 
@@ -69,7 +69,7 @@ namespace GARSALIX.Barcode4NET.WebControls.Design
 			
 			if (bc.SerialNumber.Trim().Length == 0) {
 				Version clientVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-				bc.SerialNumber = barcode4net_symbol01.barcode4net_symbol01.barcode4net_symbol00("Web", clientVersion.Major + "." + clientVersion.Minor);
+				bc.SerialNumber = global::Barcode4NET.Licensing.LicenseValidator.ReadRegistryLicense("Web", clientVersion.Major + "." + clientVersion.Minor);
 			}
 
 			System.Drawing.Bitmap img = bc.GetImage(resolution);
