@@ -9,7 +9,7 @@ namespace GARSALIX.Barcode4NET {
 	/// <summary>
 	/// Context of the PostScript painter.
 	/// </summary>
-	internal class barcode4net_symbol051 : barcode4net_symbol001
+	internal class PostScriptGraphicsUtil : GraphicsUtil
 	{
 		static float CAP_HEIGHT = 718f;
 		static float[] rc = new float[]
@@ -25,7 +25,7 @@ namespace GARSALIX.Barcode4NET {
 		/// <summary>
 		/// Constructor.
 		/// </summary>
-		public barcode4net_symbol051(float width, float height, float fontSize, bool isEps)
+		public PostScriptGraphicsUtil(float width, float height, float fontSize, bool isEps)
 	{
 			mbfield = width;
 			mhfield = height;
@@ -49,6 +49,10 @@ namespace GARSALIX.Barcode4NET {
 		#endregion
 
 		#region Public proprties
+
+		public void SetWidth(float value) { bBoundingBox = value; }
+		public void SetHeight(float value) { hBoundingBox = value; }
+		public void SetRotation(int value) { Angle = value; }
 
 		public float bBoundingBox 
 		{ 
@@ -85,12 +89,12 @@ namespace GARSALIX.Barcode4NET {
 			stream.Write(buffer,0,buffer.Length);
 		}
 
-		public void WriteToStream(Stream stream)
+		public void Save(Stream stream)
 		{
 			m_stream.WriteTo(stream);
 		}
 
-		public void Start(string font)
+		public void SetFontName(string font)
 		{
 			if (misEpsFlag)
 				writeLine(m_stream,String.Format(CultureInfo.InvariantCulture,"%!PS-Adobe EPSF-3.0\n%%BoundingBox: 0 0 {0:0.####} {1:0.####}\n",Math.Round(mbfield),Math.Round(mhfield)));
@@ -113,7 +117,7 @@ namespace GARSALIX.Barcode4NET {
 			}
 		}
 
-		public void End()
+		public void EndDocument()
 		{
 			writeLine(m_stream,"grestore\n");
 			if (!misEpsFlag)
@@ -134,7 +138,7 @@ namespace GARSALIX.Barcode4NET {
 			return sb.ToString();
 		}
 
-		public float ConvertSize(float sz, XYDimensionUnit units)
+		public float ConvertToPoints(float sz, XYDimensionUnit units)
 		{
 			float returnValue = sz;
 			if (units == XYDimensionUnit.Inch)
@@ -146,12 +150,12 @@ namespace GARSALIX.Barcode4NET {
 			return returnValue;
 		}
 
-		public float ConvertSizeToPixels(float sz, XYDimensionUnit units)
+		public float ConvertToPointsY(float sz, XYDimensionUnit units)
 		{
-			return ConvertSize(sz,units);
+			return ConvertToPoints(sz,units);
 		}
 
-		public SizeF MeasureString(Font font, string textString)
+		public SizeF MeasureText(Font font, string textString)
 		{
 			float cx = 0f;
 			for (int i=0; i < textString.Length; i++)
@@ -188,7 +192,7 @@ namespace GARSALIX.Barcode4NET {
 			writeLine(m_stream,str);
 		}
 
-		public void DrawRectangle(float x, float y, float w, float h, Color color)
+		public void FillRectangle(float x, float y, float w, float h, Color color)
 		{
 			if (w == 0f || color.IsEmpty)
 				return;
@@ -206,17 +210,17 @@ namespace GARSALIX.Barcode4NET {
 			writeLine(m_stream,str);
 		}
 
-		public void DrawString(string text, Font font, float bBoundingBox, float x, float y, float hBoundingBox, float adjustedTextWidth,
-			barcode4net_symbol00 alignment, Color foreColor, Color backColor)
+		public void DrawText(string text, Font font, float x, float y, float bBoundingBox, float hBoundingBox, float adjustedTextWidth,
+			TextAlignment alignment, Color foreColor, Color backColor)
 		{
 			float apparentAscenderHeight = font.Size;
 			string s;
 			string str = get_quoted_bytestring(text);
 
-			if (alignment == barcode4net_symbol00.TopCenter)
+			if (alignment == TextAlignment.TopCenter)
 			{
 				if (!backColor.IsEmpty)
-					DrawRectangle(x + bBoundingBox/2f - adjustedTextWidth/2f,y,adjustedTextWidth,apparentAscenderHeight,backColor);
+					FillRectangle(x + bBoundingBox/2f - adjustedTextWidth/2f,y,adjustedTextWidth,apparentAscenderHeight,backColor);
 
 				if (!foreColor.Equals(mcurrentColor))
 				{
@@ -231,10 +235,10 @@ namespace GARSALIX.Barcode4NET {
 				writeLine(m_stream,s);
 			}
 
-			if (alignment == barcode4net_symbol00.BottomCenter)
+			if (alignment == TextAlignment.BottomCenter)
 			{
 				if (!backColor.IsEmpty)
-					DrawRectangle(x + bBoundingBox/2f - adjustedTextWidth/2f,y + hBoundingBox - apparentAscenderHeight ,adjustedTextWidth,apparentAscenderHeight,backColor);
+					FillRectangle(x + bBoundingBox/2f - adjustedTextWidth/2f,y + hBoundingBox - apparentAscenderHeight ,adjustedTextWidth,apparentAscenderHeight,backColor);
 
 				if (!foreColor.Equals(mcurrentColor))
 				{

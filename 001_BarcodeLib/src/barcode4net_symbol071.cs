@@ -8,7 +8,7 @@ namespace GARSALIX.Barcode4NET {
 	/// <summary>
 	/// Context of the SVG painter.
 	/// </summary>
-	internal class barcode4net_symbol071 : barcode4net_symbol001
+	internal class SvgGraphicsUtil : GraphicsUtil
 	{
 		static float[] rc = new float[]
 			{
@@ -23,7 +23,7 @@ namespace GARSALIX.Barcode4NET {
 		/// <summary>
 		/// Constructor.
 		/// </summary>
-		public barcode4net_symbol071(float width, float height)
+		public SvgGraphicsUtil(float width, float height)
 		{
 			mbfield = width;
 			mhfield = height;
@@ -42,6 +42,10 @@ namespace GARSALIX.Barcode4NET {
 		#endregion
 
 		#region Public proprties
+
+		public void SetWidth(float value) { bBoundingBox = value; }
+		public void SetHeight(float value) { hBoundingBox = value; }
+		public void SetRotation(int value) { Angle = value; }
 
 		public float bBoundingBox 
 		{ 
@@ -62,12 +66,12 @@ namespace GARSALIX.Barcode4NET {
 
 		#region Public methods
 
-		public void WriteToStream(Stream stream)
+		public void Save(Stream stream)
 		{
 			m_stream.WriteTo(stream);
 		}
 
-		public void Start()
+		public void BeginDocument()
 		{
 			m_writer.WriteStartDocument();
 			m_writer.WriteStartElement("svg");
@@ -93,7 +97,7 @@ namespace GARSALIX.Barcode4NET {
 			}
 		}
 
-		public void End()
+		public void EndDocument()
 		{
 			if (mangle > 0)
 			{
@@ -103,7 +107,7 @@ namespace GARSALIX.Barcode4NET {
 			m_writer.Flush();
 		}
 
-		public float ConvertSize(float sz, XYDimensionUnit units)
+		public float ConvertToPoints(float sz, XYDimensionUnit units)
 		{
 			float returnValue = sz;
 			if (units == XYDimensionUnit.Inch)
@@ -118,12 +122,12 @@ namespace GARSALIX.Barcode4NET {
 			return returnValue;
 		}
 
-		public float ConvertSizeToPixels(float sz, XYDimensionUnit units)
+		public float ConvertToPointsY(float sz, XYDimensionUnit units)
 		{
-			return ConvertSize(sz,units);
+			return ConvertToPoints(sz,units);
 		}
 
-		public SizeF MeasureString(Font font, string textString)
+		public SizeF MeasureText(Font font, string textString)
 		{
 			float cx = 0f;
 			for (int i=0; i < textString.Length; i++)
@@ -154,7 +158,7 @@ namespace GARSALIX.Barcode4NET {
 			m_writer.WriteEndElement();
 		}
 
-		public void DrawRectangle(float x, float y, float w, float h, Color color)
+		public void FillRectangle(float x, float y, float w, float h, Color color)
 		{
 			if (w == 0 || color.IsEmpty)
 				return;
@@ -168,15 +172,15 @@ namespace GARSALIX.Barcode4NET {
 			m_writer.WriteEndElement();
 		}
 
-		public void DrawString(string text, Font font, float bBoundingBox, float x, float y, float hBoundingBox, float adjustedTextWidth,
-			barcode4net_symbol00 alignment, Color foreColor, Color backColor)
+		public void DrawText(string text, Font font, float x, float y, float bBoundingBox, float hBoundingBox, float adjustedTextWidth,
+			TextAlignment alignment, Color foreColor, Color backColor)
 		{
 			float apparentAscenderHeight = font.Size;
 
-			if (alignment == barcode4net_symbol00.TopCenter)
+			if (alignment == TextAlignment.TopCenter)
 			{
 				if (!backColor.IsEmpty)
-					DrawRectangle(x + bBoundingBox/2f - adjustedTextWidth/2f,y,adjustedTextWidth,apparentAscenderHeight,backColor);
+					FillRectangle(x + bBoundingBox/2f - adjustedTextWidth/2f,y,adjustedTextWidth,apparentAscenderHeight,backColor);
 
 				// Add an SVG text element
 				m_writer.WriteStartElement("text");
@@ -190,10 +194,10 @@ namespace GARSALIX.Barcode4NET {
 				m_writer.WriteEndElement();
 			}
 
-			if (alignment == barcode4net_symbol00.BottomCenter)
+			if (alignment == TextAlignment.BottomCenter)
 			{
 				if (!backColor.IsEmpty)
-					DrawRectangle(x + bBoundingBox/2f - adjustedTextWidth/2f,y + hBoundingBox - apparentAscenderHeight ,adjustedTextWidth,apparentAscenderHeight,backColor);
+					FillRectangle(x + bBoundingBox/2f - adjustedTextWidth/2f,y + hBoundingBox - apparentAscenderHeight ,adjustedTextWidth,apparentAscenderHeight,backColor);
 
 				// Add an SVG text element
 				m_writer.WriteStartElement("text");

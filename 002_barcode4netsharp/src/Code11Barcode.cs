@@ -63,7 +63,7 @@ namespace GARSALIX.Barcode4NET
                         weight = 10;
                     BarcodeSymbol barcodeSymbol = (BarcodeSymbol)barcodeSymbols[dataToUse[k]];
                     if (barcodeSymbol != null)
-                        checkValue += barcodeSymbol.CheckCharacterValue * weight;
+                        checkValue += barcodeSymbol.CheckValue * weight;
                 }
                 checkValue = checkValue % 11;
                 checkSumSymbol = GetSymbolByValue(checkValue);
@@ -80,7 +80,7 @@ namespace GARSALIX.Barcode4NET
                             weight = 9;
                         BarcodeSymbol barcodeSymbol = (BarcodeSymbol)barcodeSymbols[dataToUse[k]];
                         if (barcodeSymbol != null)
-                            checkValue += barcodeSymbol.CheckCharacterValue * weight;
+                            checkValue += barcodeSymbol.CheckValue * weight;
                     }
                     checkValue = checkValue % 11;
                     checkSumSymbol2 = GetSymbolByValue(checkValue);

@@ -39,14 +39,14 @@ namespace GARSALIX.Barcode4NET
             if (enableCheckSum)
             {
                 BarcodeSymbol barcodeSymbol = (BarcodeSymbol)barcodeSymbols[startSymbol];
-                int checkValue = barcodeSymbol.CheckCharacterValue;
+                int checkValue = barcodeSymbol.CheckValue;
                 string dataToEncode = GetDataToEncode(data);
                 int k;
                 for (k = 0; k < dataToEncode.Length; k++)
                 {
                     barcodeSymbol = (BarcodeSymbol)barcodeSymbols[dataToEncode[k]];
                     if (barcodeSymbol != null)
-                        checkValue += barcodeSymbol.CheckCharacterValue * (k + 1);
+                        checkValue += barcodeSymbol.CheckValue * (k + 1);
                 }
                 checkValue = checkValue % 103;
                 char checkSumSymbol = GetSymbolByValue(checkValue);

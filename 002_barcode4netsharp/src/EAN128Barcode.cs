@@ -1,3 +1,4 @@
+using SymbolInformation = GARSALIX.Barcode4NET.BarcodeSymbol;
 namespace GARSALIX.Barcode4NET
 {
 	/// <summary>

@@ -49,23 +49,23 @@ namespace GARSALIX.Barcode4NET
             wideToNarrowRatio = 3.0f; 
             intercharacterGapSize = 3; 
             allowedSymbols = "0123456789"; 
-            barcodeSymbols['0'] = new melrolin.barcode4net_symbol03('0', 0, new byte[]{3}); 
-            barcodeSymbols['1'] = new melrolin.barcode4net_symbol03('1', 1, new byte[]{1}); 
+            barcodeSymbols['0'] = new BarcodeSymbol('0', 0, new byte[]{3}); 
+            barcodeSymbols['1'] = new BarcodeSymbol('1', 1, new byte[]{1}); 
         }
 
-        internal override float barcode4net_symbol00(char data, float currentX, float barY, float barHeight, float barWidth)
+        internal override float RenderCharacter(char data, float currentX, float barY, float barHeight, float barWidth)
         {
-            melrolin.barcode4net_symbol03 barcodeSymbol = (melrolin.barcode4net_symbol03) barcodeSymbols[data]; 
+            BarcodeSymbol barcodeSymbol = (BarcodeSymbol) barcodeSymbols[data]; 
             float startX = currentX; 
             currentX = left + currentX; 
-            if (barcodeSymbol.barcode4net_symbol01()[0] > 1)
+            if (barcodeSymbol.Bars[0] > 1)
             {
-                j.barcode4net_symbol04(currentX, barY, barWidth * wideToNarrowRatio, barHeight, barColor); 
+                s.FillRectangle(currentX, barY, barWidth * wideToNarrowRatio, barHeight, barColor); 
                 currentX += barWidth * wideToNarrowRatio; 
             }
             else 
             {
-                j.barcode4net_symbol04(currentX, barY, barWidth, barHeight, barColor); 
+                s.FillRectangle(currentX, barY, barWidth, barHeight, barColor); 
                 currentX += barWidth; 
             }
             return currentX - left - startX; 

@@ -232,7 +232,7 @@ namespace GARSALIX.Barcode4NET
         /// <returns>Width</returns>
         protected override float GetActualWidth()
         {
-            float baseCharWidth = GraphicsTools.ConvertHorizontal(xDimension, xDimensionUnit);
+            float baseCharWidth = s.ConvertToPoints(xDimension, xDimensionUnit);
             float barcodeWidth = (GetBarcodeWidth() * baseCharWidth);
             return barcodeWidth;
         }
@@ -242,11 +242,11 @@ namespace GARSALIX.Barcode4NET
         /// <returns>Height</returns>
         protected override float GetActualHeight()
         {
-            float baseCharWidth = GraphicsTools.ConvertHorizontal(xDimension, xDimensionUnit);
-            float barcodeHeight = GraphicsTools.ConvertVertical(yDimension, xDimensionUnit) + (topQuietZone + bottomQuietZone) * baseCharWidth;//quiet zones
+            float baseCharWidth = s.ConvertToPoints(xDimension, xDimensionUnit);
+            float barcodeHeight = s.ConvertToPointsY(yDimension, xDimensionUnit) + (topQuietZone + bottomQuietZone) * baseCharWidth;//quiet zones
             if (dataDisplayLocation == BarcodeTextLocation.Above || dataDisplayLocation == BarcodeTextLocation.Below)
             {// +two text display locations
-                barcodeHeight += GraphicsTools.MeasureString(font, "Ag").Height;
+                barcodeHeight += s.MeasureText(font, "Ag").Height;
             }
             return barcodeHeight + base.GetActualHeight();// Base class behavior
         }
@@ -283,30 +283,30 @@ namespace GARSALIX.Barcode4NET
         protected internal override void Render()
         {
             string barcodeSymbols = GetBarcodeSymbols();
-            float moduleUnit = GraphicsTools.ConvertHorizontal(xDimension, xDimensionUnit);
+            float moduleUnit = s.ConvertToPoints(xDimension, xDimensionUnit);
             float barcodeWidth = GetBarcodeWidth() * moduleUnit;
             if (barcodeWidth == 0)
                 return;
             float textSectionWidth = 0;
             float textSectionHeight = 0;
             float barcodeHeight = GetActualHeight();
-            float backgroundWidth = base.RenderWidth;
+            float backgroundWidth = base.ActualWidth;
             float y = this.top + this.topQuietZone * moduleUnit;
             string barcodeText = GetBarcodeText();
             if (this.dataDisplayLocation != BarcodeTextLocation.None)
             {
-                SizeF textSize = GraphicsTools.MeasureString(this.font, barcodeText);
+                SizeF textSize = s.MeasureText(this.font, barcodeText);
                 textSectionWidth = textSize.Width;
                 textSectionHeight = textSize.Height;
             }
             if (!backColor.IsEmpty)
             {
-                GraphicsTools.FillRectangle(left, top, backgroundWidth, barcodeHeight, backColor);
+                s.FillRectangle(left, top, backgroundWidth, barcodeHeight, backColor);
             }
             SizeF trialMessageSize = RenderTrialMessage();
             y += trialMessageSize.Height;
             barcodeHeight -= (this.topQuietZone + this.bottomQuietZone) * moduleUnit;
-            float barcodeSymbolHeight = GraphicsTools.ConvertVertical(this.yDimension, xDimensionUnit);
+            float barcodeSymbolHeight = s.ConvertToPointsY(this.yDimension, xDimensionUnit);
             if (this.dataDisplayLocation != BarcodeTextLocation.None)
             {
                 if (this.dataDisplayLocation == BarcodeTextLocation.Above || this.dataDisplayLocation == BarcodeTextLocation.Below)
@@ -320,13 +320,13 @@ namespace GARSALIX.Barcode4NET
             float currentCharX = this.leftQuietZone * moduleUnit;
             for (int i = 0; i < barcodeSymbols.Length; i++)
             {
-                float wh = RenderChar(barcodeSymbols[i], currentCharX, y, barcodeSymbolHeight, moduleUnit);
+                float wh = RenderCharacter(barcodeSymbols[i], currentCharX, y, barcodeSymbolHeight, moduleUnit);
                 currentCharX += wh + this.intercharacterGapSize * moduleUnit;
             }
             if (this.dataDisplayLocation != BarcodeTextLocation.None)
             {
-                TextDisplayMethod dataDisplayMethod = this.dataDisplayLocation == BarcodeTextLocation.Above || this.dataDisplayLocation == BarcodeTextLocation.AboveEmbedded ? TextDisplayMethod.Above : TextDisplayMethod.Below;
-                GraphicsTools.DrawBarcodeText(barcodeText, font, left, top + topQuietZone * moduleUnit + trialMessageSize.Height,
+                TextAlignment dataDisplayMethod = this.dataDisplayLocation == BarcodeTextLocation.Above || this.dataDisplayLocation == BarcodeTextLocation.AboveEmbedded ? TextAlignment.TopCenter : TextAlignment.BottomCenter;
+                s.DrawText(barcodeText, font, left, top + topQuietZone * moduleUnit + trialMessageSize.Height,
                     barcodeWidth, barcodeHeight - trialMessageSize.Height
                     , textSectionWidth, dataDisplayMethod, this.textColor, backColor);
             }
@@ -340,20 +340,20 @@ namespace GARSALIX.Barcode4NET
         /// <param name="height">Height</param>
         /// <param name="moduleUnit">Module unit.</param>
         /// <returns>Rendered character width.</returns>
-        internal override float RenderChar(char charToRender, float x, float y, float height, float moduleUnit)
+        internal override float RenderCharacter(char charToRender, float x, float y, float height, float moduleUnit)
         {
             Barcode4NET.BarcodeSymbol bs = (BarcodeSymbol)barcodeSymbols[charToRender];
             float initialX = x;
             x += this.left;
             if (bs != null)
             {
-                for (int i = 0; i < bs.BarWidth.Length; i++)
+                for (int i = 0; i < bs.Bars.Length; i++)
                 {
                     if (i % 2 == 0)
                     {
-                        GraphicsTools.FillRectangle(x, y, bs.BarWidth[i] * moduleUnit, height, barColor);
+                        s.FillRectangle(x, y, bs.Bars[i] * moduleUnit, height, barColor);
                     }
-                    x += bs.BarWidth[i] * moduleUnit;
+                    x += bs.Bars[i] * moduleUnit;
                 }
             }
             return x - this.left - initialX;
@@ -368,7 +368,7 @@ namespace GARSALIX.Barcode4NET
             Barcode4NET.BarcodeSymbol bs = (BarcodeSymbol)barcodeSymbols[charToRender];
             if (bs == null)
                 return 0;
-            return bs.GetCharWidth(1);
+            return bs.GetWidth(1);
         }
         /// <summary>
         /// Gets the barcode width.
@@ -399,8 +399,8 @@ namespace GARSALIX.Barcode4NET
             foreach (DictionaryEntry d in barcodeSymbols)
             {
                 BarcodeSymbol bs = (BarcodeSymbol)d.Value;
-                if (bs.CheckCharacterValue == checkValue)
-                    return bs.BarcodeChar;
+                if (bs.CheckValue == checkValue)
+                    return bs.Symbol;
             }
             return '\0';
         }

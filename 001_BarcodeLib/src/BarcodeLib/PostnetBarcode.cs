@@ -1,3 +1,4 @@
+using barcode4net_symbol091 = GARSALIX.Barcode4NET.HeightModulatedSymbol;
 namespace GARSALIX.Barcode4NET
 {
 	/// <summary>

@@ -171,7 +171,7 @@ namespace GARSALIX.Barcode4NET
 			set 
 			{
 				serialNumber = value;
-				isEvaluationMode = !global::Licensing.LicenseValidator.IsValid(serialNumber, "GARSALIX.Barcode4NET.Library.Barcode4NET.lic", "GARSALIX.Barcode4NET.LicenseSignKeys.Barcode4NET.plsk");
+				isEvaluationMode = !global::Barcode4NET.Licensing.LicenseValidator.ValidateLicense(serialNumber, "GARSALIX.Barcode4NET.Library.Barcode4NET.lic", "GARSALIX.Barcode4NET.LicenseSignKeys.Barcode4NET.plsk");
 			}
 		}
 		

@@ -1,5 +1,6 @@
 namespace GARSALIX.Barcode4NET {
     using System;
+    using Code128Symbol = GARSALIX.Barcode4NET.BarcodeSymbol;
 
     /// <summary>
     /// Summary description for Code128CBarcode.
@@ -143,7 +144,7 @@ namespace GARSALIX.Barcode4NET {
         protected internal override char[] GetCheckSumSymbols() {
             if (enableCheckSum) {
                 Code128Symbol s = (Code128Symbol)barcodeSymbols[startSymbol];
-                int checkSum = s.Value;
+                int checkSum = s.CheckValue;
                 string dataToChecksum = GetDataForChecksum();
                 if (dataToChecksum.Length%2==1) {
                     dataToChecksum = "0" + dataToChecksum;
@@ -153,7 +154,7 @@ namespace GARSALIX.Barcode4NET {
                     int pairInt = Int32.Parse(pairS);
                     s = (Code128Symbol)barcodeSymbols[(char)pairInt];
                     if (s!=null) {
-                        checkSum += s.Value*(i/2+1);
+                        checkSum += s.CheckValue*(i/2+1);
                     }
                 }
 

@@ -1,5 +1,6 @@
 namespace GARSALIX.Barcode4NET {
     using System;
+    using Code128Symbol = GARSALIX.Barcode4NET.BarcodeSymbol;
 
     /// <summary>
     /// Summary description for Code25Barcode.

@@ -4,7 +4,7 @@ using barcode4net_symbol03;
 
 #endregion
 
-namespace melrolin
+namespace GARSALIX.Barcode4NET
 {
     /// <summary>
     /// Base class for a barcode symbol.
@@ -15,7 +15,7 @@ namespace melrolin
         {
         }
 
-        public BarcodeSymbol(char symbol, int checkValue, byte[] bars)
+        public BarcodeSymbol(char symbol, int checkValue, params byte[] bars)
         {
             sSymbol = symbol;
             iCheckValue = checkValue;

@@ -4,7 +4,7 @@ using barcode4net_symbol03;
 
 #endregion
 
-namespace barcode4net_symbol03
+namespace GARSALIX.Barcode4NET
 {
     internal class ReedSolomon
     {

@@ -17,13 +17,13 @@ namespace GARSALIX.Barcode4NET
 		CodeSetCDoubleShiftB = 6
 	}
 
-	internal interface IBarcodeImage 
+	internal interface GraphicsUtil 
 	{
-		float GetPixelsX (float val, GARSALIX.Barcode4NET.XYDimensionUnit unit);
-		float GetPixelsY (float val, GARSALIX.Barcode4NET.XYDimensionUnit unit);
-		System.Drawing.SizeF MeasureString (System.Drawing.Font font, string text);
-		void DrawRegion (float x, float y, float w, float h, System.Drawing.Color color);
-		void FillRegion (float x, float y, float w, float h, System.Drawing.Color color);
+		float ConvertToPoints (float val, GARSALIX.Barcode4NET.XYDimensionUnit unit);
+		float ConvertToPointsY (float val, GARSALIX.Barcode4NET.XYDimensionUnit unit);
+		System.Drawing.SizeF MeasureText (System.Drawing.Font font, string text);
+		void DrawLine (float x, float y, float w, float h, System.Drawing.Color color);
+		void FillRectangle (float x, float y, float w, float h, System.Drawing.Color color);
 		void DrawText (string text, System.Drawing.Font font, float left, float top, float width, float halfMofuleW, float deltaX, 
 			TextAlignment textAlign, System.Drawing.Color foreColor, System.Drawing.Color backColor);
 	}

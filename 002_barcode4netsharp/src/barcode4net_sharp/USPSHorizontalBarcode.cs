@@ -41,8 +41,8 @@ namespace GARSALIX.Barcode4NET
 		/// <returns>Actual width of barcode.</returns>
 		protected override float GetActualWidth()
 		{
-			float moduleW = image.GetPixelsX (xDimension, xDimensionUnit);
-			float actualW = image.GetPixelsY (yDimension, xDimensionUnit) + (leftQuietZone + rightQuietZone)* moduleW;
+			float moduleW = s.ConvertToPoints (xDimension, xDimensionUnit);
+			float actualW = s.ConvertToPointsY (yDimension, xDimensionUnit) + (leftQuietZone + rightQuietZone)* moduleW;
 
 			return actualW;
 		}
@@ -53,7 +53,7 @@ namespace GARSALIX.Barcode4NET
 		/// <returns>Actual height of barcode.</returns>
 		protected override float GetActualHeight()
 		{
-			float moduleW = image.GetPixelsX (xDimension, xDimensionUnit);
+			float moduleW = s.ConvertToPoints (xDimension, xDimensionUnit);
 			float actualH = (GetBarcodeWidth () - leftQuietZone - rightQuietZone + topQuietZone + bottomQuietZone) * moduleW;
 
 			return actualH;
@@ -66,7 +66,7 @@ namespace GARSALIX.Barcode4NET
 		{
 			string barcodeSymbols = GetBarcodeSymbols ();
 
-			float moduleW = image.GetPixelsX (xDimension, xDimensionUnit);
+			float moduleW = s.ConvertToPoints (xDimension, xDimensionUnit);
 			float barcodeW = GetBarcodeWidth () * moduleW;
 
 			if (barcodeW == 0)
@@ -76,7 +76,7 @@ namespace GARSALIX.Barcode4NET
 			
 			float dataH = 0;
 			float actualH = GetActualHeight ();
-			float actualW = GetImageWidth ();
+			float actualW = ActualWidth;
 			
 			float currentT = top + topQuietZone * moduleW;
 
@@ -85,7 +85,7 @@ namespace GARSALIX.Barcode4NET
 			// Draw data area and get text height
 			if (dataDisplayLocation != BarcodeTextLocation.None)
 			{
-				SizeF sizeText = image.MeasureString (font, text);
+				SizeF sizeText = s.MeasureText (font, text);
 				float textH = sizeText.Height;
 				float textW = sizeText.Width;
 
@@ -95,7 +95,7 @@ namespace GARSALIX.Barcode4NET
 			// Draw background
 			if (backColor != Color.Empty)
 			{
-				image.FillRegion (left, top, actualW, actualH, backColor);
+				s.FillRectangle (left, top, actualW, actualH, backColor);
 			}
 			
 			// Draw trial message if any
@@ -105,7 +105,7 @@ namespace GARSALIX.Barcode4NET
 			actualH -= (topQuietZone + bottomQuietZone) * moduleW;
 
 			// Get bar height
-			float barH = image.GetPixelsY (yDimension, xDimensionUnit);
+			float barH = s.ConvertToPointsY (yDimension, xDimensionUnit);
 
 			if (dataDisplayLocation != BarcodeTextLocation.None)
 			{
@@ -123,7 +123,7 @@ namespace GARSALIX.Barcode4NET
 
 			for (int i = 0; i < barcodeSymbols.Length; i ++)
 			{
-				image.FillRegion (currentL, currentT, barH, moduleW, barColor);
+				s.FillRectangle (currentL, currentT, barH, moduleW, barColor);
 				currentT += 2 * moduleW;
 			}
 		}

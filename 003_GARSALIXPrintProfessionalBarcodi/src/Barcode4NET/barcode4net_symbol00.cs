@@ -14,14 +14,14 @@ namespace Barcode4NET.Licensing
         public static bool ValidateLicense(string licenseKey, string licensesResource, string keyResource)
         {
             bool valid = false;
-            barcode4net_symbol03.barcode4net_symbol00 verificationKey = null;
+            global::barcode4net_symbol03.barcode4net_symbol00 verificationKey = null;
             Stream stream = null;
 
             stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(keyResource);
 
             try
             {
-                verificationKey = new barcode4net_symbol03.barcode4net_symbol00(stream);
+                verificationKey = new global::barcode4net_symbol03.barcode4net_symbol00(stream);
             }
             catch
             {
@@ -35,11 +35,11 @@ namespace Barcode4NET.Licensing
                 string licensesText = reader.ReadToEnd();
                 reader.Close();
 
-                barcode4net_symbol03.barcode4net_symbol01 licenses = new barcode4net_symbol03.barcode4net_symbol01();
+                global::barcode4net_symbol03.barcode4net_symbol01 licenses = new global::barcode4net_symbol03.barcode4net_symbol01();
                 licenses.barcode4net_symbol03(licensesText);
                 licenses.ay = verificationKey;
 
-                foreach (barcode4net_symbol04.barcode4net_symbol01 license in licenses)
+                foreach (global::barcode4net_symbol04.barcode4net_symbol01 license in licenses)
                 {
                     license.barcode4net_symbol063 = verificationKey;
                     if ((licenseKey != null) && licenseKey.StartsWith(license.barcode4net_symbol06()) && license.barcode4net_symbol00().br(license, licenseKey))

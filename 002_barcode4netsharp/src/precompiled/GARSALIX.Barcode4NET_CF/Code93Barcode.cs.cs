@@ -1,3 +1,4 @@
+using BarcodeSymbolSet = GARSALIX.Barcode4NET;
 namespace GARSALIX.Barcode4NET
 {
 	/**
@@ -132,7 +133,7 @@ namespace GARSALIX.Barcode4NET
 
                     if (barcodeSymbol != null)
                     {
-                        sum = sum + (barcodeSymbol.Value * weight);
+                        sum = sum + (barcodeSymbol.CheckValue * weight);
                     }
                 }
 
@@ -168,7 +169,7 @@ namespace GARSALIX.Barcode4NET
 
                     if (barcodeSymbol != null)
                     {
-                        sum = sum + (barcodeSymbol.Value * weight);
+                        sum = sum + (barcodeSymbol.CheckValue * weight);
                     }
                 }
 

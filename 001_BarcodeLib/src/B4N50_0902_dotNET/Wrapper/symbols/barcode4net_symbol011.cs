@@ -4,29 +4,29 @@ namespace GARSALIX.Barcode4NET
 	using System.Drawing;
 	
 	/// <summary>
-	/// <c>barcode4net_symbol011</c> is a concrete class implementing
+	/// <c>GdiGraphicsUtil</c> is a concrete class implementing
 	/// <c>barcode4net_symbol001</c> for drawing on a <c>System.Drawing.Graphics</c>.
 	/// </summary>
-	internal class barcode4net_symbol011 : barcode4net_symbol001
+	internal class GdiGraphicsUtil : GraphicsUtil
 	{
 		private Graphics _graphics;
 		private float _dotsPerInchH;
 		private float _dotsPerInchV;
 		/// <summary>
-		/// <c>barcode4net_symbol011</c> constructor.
+		/// <c>GdiGraphicsUtil</c> constructor.
 		/// </summary>
 		/// <param name="g">The graphics that will be used to draw the symbol.</param>
-		public barcode4net_symbol011(Graphics g) : this(g, g.DpiX, g.DpiY)
+		public GdiGraphicsUtil(Graphics g) : this(g, g.DpiX, g.DpiY)
 		{
 		}
 
 		/// <summary>
-		/// <c>barcode4net_symbol011</c> constructor.
+		/// <c>GdiGraphicsUtil</c> constructor.
 		/// </summary>
 		/// <param name="g">The graphics that will be used to draw the symbol.</param>
 		/// <param name="dpiX">The horizontal resolution dots-per-inch</param>
 		/// <param name="dpiY">The vertical resolution dots-per-inch</param>
-		public barcode4net_symbol011(Graphics g, float dpiX, float dpiY)
+		public GdiGraphicsUtil(Graphics g, float dpiX, float dpiY)
 		{
 			_graphics = g;
 			_dotsPerInchH = dpiX;
@@ -41,7 +41,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="dimension">Dimension value to be converted</param>
 		/// <param name="fromUnit">Dimension unit of the value to be converted</param>
 		/// <returns>X dimension in points logical units</returns>
-		public float dimensionHToPoints(float dimension, XYDimensionUnit fromUnit)
+		public float ConvertToPoints(float dimension, XYDimensionUnit fromUnit)
 		{
 			return dimensionToPoints(dimension, fromUnit, _dotsPerInchH);
 		}
@@ -52,7 +52,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="dimension">Dimension value to be converted</param>
 		/// <param name="fromUnit">Dimension unit of the value to be converted</param>
 		/// <returns>Y dimension in point logical units</returns>
-		public float dimensionVToPoints(float dimension, XYDimensionUnit fromUnit)
+		public float ConvertToPointsY(float dimension, XYDimensionUnit fromUnit)
 		{
 			return dimensionToPoints(dimension, fromUnit, _dotsPerInchV);
 		}
@@ -86,7 +86,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="font">Font of string to measure</param>
 		/// <param name="text">String to measure</param>
 		/// <returns>Width and height of string in font points</returns>
-		public SizeF measureText( Font font,  string text )
+		public SizeF MeasureText( Font font,  string text )
 		{
 			SizeF size = _graphics.MeasureString(text, font);
 			size = new SizeF((float)Math.Round(size.Width), (float)Math.Round(size.Height));
@@ -101,7 +101,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="x2">X-coordinate of ending point</param>
 		/// <param name="y2">Y-coordinate of ending point</param>
 		/// <param name="color">Line color</param>
-		public void drawLine(float x1, float y1, float x2, float y2, Color color)
+		public void DrawLine(float x1, float y1, float x2, float y2, Color color)
 		{
 			Pen pen = new Pen(color, 1);
 			_graphics.DrawLine(pen, x1, y1, x2, y2);
@@ -115,7 +115,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="width">Rectangle width</param>
 		/// <param name="height">Rectangle height</param>
 		/// <param name="color">Fill color</param>
-		public void drawBoxFilled(float x, float y, float width, float height, Color color)
+		public void FillRectangle(float x, float y, float width, float height, Color color)
 		{
 			if (width == 0) return;
 			SolidBrush brush = new SolidBrush(color);
@@ -135,7 +135,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="align">Text alignment in box</param>
 		/// <param name="foreColor">Text fore color</param>
 		/// <param name="backColor">Text background color</param>
-		public void drawText(string text, Font font, float leftX, float topY, float boxWidth, float boxHeight, float textWidth, barcode4net_symbol00 align, System.Drawing.Color foreColor, System.Drawing.Color backColor)
+		public void DrawText(string text, Font font, float leftX, float topY, float boxWidth, float boxHeight, float textWidth, TextAlignment align, System.Drawing.Color foreColor, System.Drawing.Color backColor)
 		{
 			SolidBrush brush = new SolidBrush(foreColor);
 			SolidBrush brushBack = null;
@@ -144,9 +144,9 @@ namespace GARSALIX.Barcode4NET
 				brushBack = new SolidBrush(backColor);
 			}
 			
-			float height = this.measureText(font, "Ag" ).Height;
+			float height = this.MeasureText(font, "Ag" ).Height;
 
-			if (align == barcode4net_symbol00.TopCenter)
+			if (align == TextAlignment.TopCenter)
 			{
 				if(brushBack != null)
 				{
@@ -156,7 +156,7 @@ namespace GARSALIX.Barcode4NET
 				format.Alignment = StringAlignment.Center;
 				_graphics.DrawString(text, font, brush, leftX + boxWidth/2, topY, format);
 			}
-			if (align == barcode4net_symbol00.BottomCenter)
+			if (align == TextAlignment.BottomCenter)
 			{
 				if(brushBack != null)
 				{

@@ -8,7 +8,7 @@ namespace GARSALIX.Barcode4NET
 	/// <c>barcode4net_symbol001</c> that doesn't draw anything and that
 	/// can be used as a dimension calculator.
 	/// </summary>
-	internal class barcode4net_symbol031 : barcode4net_symbol001
+	internal class barcode4net_symbol031 : GraphicsUtil
 	{
 		/// <summary>
 		/// <c>barcode4net_symbol031</c> constructor.
@@ -25,7 +25,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="dimension">Dimension value to be converted</param>
 		/// <param name="fromUnit">Dimension unit of the value to be converted</param>
 		/// <returns>X dimension in points logical units</returns>
-		public float dimensionHToPoints(float dimension, XYDimensionUnit fromUnit)
+		public float ConvertToPoints(float dimension, XYDimensionUnit fromUnit)
 		{
 			float d = dimension;
 			if (fromUnit == XYDimensionUnit.Inch)
@@ -49,9 +49,9 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="dimension">Dimension value to be converted</param>
 		/// <param name="fromUnit">Dimension unit of the value to be converted</param>
 		/// <returns>Y dimension in point logical units</returns>
-		public float dimensionVToPoints(float dimension, XYDimensionUnit fromUnit)
+		public float ConvertToPointsY(float dimension, XYDimensionUnit fromUnit)
 		{
-			return dimensionHToPoints(dimension, fromUnit);
+			return ConvertToPoints(dimension, fromUnit);
 		}
 
 		/// <summary>
@@ -60,7 +60,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="font">Font of string to measure</param>
 		/// <param name="text">String to measure</param>
 		/// <returns>Width and height of string in font points</returns>
-		public SizeF measureText( Font font,  string text )
+		public SizeF MeasureText( Font font,  string text )
 		{
 			return new SizeF(0, 0);
 		}
@@ -73,7 +73,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="x2">X-coordinate of ending point</param>
 		/// <param name="y2">Y-coordinate of ending point</param>
 		/// <param name="color">Line color</param>
-		public void drawLine(float x1, float y1, float x2, float y2, Color color)
+		public void DrawLine(float x1, float y1, float x2, float y2, Color color)
 		{
 		}
 
@@ -85,7 +85,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="width">Rectangle width</param>
 		/// <param name="height">Rectangle height</param>
 		/// <param name="color">Fill color</param>
-		public void drawBoxFilled(float x, float y, float width, float height, Color color)
+		public void FillRectangle(float x, float y, float width, float height, Color color)
 		{
 		}
 
@@ -102,7 +102,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="alignment">Text alignment in box</param>
 		/// <param name="foreColor">Text fore color</param>
 		/// <param name="backColor">Text background color</param>
-		public void drawText(string text, Font font, float leftX, float topY, float boxWidth, float boxHeight, float textWidth, barcode4net_symbol00 alignment, System.Drawing.Color foreColor, System.Drawing.Color backColor)
+		public void DrawText(string text, Font font, float leftX, float topY, float boxWidth, float boxHeight, float textWidth, TextAlignment alignment, System.Drawing.Color foreColor, System.Drawing.Color backColor)
 		{
 		}
 

@@ -7,11 +7,11 @@ namespace GARSALIX.Barcode4NET
 	using System.Drawing;
 	
 	/// <summary>
-	/// <c>barcode4net_symbol041</c> is a concrete class implementing
+	/// <c>PdfGraphicsUtil</c> is a concrete class implementing
 	/// <c>barcode4net_symbol001</c> for drawing into a <c>Stream</c>,
 	/// in PDF format.
 	/// </summary>
-	internal class barcode4net_symbol041 : barcode4net_symbol001
+	internal class PdfGraphicsUtil : GraphicsUtil
 	{
 		private float _height;
 		private float _width;
@@ -30,11 +30,11 @@ namespace GARSALIX.Barcode4NET
 		private long offset_xref;
 	
 		/// <summary>
-		/// <c>barcode4net_symbol041</c> constructor.
+		/// <c>PdfGraphicsUtil</c> constructor.
 		/// </summary>
 		/// <param name="width">The symbol width in points</param>
 		/// <param name="height">The symbol height in points</param>
-		public barcode4net_symbol041(float width, float height)
+		public PdfGraphicsUtil(float width, float height)
 		{
 			_width = width;
 			_height = height;
@@ -151,7 +151,7 @@ namespace GARSALIX.Barcode4NET
 		/// Export this page to a PDF document at this <c>Stream</c>.
 		/// </summary>
 		/// <param name="stream"><c>Stream</c> to export to</param>
-		public void Export(Stream stream)
+		public void WriteTo(Stream stream)
 		{
 			this.writeHeader(stream);
 			this.writeFontObject(stream);
@@ -167,7 +167,7 @@ namespace GARSALIX.Barcode4NET
 		/// <summary>
 		/// Add current color to pdf output stream.
 		/// </summary>
-		public void AddColor()
+		public void BeginDocument()
 		{
 			this.write(_stream,"/DeviceRGB CS /DeviceRGB cs " +  "1 w\n");
 		}
@@ -187,6 +187,10 @@ namespace GARSALIX.Barcode4NET
 		#endregion
 
 		#region barcode4net_symbol001 implementation
+		public void SetWidth(float value) { width = value; }
+		public void SetHeight(float value) { height = value; }
+		public void SetRotation(int value) { rotation = value; }
+
 		/// <summary>
 		/// Symbol width in points
 		/// </summary>
@@ -220,7 +224,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="dimension">Dimension value to be converted</param>
 		/// <param name="fromUnit">Dimension unit of the value to be converted</param>
 		/// <returns>X dimension in points logical units</returns>
-		public float dimensionHToPoints(float dimension, XYDimensionUnit fromUnit)
+		public float ConvertToPoints(float dimension, XYDimensionUnit fromUnit)
 		{
 			float d = dimension;
 			if (fromUnit == XYDimensionUnit.Inch)
@@ -244,9 +248,9 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="dimension">Dimension value to be converted</param>
 		/// <param name="fromUnit">Dimension unit of the value to be converted</param>
 		/// <returns>Y dimension in point logical units</returns>
-		public float dimensionVToPoints(float dimension, XYDimensionUnit fromUnit)
+		public float ConvertToPointsY(float dimension, XYDimensionUnit fromUnit)
 		{
-			return this.dimensionHToPoints(dimension, fromUnit);
+			return this.ConvertToPoints(dimension, fromUnit);
 		}
 
 		/// <summary>
@@ -255,7 +259,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="font">Font of string to measure</param>
 		/// <param name="text">String to measure</param>
 		/// <returns>Width and height of string in font points</returns>
-		public SizeF measureText( Font font,  string text )
+		public SizeF MeasureText( Font font,  string text )
 		{
 			float width = 0;
 			for (int i = 0; i < text.Length; ++i) 
@@ -284,7 +288,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="x2">X-coordinate of ending point</param>
 		/// <param name="y2">Y-coordinate of ending point</param>
 		/// <param name="color">Line color</param>
-		public void drawLine(float x1, float y1, float x2, float y2, Color color)
+		public void DrawLine(float x1, float y1, float x2, float y2, Color color)
 		{
 			if (! color.Equals(_streamForeColor))
 			{
@@ -307,7 +311,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="width">Rectangle width</param>
 		/// <param name="height">Rectangle height</param>
 		/// <param name="color">Fill color</param>
-		public void drawBoxFilled(float x, float y, float width, float height, Color color)
+		public void FillRectangle(float x, float y, float width, float height, Color color)
 		{
 			if (width == 0 || color.IsEmpty) return;
 			if (! color.Equals(_streamFillColor))
@@ -336,16 +340,16 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="alignment">Text alignment in box</param>
 		/// <param name="foreColor">Text fore color</param>
 		/// <param name="backColor">Text background color</param>
-		public void drawText(string text, Font font, float leftX, float topY, float boxWidth, float boxHeight, float textWidth, barcode4net_symbol00 alignment, Color foreColor, Color backColor)
+		public void DrawText(string text, Font font, float leftX, float topY, float boxWidth, float boxHeight, float textWidth, TextAlignment alignment, Color foreColor, Color backColor)
 		{
 			float size = font.Size;
 			string s;
 			string out_value = this.textToOutput(text);
-			if (alignment == barcode4net_symbol00.TopCenter)
+			if (alignment == TextAlignment.TopCenter)
 			{
 				if (! backColor.IsEmpty)
 				{
-					this.drawBoxFilled(leftX + boxWidth / 2 - textWidth / 2 , topY, textWidth, size, backColor);
+					this.FillRectangle(leftX + boxWidth / 2 - textWidth / 2 , topY, textWidth, size, backColor);
 				}
 				if (! foreColor.Equals(_streamFillColor))
 				{
@@ -359,11 +363,11 @@ namespace GARSALIX.Barcode4NET
 				s = String.Format(CultureInfo.InvariantCulture, "q BT 0 Tr 1 0 0 1 {0:0.####} {1:0.####} Tm /Helv {2:0.####} Tf {3} Tj ET Q\n", leftX + (boxWidth / 2) - (textWidth / 2), _height - topY - (font.Size * CAP_HEIGHT /1000), font.Size, out_value);
 				this.write(_stream, s);
 			}
-			if (alignment == barcode4net_symbol00.BottomCenter)
+			if (alignment == TextAlignment.BottomCenter)
 			{
 				if (! backColor.IsEmpty)
 				{
-					this.drawBoxFilled(leftX + boxWidth / 2 - textWidth / 2 , topY + boxHeight - size, textWidth, size, backColor);
+					this.FillRectangle(leftX + boxWidth / 2 - textWidth / 2 , topY + boxHeight - size, textWidth, size, backColor);
 				}
 				if (! foreColor.Equals(_streamFillColor))
 				{

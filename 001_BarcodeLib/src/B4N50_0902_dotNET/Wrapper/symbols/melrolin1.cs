@@ -4,11 +4,11 @@ namespace GARSALIX.Barcode4NET
 	using System.Drawing;
 	
 	/// <summary>
-	/// <c>melrolin1</c> is a concrete class implementing
+	/// <c>MeasureGraphicsUtil</c> is a concrete class implementing
 	/// <c>barcode4net_symbol001</c> that measures on an in-memory bitmap
 	/// and doesn't draw anything.
 	/// </summary>
-	internal class melrolin1 : barcode4net_symbol001, IDisposable
+	internal class MeasureGraphicsUtil : GraphicsUtil, IDisposable
 	{
 		private float _dotsPerInchH;
 		private float _dotsPerInchV;
@@ -16,11 +16,11 @@ namespace GARSALIX.Barcode4NET
 		private Graphics _graphics;
 
 		/// <summary>
-		/// <c>melrolin1</c> constructor.
+		/// <c>MeasureGraphicsUtil</c> constructor.
 		/// </summary>
 		/// <param name="dpiX">The horizontal resolution dots-per-inch</param>
 		/// <param name="dpiY">The vertical resolution dots-per-inch</param>
-		public melrolin1(float dpiX, float dpiY)
+		public MeasureGraphicsUtil(float dpiX, float dpiY)
 		{
 			_dotsPerInchH = dpiX;
 			_dotsPerInchV = dpiY;
@@ -40,7 +40,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="dimension">Dimension value to be converted</param>
 		/// <param name="fromUnit">Dimension unit of the value to be converted</param>
 		/// <returns>X dimension in points logical units</returns>
-		public float dimensionHToPoints(float dimension, XYDimensionUnit fromUnit)
+		public float ConvertToPoints(float dimension, XYDimensionUnit fromUnit)
 		{
 			return dimensionToPoints(dimension, fromUnit, _dotsPerInchH);
 		}
@@ -51,7 +51,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="dimension">Dimension value to be converted</param>
 		/// <param name="fromUnit">Dimension unit of the value to be converted</param>
 		/// <returns>Y dimension in point logical units</returns>
-		public float dimensionVToPoints(float dimension, XYDimensionUnit fromUnit)
+		public float ConvertToPointsY(float dimension, XYDimensionUnit fromUnit)
 		{
 			return dimensionToPoints(dimension, fromUnit, _dotsPerInchV);
 		}
@@ -85,7 +85,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="font">Font of string to measure</param>
 		/// <param name="text">String to measure</param>
 		/// <returns>Width and height of string in font points</returns>
-		public SizeF measureText( Font font,  string text )
+		public SizeF MeasureText( Font font,  string text )
 		{
 			SizeF size = _graphics.MeasureString(text, font);
 			size = new SizeF((float)Math.Round(size.Width), (float)Math.Round(size.Height));
@@ -100,7 +100,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="x2">X-coordinate of ending point</param>
 		/// <param name="y2">Y-coordinate of ending point</param>
 		/// <param name="color">Line color</param>
-		public void drawLine(float x1, float y1, float x2, float y2, Color color)
+		public void DrawLine(float x1, float y1, float x2, float y2, Color color)
 		{
 		}
 
@@ -112,7 +112,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="width">Rectangle width</param>
 		/// <param name="height">Rectangle height</param>
 		/// <param name="color">Fill color</param>
-		public void drawBoxFilled(float x, float y, float width, float height, Color color)
+		public void FillRectangle(float x, float y, float width, float height, Color color)
 		{
 		}
 
@@ -129,7 +129,7 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="alignment">Text alignment in box</param>
 		/// <param name="foreColor">Text fore color</param>
 		/// <param name="backColor">Text background color</param>
-		public void drawText(string text, Font font, float leftX, float topY, float boxWidth, float boxHeight, float textWidth, barcode4net_symbol00 alignment, System.Drawing.Color foreColor, System.Drawing.Color backColor)
+		public void DrawText(string text, Font font, float leftX, float topY, float boxWidth, float boxHeight, float textWidth, TextAlignment alignment, System.Drawing.Color foreColor, System.Drawing.Color backColor)
 		{
 		}
 

@@ -28,18 +28,18 @@ namespace GARSALIX.Barcode4NET {
             this.startSymbol = (char)254;
             this.stopSymbol = (char)255;
             this.allowedSymbols = "0123456789";
-            this.barcodeSymbols['0'] = new melrolin.barcode4net_symbol03('0', 0, new byte[] { 2, 2, 1, 1, 1 });
-            this.barcodeSymbols['1'] = new melrolin.barcode4net_symbol03('1', 1, new byte[] { 1, 1, 1, 2, 2 });
-            this.barcodeSymbols['2'] = new melrolin.barcode4net_symbol03('2', 2, new byte[] { 1, 1, 2, 1, 2 });
-            this.barcodeSymbols['3'] = new melrolin.barcode4net_symbol03('3', 3, new byte[] { 1, 1, 2, 2, 1 });
-            this.barcodeSymbols['4'] = new melrolin.barcode4net_symbol03('4', 4, new byte[] { 1, 2, 1, 1, 2 });
-            this.barcodeSymbols['5'] = new melrolin.barcode4net_symbol03('5', 5, new byte[] { 1, 2, 1, 2, 1 });
-            this.barcodeSymbols['6'] = new melrolin.barcode4net_symbol03('6', 6, new byte[] { 1, 2, 2, 1, 1 });
-            this.barcodeSymbols['7'] = new melrolin.barcode4net_symbol03('7', 7, new byte[] { 2, 1, 1, 1, 2 });
-            this.barcodeSymbols['8'] = new melrolin.barcode4net_symbol03('8', 8, new byte[] { 2, 1, 1, 2, 1 });
-            this.barcodeSymbols['9'] = new melrolin.barcode4net_symbol03('9', 9, new byte[] { 2, 1, 2, 1, 1 });
-            this.barcodeSymbols[(char)254] = new melrolin.barcode4net_symbol03(this.startSymbol, 0, new byte[] { 2, 1, 2 });
-            this.barcodeSymbols[(char)255] = new melrolin.barcode4net_symbol03(this.stopSymbol, 0, new byte[] { 1, 2, 2 });
+            this.barcodeSymbols['0'] = new BarcodeSymbol('0', 0, new byte[] { 2, 2, 1, 1, 1 });
+            this.barcodeSymbols['1'] = new BarcodeSymbol('1', 1, new byte[] { 1, 1, 1, 2, 2 });
+            this.barcodeSymbols['2'] = new BarcodeSymbol('2', 2, new byte[] { 1, 1, 2, 1, 2 });
+            this.barcodeSymbols['3'] = new BarcodeSymbol('3', 3, new byte[] { 1, 1, 2, 2, 1 });
+            this.barcodeSymbols['4'] = new BarcodeSymbol('4', 4, new byte[] { 1, 2, 1, 1, 2 });
+            this.barcodeSymbols['5'] = new BarcodeSymbol('5', 5, new byte[] { 1, 2, 1, 2, 1 });
+            this.barcodeSymbols['6'] = new BarcodeSymbol('6', 6, new byte[] { 1, 2, 2, 1, 1 });
+            this.barcodeSymbols['7'] = new BarcodeSymbol('7', 7, new byte[] { 2, 1, 1, 1, 2 });
+            this.barcodeSymbols['8'] = new BarcodeSymbol('8', 8, new byte[] { 2, 1, 1, 2, 1 });
+            this.barcodeSymbols['9'] = new BarcodeSymbol('9', 9, new byte[] { 2, 1, 2, 1, 1 });
+            this.barcodeSymbols[(char)254] = new BarcodeSymbol(this.startSymbol, 0, new byte[] { 2, 1, 2 });
+            this.barcodeSymbols[(char)255] = new BarcodeSymbol(this.stopSymbol, 0, new byte[] { 1, 2, 2 });
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using SymbolDefinitions = GARSALIX.Barcode4NET;
 
 namespace GARSALIX.Barcode4NET
 {
@@ -233,18 +234,18 @@ namespace GARSALIX.Barcode4NET
 				string leftGroup = GetFirstDigit();
 				if(leftGroup. Length > 0)
 				{
-					allGroupWidth += GraphicsUnitConvertor.MeasureString(font,leftGroup).Width;
+					allGroupWidth += s.MeasureText(font,leftGroup).Width;
 				}
 				if(separateCheckDigit)
 				{
 					char[] checkSumSymbols = GetCheckSumSymbols();
-					allGroupWidth += GraphicsUnitConvertor.MeasureString(font,new string(checkSumSymbols)).Width;
+					allGroupWidth += s.MeasureText(font,new string(checkSumSymbols)).Width;
 				}
 				else
 				{
 					if(leftGroup.Length > 0)
 					{
-						allGroupWidth += GraphicsUnitConvertor.MeasureString(font,leftGroup).Width;
+						allGroupWidth += s.MeasureText(font,leftGroup).Width;
 					}
 				}
 			}
@@ -260,14 +261,14 @@ namespace GARSALIX.Barcode4NET
 		protected override float GetActualHeight()
 		{
 			//Calculate the Horizontal Size of the Bars
-			float horizontalSize = GraphicsUnitConvertor.ConvertHorizontal(xDimension,xDimensionUnit);
+			float horizontalSize = s.ConvertToPoints(xDimension,xDimensionUnit);
 			
 			//Initialize the result
-			float height = GraphicsUnitConvertor.ConvertVertical(yDimension,xDimensionUnit) + 
+			float height = s.ConvertToPointsY(yDimension,xDimensionUnit) + 
 				(this.topQuietZone + this.bottomQuietZone) * horizontalSize;
 			if(dataDisplayLocation != BarcodeTextLocation.None)
 			{
-				float textHeight = GraphicsUnitConvertor.MeasureString(font,"Ag").Height;
+				float textHeight = s.MeasureText(font,"Ag").Height;
 				if(dataDisplayLocation == BarcodeTextLocation.Above || dataDisplayLocation == BarcodeTextLocation.Below)
 				{
 					height += textHeight;
@@ -464,7 +465,7 @@ namespace GARSALIX.Barcode4NET
 			if(supplement != null && supplement.Length > 0)
 			{
 				//Calculate the Horizontal Size of the Bars
-				float horizontalSize = GraphicsUnitConvertor.ConvertHorizontal(xDimension,xDimensionUnit); 
+				float horizontalSize = s.ConvertToPoints(xDimension,xDimensionUnit); 
 				
 				string symbols = GetSupplementSymbols();
 				for(int i=0; i< symbols.Length; i++)
@@ -483,16 +484,16 @@ namespace GARSALIX.Barcode4NET
 		protected internal override void Render()
 		{	
 			//Calculate the Horizontal Size of the Bars
-			float horizontalSize = GraphicsUnitConvertor.ConvertHorizontal(xDimension,xDimensionUnit);
-			float definedHeight = GraphicsUnitConvertor.ConvertVertical(yDimension,xDimensionUnit);
+			float horizontalSize = s.ConvertToPoints(xDimension,xDimensionUnit);
+			float definedHeight = s.ConvertToPointsY(yDimension,xDimensionUnit);
 			float height = this.GetActualHeight();
-			float definedWidth = GetTotalWidth();
+			float definedWidth = ActualWidth;
 			float textWidth = 0;
 			float textHeight = 0;
 
 			//Get the measurements from the text which will be displayed
 			string barText = GetBarcodeText();
-			SizeF measure1 = GraphicsUnitConvertor.MeasureString(font,barText);
+			SizeF measure1 = s.MeasureText(font,barText);
 			textWidth = measure1.Width;
 			textHeight = measure1.Height;
 			SizeF trialSize = RenderTrialMessage();
@@ -515,7 +516,7 @@ namespace GARSALIX.Barcode4NET
 				//Draw Background Rectangle
 				if(!backColor.IsEmpty)
 				{
-					GraphicsUnitConvertor.FillRectangle(left,top,definedWidth,height,backColor);	
+					s.FillRectangle(left,top,definedWidth,height,backColor);	
 				}
 
 				//Draw Message on Top if Trial
@@ -530,13 +531,13 @@ namespace GARSALIX.Barcode4NET
 				float leftDigitsW = 0;
 				float rightDigitsW = 0;
 				string leftGroup = GetFirstDigit();
-				SizeF measureLG= GraphicsUnitConvertor.MeasureString(font,leftGroup);
+				SizeF measureLG= s.MeasureText(font,leftGroup);
 				leftDigitsW = measureLG.Width;
 
 				if(separateCheckDigit)
 				{
 					char[] checkSumSymbols = GetCheckSumSymbols();
-					SizeF measureRG = GraphicsUnitConvertor.MeasureString(font,new string(checkSumSymbols));
+					SizeF measureRG = s.MeasureText(font,new string(checkSumSymbols));
 					rightDigitsW = measureRG.Width;
 				}
 
@@ -564,42 +565,42 @@ namespace GARSALIX.Barcode4NET
 						
 					}
 
-					addedWidth = RenderSymbol(symbols[i],X,Y+extraY,definedHeight-digitH,horizontalSize);  
+					addedWidth = RenderCharacter(symbols[i],X,Y+extraY,definedHeight-digitH,horizontalSize);  
 					X+= addedWidth;
 				}
 
 				//Draw the string to the right and left						
-				TextPlacement.Alignment format = (dataDisplayLocation == BarcodeTextLocation.AboveEmbedded ?
-					TextPlacement.Alignment.TopCenter : TextPlacement.Alignment.BottomCenter);
+				TextAlignment format = (dataDisplayLocation == BarcodeTextLocation.AboveEmbedded ?
+					TextAlignment.TopCenter : TextAlignment.BottomCenter);
 				if(leftDigitsW > 0)
 				{
-					GraphicsUnitConvertor.DrawText(GetFirstDigit(),font,left+leftQuietZone * horizontalSize,
+					s.DrawText(GetFirstDigit(),font,left+leftQuietZone * horizontalSize,
 						Y + textHeight/2,leftDigitsW,height-textHeight-trialSize.Height,leftDigitsW,format,textColor, Color.Empty);
 				}
 
 				//Now divide the barcode data into two sections
-				float leftWidth = 3 * GraphicsUnitConvertor.ConvertHorizontal(xDimension,xDimensionUnit);
+				float leftWidth = 3 * s.ConvertToPoints(xDimension,xDimensionUnit);
 				if(splitData)
 				{
 					int begindigit=leftDigitsW>0 ?1:0;
-					float newWidth = barcodeSize * GraphicsUnitConvertor.ConvertHorizontal(xDimension,xDimensionUnit) * groupEncodeCount;
+					float newWidth = barcodeSize * s.ConvertToPoints(xDimension,xDimensionUnit) * groupEncodeCount;
 					string leftData = barText.Substring(begindigit,groupDisplayCount);
-					SizeF measuredLeftGroup =  GraphicsUnitConvertor.MeasureString(font,leftData);
+					SizeF measuredLeftGroup =  s.MeasureText(font,leftData);
 					textWidth = measuredLeftGroup.Width;
-					GraphicsUnitConvertor.DrawText(leftData,font,left+leftQuietZone * horizontalSize + leftDigitsW + leftWidth,
+					s.DrawText(leftData,font,left+leftQuietZone * horizontalSize + leftDigitsW + leftWidth,
 						Y,newWidth,height-trialSize.Height,textWidth,format,textColor, Color.Empty);
 					string rightData = barText.Substring( groupDisplayCount+begindigit);
 					if(separateCheckDigit)
 					{
 						rightData = rightData.Substring(0,rightData.Length-1);
 					}
-					textWidth = GraphicsUnitConvertor.MeasureString(font,rightData).Width;
-					GraphicsUnitConvertor.DrawText(rightData,font,left+leftQuietZone * horizontalSize + leftDigitsW + leftWidth + newWidth + leftWidth + horizontalSize,
+					textWidth = s.MeasureText(font,rightData).Width;
+					s.DrawText(rightData,font,left+leftQuietZone * horizontalSize + leftDigitsW + leftWidth + newWidth + leftWidth + horizontalSize,
 						Y,newWidth,height-trialSize.Height ,textWidth,format,textColor, Color.Empty);
 				}
 				else
 				{
-					textWidth = barcodeSize * GraphicsUnitConvertor.ConvertHorizontal(xDimension,xDimensionUnit) * requiredLength[0] + leftWidth;
+					textWidth = barcodeSize * s.ConvertToPoints(xDimension,xDimensionUnit) * requiredLength[0] + leftWidth;
 					string theData=barText;
 					if(leftDigitsW > 0)
 					{
@@ -609,7 +610,7 @@ namespace GARSALIX.Barcode4NET
 					{
 						theData = theData.Substring(0,theData.Length-1);
 					}						  
-					GraphicsUnitConvertor.DrawText(theData,font,left+leftQuietZone * horizontalSize + leftDigitsW + 1 + leftWidth,
+					s.DrawText(theData,font,left+leftQuietZone * horizontalSize + leftDigitsW + 1 + leftWidth,
 						Y,textWidth,height-trialSize.Height,textWidth,format,textColor, Color.Empty);
 				}
 
@@ -618,7 +619,7 @@ namespace GARSALIX.Barcode4NET
 				{
 					float realDataWidth = base.GetActualWidth() - (leftQuietZone+rightQuietZone)*horizontalSize;	
 					string rightGroup = barText.Substring(barText.Length-1);
-					GraphicsUnitConvertor.DrawText(rightGroup,font,left+leftQuietZone * horizontalSize + leftDigitsW + realDataWidth,
+					s.DrawText(rightGroup,font,left+leftQuietZone * horizontalSize + leftDigitsW + realDataWidth,
 						Y + textHeight/2,rightDigitsW,height-textHeight-trialSize.Height,rightDigitsW,format,textColor, Color.Empty);
 				}
 
@@ -630,15 +631,15 @@ namespace GARSALIX.Barcode4NET
 			if(supplement != null && supplement.Length > 0)
 			{
 				//Calculate the Horizontal Size of the Bars
-				float horizontalSize = GraphicsUnitConvertor.ConvertHorizontal(xDimension,xDimensionUnit);
-				float supplementDefinedHeight = GraphicsUnitConvertor.ConvertVertical(supplementYDimension,xDimensionUnit);
+				float horizontalSize = s.ConvertToPoints(xDimension,xDimensionUnit);
+				float supplementDefinedHeight = s.ConvertToPointsY(supplementYDimension,xDimensionUnit);
 				float sDefinedH2 = supplementDefinedHeight;
 				if(supplementDisplayLocation != BarcodeTextLocation.None)
 				{
 					sDefinedH2 += textHeight;
 				}
 				float supplementWidth = GetSupplementWidth() - supplementGap * horizontalSize;
-				float X = GetTotalWidth()  - supplementWidth;	
+				float X = ActualWidth  - supplementWidth;	
 				float supplementHeight = 0;
 				float Y = top + this.topQuietZone*horizontalSize + trialHeight + (height- sDefinedH2)/2;
 
@@ -654,19 +655,19 @@ namespace GARSALIX.Barcode4NET
 				string barText = GetSupplementSymbols();
 				for(int i=0; i<barText.Length; i++)
 				{
-					supplementHeight =RenderSymbol(barText[i],X,supplementYOff,supplementDefinedHeight,horizontalSize);  
+					supplementHeight =RenderCharacter(barText[i],X,supplementYOff,supplementDefinedHeight,horizontalSize);  
 					X += supplementHeight;
 				}
 
 				//Draw the Supplement Text 
 				if(supplementDisplayLocation != BarcodeTextLocation.None)
 				{
-					TextPlacement.Alignment format = (supplementDisplayLocation == BarcodeTextLocation.AboveEmbedded || 
+					TextAlignment format = (supplementDisplayLocation == BarcodeTextLocation.AboveEmbedded || 
 						supplementDisplayLocation == BarcodeTextLocation.Above ? 
-						TextPlacement.Alignment.TopCenter : TextPlacement.Alignment.BottomCenter);
+						TextAlignment.TopCenter : TextAlignment.BottomCenter);
 					
-					float textWidth = GraphicsUnitConvertor.MeasureString(font,supplement).Width;
-					GraphicsUnitConvertor.DrawText(supplement,font,left+GetTotalWidth() - supplementWidth,Y,supplementWidth,
+					float textWidth = s.MeasureText(font,supplement).Width;
+					s.DrawText(supplement,font,left+ActualWidth - supplementWidth,Y,supplementWidth,
 						sDefinedH2,textWidth ,format,textColor, Color.Empty);
 				}
 			}

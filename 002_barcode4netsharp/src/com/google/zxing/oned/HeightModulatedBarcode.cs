@@ -19,14 +19,14 @@ namespace GARSALIX.Barcode4NET
 		protected override float GetActualHeight()
 		{
 			//Calculate the Horizontal Size of the Bars
-			float horizontalSize = GraphicsUnitConvertor.ConvertHorizontal(xDimension,xDimensionUnit);
+			float horizontalSize = s.ConvertToPoints(xDimension,xDimensionUnit);
 			
 			//Initialize the result
-			float height = GraphicsUnitConvertor.ConvertVertical(yDimension,xDimensionUnit) + 
+			float height = s.ConvertToPointsY(yDimension,xDimensionUnit) + 
 				(this.topQuietZone + this.bottomQuietZone) * horizontalSize;
 			if(dataDisplayLocation != BarcodeTextLocation.None)
 			{
-				height += GraphicsUnitConvertor.MeasureString(font,"Ag").Height;
+				height += s.MeasureText(font,"Ag").Height;
 			}
 			//Add the trial Height
 			height += GetTrialMessageHeight();  
@@ -47,20 +47,20 @@ namespace GARSALIX.Barcode4NET
 			}
 						
 			//Calculate the Horizontal Size of the Bars
-			float horizontalSize = GraphicsUnitConvertor.ConvertHorizontal(xDimension,xDimensionUnit);
+			float horizontalSize = s.ConvertToPoints(xDimension,xDimensionUnit);
 			float textWidth = 0;
 			float textHeight = 0;
-			float height = GraphicsUnitConvertor.ConvertVertical(yDimension,xDimensionUnit);
+			float height = s.ConvertToPointsY(yDimension,xDimensionUnit);
 			float definedHeight = height;  
 
-			float definedWidth = GetTotalWidth();
+			float definedWidth = ActualWidth;
 			float Y = top + this.topQuietZone*horizontalSize;
 			//Get the measurements from the text which will be displayed
 			string text = GetBarcodeText(); 
 			if (dataDisplayLocation != BarcodeTextLocation.None)
 			{			
 			
-				SizeF measure = GraphicsUnitConvertor.MeasureString(font,text);
+				SizeF measure = s.MeasureText(font,text);
 				textWidth = measure.Width;
 				textHeight = measure.Height;
 				definedHeight = height + textHeight;  //To account for text at bottom or top -add extra space
@@ -74,7 +74,7 @@ namespace GARSALIX.Barcode4NET
 			//Draw Background Rectangle
 			if(!backColor.IsEmpty)
 			{
-				GraphicsUnitConvertor.FillRectangle(left,top,GetActualWidth(),GetActualHeight(),backColor);	
+				s.FillRectangle(left,top,GetActualWidth(),GetActualHeight(),backColor);	
 			}
 			
 			//Draw Message on Top if Trial
@@ -83,15 +83,15 @@ namespace GARSALIX.Barcode4NET
 			float X = leftQuietZone * horizontalSize;
 			for (int i=0;i<symbols.Length;i++)
 			{
-				float addedWidth = RenderSymbol(symbols[i],X,Y,height,horizontalSize);  
+				float addedWidth = RenderCharacter(symbols[i],X,Y,height,horizontalSize);  
 				X+= addedWidth + intercharacterGapSize*horizontalSize;
 			}
 			
 			if (dataDisplayLocation != BarcodeTextLocation.None)
 			{
-				TextPlacement.Alignment format = (dataDisplayLocation == BarcodeTextLocation.Above || dataDisplayLocation == BarcodeTextLocation.AboveEmbedded ?
-					TextPlacement.Alignment.TopCenter : TextPlacement.Alignment.BottomCenter);
-				GraphicsUnitConvertor.DrawText(text,font,left,Y,definedWidth,definedHeight+this.topQuietZone*horizontalSize,textWidth,format,textColor, backColor);
+				TextAlignment format = (dataDisplayLocation == BarcodeTextLocation.Above || dataDisplayLocation == BarcodeTextLocation.AboveEmbedded ?
+					TextAlignment.TopCenter : TextAlignment.BottomCenter);
+				s.DrawText(text,font,left,Y,definedWidth,definedHeight+this.topQuietZone*horizontalSize,textWidth,format,textColor, backColor);
 			}
 		}
 
@@ -101,39 +101,39 @@ namespace GARSALIX.Barcode4NET
 		/// <param name="Y">A Y coordinate- Top</param>
 		/// <param name="height">height of barcode</param>
 		/// <param name="horizontalSize">Horizontal Element Size (X-Dimension)</param>
-		internal override float RenderSymbol(char code, float X, float Y, float height, float horizontalSize)
+		internal override float RenderCharacter(char code, float X, float Y, float height, float horizontalSize)
 		{
 			//Now Check if it's one of the Symbols
-			HeightModulatedSymbols.HeightModulatedSymbol barcodeSymbol = (HeightModulatedSymbols.HeightModulatedSymbol) barcodeSymbols[code];
+			HeightModulatedSymbol barcodeSymbol = (HeightModulatedSymbol) barcodeSymbols[code];
 			float oldX = X;
 			X= left+X;  //calculate drawing postiion
 			if (barcodeSymbol != null)
 			{
-				for (int j =0; j<barcodeSymbol.GetBars().Length ; j++)
+				for (int j =0; j<barcodeSymbol.Bars.Length ; j++)
 				{
-					if (barcodeSymbol.GetBars()[j] == 1)
+					if (barcodeSymbol.Bars[j] == 1)
 					{
-						GraphicsUnitConvertor.FillRectangle(X,Y+height/2f,horizontalSize,height/2f, barColor); 
+						s.FillRectangle(X,Y+height/2f,horizontalSize,height/2f, barColor); 
 					}
-					if (barcodeSymbol.GetBars()[j] == 2 )
+					if (barcodeSymbol.Bars[j] == 2 )
 					{
-						GraphicsUnitConvertor.FillRectangle(X,Y,horizontalSize, height, barColor);
+						s.FillRectangle(X,Y,horizontalSize, height, barColor);
 					}
-					if (barcodeSymbol.GetBars()[j] == 3)
+					if (barcodeSymbol.Bars[j] == 3)
 					{
-						GraphicsUnitConvertor.FillRectangle(X,Y,horizontalSize, 0.625f*height, barColor);
+						s.FillRectangle(X,Y,horizontalSize, 0.625f*height, barColor);
 					}
-					if (barcodeSymbol.GetBars()[j] == 0)
+					if (barcodeSymbol.Bars[j] == 0)
 					{
-						GraphicsUnitConvertor.FillRectangle(X,Y + 0.375f *height, horizontalSize, 0.25f*height, barColor);
+						s.FillRectangle(X,Y + 0.375f *height, horizontalSize, 0.25f*height, barColor);
 					}
-					if (barcodeSymbol.GetBars()[j] == 6 )
+					if (barcodeSymbol.Bars[j] == 6 )
 					{
-						GraphicsUnitConvertor.FillRectangle(X, Y+ 0.375f*height,horizontalSize, 0.625f*height,barColor);
+						s.FillRectangle(X, Y+ 0.375f*height,horizontalSize, 0.625f*height,barColor);
 					}
 					
 					X+= horizontalSize;
-				    if (j!= barcodeSymbol.GetBars().Length-1 )
+				    if (j!= barcodeSymbol.Bars.Length-1 )
 				    {
 					    X+= horizontalSize;
 				    }
@@ -144,10 +144,10 @@ namespace GARSALIX.Barcode4NET
 	}
 }
 
-namespace HeightModulatedSymbols
+namespace GARSALIX.Barcode4NET
 {
 	/// <summary>Symbol whose bars are separated by a gap of one module.</summary>
-	internal class HeightModulatedSymbol : SymbolDefinitions.BarcodeSymbol
+	internal class HeightModulatedSymbol : BarcodeSymbol
 	{
 		public HeightModulatedSymbol()
 		{
@@ -159,9 +159,9 @@ namespace HeightModulatedSymbols
 		public override float GetWidth(float scale)
 		{
 			float width = 0f;
-			if (bars != null)
+			if (bBars != null)
 			{
-				width = 2 * bars.Length - 1;
+				width = 2 * bBars.Length - 1;
 			}
 			return width;
 		}
