@@ -97,7 +97,7 @@ namespace GARSALIX.Barcode4NET {
 		public void SetFontName(string font)
 		{
 			if (misEpsFlag)
-				writeLine(m_stream,String.Format(CultureInfo.InvariantCulture,"%!PS-Adobe EPSF-3.0\n%%BoundingBox: 0 0 {0:0.####} {1:0.####}\n",Math.Round(mbfield),Math.Round(mhfield)));
+				writeLine(m_stream,String.Format(CultureInfo.InvariantCulture,"%!PS-Adobe-3.0 EPSF-3.0\n%%BoundingBox: 0 0 {0:0.####} {1:0.####}\n",Math.Round(mangle % 180 == 0 ? mbfield : mhfield),Math.Round(mangle % 180 == 0 ? mhfield : mbfield)));
 			else
 				writeLine(m_stream,"%!\n");
 

@@ -84,15 +84,15 @@ namespace GARSALIX.Barcode4NET {
 				m_writer.WriteStartElement("g");
 				if (mangle == 90)
 				{
-					m_writer.WriteAttributeString("transform","translate(0," + XmlConvert.ToString(mhfield) + "px),rotate(-90)");
+					m_writer.WriteAttributeString("transform","translate(0," + XmlConvert.ToString(mhfield) + "),rotate(-90)");
 				}
 				if (mangle == 180)
 				{
-					m_writer.WriteAttributeString("transform","translate(" + XmlConvert.ToString(mbfield) + "px," + XmlConvert.ToString(mhfield) + "px),rotate(-180)");
+					m_writer.WriteAttributeString("transform","translate(" + XmlConvert.ToString(mbfield) + "," + XmlConvert.ToString(mhfield) + "),rotate(-180)");
 				}
 				if (mangle == 270)
 				{
-					m_writer.WriteAttributeString("transform","translate(" + XmlConvert.ToString(mbfield) + "px,0),rotate(-270)");
+					m_writer.WriteAttributeString("transform","translate(" + XmlConvert.ToString(mbfield) + ",0),rotate(-270)");
 				}
 			}
 		}
@@ -117,7 +117,7 @@ namespace GARSALIX.Barcode4NET {
 			if (units == XYDimensionUnit.Millimeter)
 				returnValue = sz * 2.8346f;
 			returnValue = (float)Math.Round(returnValue);
-			if (returnValue < 0)
+			if (returnValue < 1)
 				returnValue = 1;
 			return returnValue;
 		}
