@@ -19,7 +19,6 @@ namespace GARSALIX.Barcode4NET.WebControls.Design
 			items.Add(new DesignerActionHeaderItem("Barcode"));
 			items.Add(new DesignerActionPropertyItem("Symbology", "Symbology", "Barcode", "Indicates the type of the barcode displayed in the control."));
 			items.Add(new DesignerActionPropertyItem("Data", "Data", "Barcode", "The data encoded as barcode."));
-			items.Add(new DesignerActionMethodItem(this, "OnAbout", "About Barcode4NET ...", "About", "Displays version info for Barcode4NET", true));
 			return items;
 		}
 
@@ -54,11 +53,6 @@ namespace GARSALIX.Barcode4NET.WebControls.Design
 			{
 				return this.Component as BarcodeView;
 			}
-		}
-
-		protected void OnAbout()
-		{
-			new global::Barcode4NET.Windows.AboutForm().ShowDialog();
 		}
 	}
 }
