@@ -46,7 +46,7 @@ namespace GARSALIX.Barcode4NET
 				for (int i = 0; i < dataToEncode.Length; i++)
 				{
 					BarcodeSymbol symbol = (BarcodeSymbol) barcodeSymbols [dataToEncode [i]];
-					checkValue += symbol.ValueInteger * weigth;
+					checkValue += symbol.CheckValue * weigth;
 					weigth ++;
 				}
 
