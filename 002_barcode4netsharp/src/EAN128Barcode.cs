@@ -174,6 +174,8 @@ namespace GARSALIX.Barcode4NET
 			barcodeSymbols['\u00f2'] = new SymbolInformation('\u00f2', 96, new byte[] {1,1,4,3,1,1});
 			barcodeSymbols['\u00f3'] = new SymbolInformation('\u00f3', 100, new byte[] {1,1,4,1,3,1});
 			barcodeSymbols['\u00f4'] = new SymbolInformation('\u00f4', 98, new byte[] {4,1,1,3,1,1});
+			barcodeSymbols['\u00f5'] = new SymbolInformation('\u00f5', 99, new byte[] {1,1,3,1,4,1});
+			barcodeSymbols['\u00f7'] = new SymbolInformation('\u00f7', 101, new byte[] {3,1,1,1,4,1});
 
 			barcodeSymbols['\u00fd'] = new SymbolInformation('\u00fd', 104, new byte[] {0,10,2,1,1,2,1,4});
 			barcodeSymbols['\u00ff'] = new SymbolInformation('\u00ff', 0, new byte[] {2,3,3,1,1,1,2,10});
@@ -220,6 +222,7 @@ namespace GARSALIX.Barcode4NET
             string strPrefix = new string(startSymbol, 1);
             string strSuffix = new string(stopSymbol, 1);
 
+            enableCheckSum = true;
             char[] cs = GetCheckSumSymbols();
             string strCheckSum = new string(cs[0], 1);
 

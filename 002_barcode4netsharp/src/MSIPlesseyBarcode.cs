@@ -49,6 +49,8 @@ namespace GARSALIX.Barcode4NET
                 }
                 if (sum % 11 == 0)
                     result[0] = '0'; 
+                else if (sum % 11 == 1)
+                    return new char[] { '1', '0' }; 
                 else 
                     result[0] = (char) ('0' + 11 - sum % 11 ); 
                 return result; 

@@ -71,6 +71,12 @@ namespace GARSALIX.Barcode4NET
             return currentX - left - startX; 
         }
 
+        internal override float GetCharWidth(char data)
+        {
+            BarcodeSymbol barcodeSymbol = (BarcodeSymbol) barcodeSymbols[data]; 
+            return barcodeSymbol.Bars[0] > 1 ? wideToNarrowRatio : 1; 
+        }
+
         protected override String GetDataToEncode(String originalData)
         {
             StringBuilder result = new StringBuilder(); 

@@ -399,7 +399,7 @@ namespace GARSALIX.Barcode4NET
             foreach (DictionaryEntry d in barcodeSymbols)
             {
                 BarcodeSymbol bs = (BarcodeSymbol)d.Value;
-                if (bs.CheckValue == checkValue)
+                if (bs.CheckValue == checkValue && bs.Symbol != startSymbol && bs.Symbol != stopSymbol)
                     return bs.Symbol;
             }
             return '\0';

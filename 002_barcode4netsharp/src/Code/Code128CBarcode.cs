@@ -19,6 +19,11 @@ namespace GARSALIX.Barcode4NET {
         public Code128CBarcode(string data):base(data) {}
         #endregion
 
+        /// <summary>
+        /// True when FNC1 follows the start symbol (GS1 formats); it then counts in the checksum.
+        /// </summary>
+        protected bool leadingFNC1;
+
         #region Methods
         /// <summary>
         /// Initializes class-specific data structures like tables
@@ -132,6 +137,7 @@ namespace GARSALIX.Barcode4NET {
             barcodeSymbols[(char)240] = new Code128Symbol((char)240, 102, new byte[] {4, 1, 1, 1, 3, 1});
             barcodeSymbols[(char)245] = new Code128Symbol((char)245, 99, new byte[] {1, 1, 3, 1, 4, 1});
             barcodeSymbols[(char)246] = new Code128Symbol((char)246, 100, new byte[] {1, 1, 4, 1, 3, 1});
+            barcodeSymbols[(char)247] = new Code128Symbol((char)247, 101, new byte[] {3, 1, 1, 1, 4, 1});
             barcodeSymbols[(char)254] = new Code128Symbol((char)254, 105, new byte[] {0, 10, 2, 1, 1, 2, 3, 2});
             barcodeSymbols[(char)255] = new Code128Symbol((char)255, 0, new byte[] {2, 3, 3, 1, 1, 1, 2, 10});
         }
@@ -145,6 +151,11 @@ namespace GARSALIX.Barcode4NET {
             if (enableCheckSum) {
                 Code128Symbol s = (Code128Symbol)barcodeSymbols[startSymbol];
                 int checkSum = s.CheckValue;
+                int weight = 1;
+                if (leadingFNC1) {
+                    checkSum += 102;
+                    weight = 2;
+                }
                 string dataToChecksum = GetDataForChecksum();
                 if (dataToChecksum.Length%2==1) {
                     dataToChecksum = "0" + dataToChecksum;
@@ -154,7 +165,7 @@ namespace GARSALIX.Barcode4NET {
                     int pairInt = Int32.Parse(pairS);
                     s = (Code128Symbol)barcodeSymbols[(char)pairInt];
                     if (s!=null) {
-                        checkSum += s.CheckValue*(i/2+1);
+                        checkSum += s.CheckValue*(i/2+weight);
                     }
                 }
 
@@ -162,9 +173,7 @@ namespace GARSALIX.Barcode4NET {
 
                 char c = GetSymbolByValue(checkSum);
 
-                if (c!=0) {
-                    return new char[] {c};
-                }
+                return new char[] {c};
             }
             return null;
         }

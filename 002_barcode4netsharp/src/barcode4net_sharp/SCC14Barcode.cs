@@ -28,6 +28,7 @@ namespace GARSALIX.Barcode4NET
 		protected override void Initialize()
 		{
 			base.Initialize ();
+			leadingFNC1 = true;
 			allowedSymbols = "0123456789";
 			requiredLength = new int [] {13};
 			displayCheckSum = true;
@@ -38,7 +39,7 @@ namespace GARSALIX.Barcode4NET
 		/// Get the check digit for data to be encoded.
 		/// </summary>
 		/// <returns>Check digit character value.</returns>
-		protected internal override char [] GetCheckSumSymbols()
+		private char [] GetCheckDigit()
 		{
 			if (data != null && data.Length > 0)
 			{
@@ -78,7 +79,7 @@ namespace GARSALIX.Barcode4NET
 		{
 			string checkDigit = "";
 			
-			char [] tmp = GetCheckSumSymbols ();
+			char [] tmp = GetCheckDigit ();
 
 			if (tmp != null)
 			{
@@ -86,6 +87,16 @@ namespace GARSALIX.Barcode4NET
 			}
 
 			return "(01)" + data + checkDigit;
+		}
+
+		/// <summary>
+		/// Get the data with application identifier and check digit, encoded as Code 128C pairs.
+		/// </summary>
+		/// <returns>Digits for the Code 128C checksum.</returns>
+		protected internal override string GetDataForChecksum()
+		{
+			char [] tmp = GetCheckDigit ();
+			return "01" + data + (tmp != null ? new string (tmp [0], 1) : "");
 		}
 
 		/// <summary>
@@ -97,6 +108,7 @@ namespace GARSALIX.Barcode4NET
 			string start = new string (startSymbol, 1);
 			string stop = new string (stopSymbol, 1);
 			string fnc = new string (Convert.ToChar (240), 1);
+			enableCheckSum = true;
 			char [] sum = GetCheckSumSymbols ();
 			string checkDigit = "";
 
@@ -105,7 +117,7 @@ namespace GARSALIX.Barcode4NET
 				checkDigit = new string (sum [0], 1);
 			}
 
-			string barcodeSymbols = start + fnc + "01" + data + checkDigit + stop;
+			string barcodeSymbols = start + fnc + GetDataToEncode (GetDataForChecksum ()) + checkDigit + stop;
 			return barcodeSymbols;
 		}
 	}

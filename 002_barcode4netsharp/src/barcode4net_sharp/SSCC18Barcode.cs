@@ -28,6 +28,7 @@ namespace GARSALIX.Barcode4NET
 		protected override void Initialize()
 		{
 			base.Initialize ();
+			leadingFNC1 = true;
 			allowedSymbols = "0123456789";
 			requiredLength = new int [] {17};
 			displayCheckSum = true;
@@ -38,7 +39,7 @@ namespace GARSALIX.Barcode4NET
 		/// Get the check digit for data to be encoded.
 		/// </summary>
 		/// <returns>Check digit character value.</returns>
-		protected internal override char [] GetCheckSumSymbols()
+		private char [] GetCheckDigit()
 		{
 			if (enableCheckSum && data != null && data.Length > 0)
 			{
@@ -80,7 +81,7 @@ namespace GARSALIX.Barcode4NET
 
 			if (displayCheckSum)
 			{
-				char [] tmp = GetCheckSumSymbols ();
+				char [] tmp = GetCheckDigit ();
 
 				if (tmp != null)
 				{
@@ -92,6 +93,16 @@ namespace GARSALIX.Barcode4NET
 		}
 
 		/// <summary>
+		/// Get the data with application identifier and check digit, encoded as Code 128C pairs.
+		/// </summary>
+		/// <returns>Digits for the Code 128C checksum.</returns>
+		protected internal override string GetDataForChecksum()
+		{
+			char [] tmp = GetCheckDigit ();
+			return "00" + data + (tmp != null ? new string (tmp [0], 1) : "");
+		}
+
+		/// <summary>
 		/// Get the dehydrated barcode symbols.
 		/// </summary>
 		/// <returns>Dehydrated barcode symbols.</returns>
@@ -100,6 +111,7 @@ namespace GARSALIX.Barcode4NET
 			string start = new string (startSymbol, 1);
 			string stop = new string (stopSymbol, 1);
 			string fnc = new string (Convert.ToChar (240), 1);
+			enableCheckSum = true;
 			char [] sum = GetCheckSumSymbols ();
 			string checkDigit = "";
 
@@ -108,7 +120,7 @@ namespace GARSALIX.Barcode4NET
 				checkDigit = new string (sum [0], 1);
 			}
 
-			string barcodeSymbols = start + fnc + "00" + data + checkDigit + stop;
+			string barcodeSymbols = start + fnc + GetDataToEncode (GetDataForChecksum ()) + checkDigit + stop;
 			return barcodeSymbols;
 		}
 	}

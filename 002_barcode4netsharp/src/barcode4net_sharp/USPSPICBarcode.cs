@@ -28,6 +28,7 @@ namespace GARSALIX.Barcode4NET
 		protected override void Initialize()
 		{
 			base.Initialize ();
+			leadingFNC1 = true;
 			allowedSymbols = "0123456789";
 			requiredLength = new int [] {21, 29};
 			displayCheckSum = true;

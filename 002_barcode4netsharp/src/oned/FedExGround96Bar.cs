@@ -11,6 +11,7 @@ namespace GARSALIX.Barcode4NET
 		protected override void Initialize()
 		{
 			base.Initialize();
+			leadingFNC1 = true;
 			
 			allowedSymbols = "0123456789";
 

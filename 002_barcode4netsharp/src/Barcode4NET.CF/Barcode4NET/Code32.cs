@@ -127,7 +127,7 @@ namespace GARSALIX.Barcode4NET
 				}
 			}
 
-			return "0" + sb.ToString();
+			return sb.ToString().PadLeft(6, '0');
 		}
 
 		protected override string GetBarcodeText()

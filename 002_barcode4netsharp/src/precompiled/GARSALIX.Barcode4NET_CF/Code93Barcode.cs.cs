@@ -80,11 +80,11 @@ namespace GARSALIX.Barcode4NET
             barcodeSymbols['W'] = new BarcodeSymbolSet.BarcodeSymbol('W', 32, new byte[] { 1, 1, 2, 1, 2, 2 });
             barcodeSymbols['X'] = new BarcodeSymbolSet.BarcodeSymbol('X', 33, new byte[] { 1, 1, 2, 2, 2, 1 });
             barcodeSymbols['Y'] = new BarcodeSymbolSet.BarcodeSymbol('Y', 34, new byte[] { 1, 2, 2, 1, 2, 1 });
-            barcodeSymbols['Z'] = new BarcodeSymbolSet.BarcodeSymbol('Z', 35, new byte[] { 1, 2, 2, 1, 1, 1, 1 });
+            barcodeSymbols['Z'] = new BarcodeSymbolSet.BarcodeSymbol('Z', 35, new byte[] { 1, 2, 3, 1, 1, 1 });
 
-            barcodeSymbols['-'] = new BarcodeSymbolSet.BarcodeSymbol('-', 36, new byte[] { 1, 1, 1, 1, 1, 3, 1 });
+            barcodeSymbols['-'] = new BarcodeSymbolSet.BarcodeSymbol('-', 36, new byte[] { 1, 2, 1, 1, 3, 1 });
             barcodeSymbols['.'] = new BarcodeSymbolSet.BarcodeSymbol('.', 37, new byte[] { 3, 1, 1, 1, 1, 2 });
-            barcodeSymbols[' '] = new BarcodeSymbolSet.BarcodeSymbol(' ', 38, new byte[] { 2, 1, 1, 1, 2, 1, 1 });
+            barcodeSymbols[' '] = new BarcodeSymbolSet.BarcodeSymbol(' ', 38, new byte[] { 3, 1, 1, 2, 1, 1 });
             barcodeSymbols['$'] = new BarcodeSymbolSet.BarcodeSymbol('$', 39, new byte[] { 3, 2, 1, 1, 1, 1 });
             barcodeSymbols['/'] = new BarcodeSymbolSet.BarcodeSymbol('/', 40, new byte[] { 1, 1, 2, 1, 3, 1 });
             barcodeSymbols['+'] = new BarcodeSymbolSet.BarcodeSymbol('+', 41, new byte[] { 1, 1, 3, 1, 2, 1 });
@@ -94,7 +94,7 @@ namespace GARSALIX.Barcode4NET
             barcodeSymbols['ÿ'] = new BarcodeSymbolSet.BarcodeSymbol('ÿ', 0, new byte[] { 1, 1, 1, 1, 4, 1, 1 }); //stop
 
             //include control characters
-            barcodeSymbols['û'] = new BarcodeSymbolSet.BarcodeSymbol('û', 43, new byte[] { 1, 2, 1, 2, 2, 0 });
+            barcodeSymbols['û'] = new BarcodeSymbolSet.BarcodeSymbol('û', 43, new byte[] { 1, 2, 1, 2, 2, 1 });
             barcodeSymbols['ü'] = new BarcodeSymbolSet.BarcodeSymbol('ü', 44, new byte[] { 3, 1, 2, 1, 1, 1 });
             barcodeSymbols['ý'] = new BarcodeSymbolSet.BarcodeSymbol('ý', 45, new byte[] { 3, 1, 1, 1, 2, 1 });
             barcodeSymbols['þ'] = new BarcodeSymbolSet.BarcodeSymbol('þ', 46, new byte[] { 1, 2, 2, 2, 1, 1 });

@@ -127,6 +127,7 @@ namespace GARSALIX.Barcode4NET
 			barcodeSymbols[((char)244)]=new BarcodeSymbol(((char)244),98,new byte[]{4,1,1,3,1,1});
 			barcodeSymbols[((char)245)]=new BarcodeSymbol(((char)245),99,new byte[]{1,1,3,1,4,1});
 			barcodeSymbols[((char)246)]=new BarcodeSymbol(((char)246),100,new byte[]{1,1,4,1,3,1});
+			barcodeSymbols[((char)247)]=new BarcodeSymbol(((char)247),101,new byte[]{3,1,1,1,4,1});
 			barcodeSymbols[((char)253)]=new BarcodeSymbol(((char)253),104,new byte[]{0,10,2,1,1,2,1,4});
 			barcodeSymbols[((char)255)]=new BarcodeSymbol(((char)255),0,new byte[]{2,3,3,1,1,1,2,10});
 		}

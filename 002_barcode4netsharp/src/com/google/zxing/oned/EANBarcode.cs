@@ -50,9 +50,7 @@ namespace GARSALIX.Barcode4NET
 		///<summary> Initialises an instance of the EANBarcode</summary>
 		public EANBarcode()
 		{
-			this.supplementYDimension = 200f;
 			this.supplementDisplayLocation = BarcodeTextLocation.Above;
-			this.supplement="";
 		}
 		public EANBarcode(string data) : base(data)
 		{
@@ -130,6 +128,8 @@ namespace GARSALIX.Barcode4NET
 			this.displayCheckSum = true;
 			this.dataDisplayLocation = BarcodeTextLocation.BelowEmbedded;
 			this.supplementDisplayLocation = BarcodeTextLocation.Above;
+			this.supplementYDimension = 200f;
+			this.supplement="";
 
 			//Fill the encoding codes (parities)
 			this.symbolEncodings = new byte[10][];
