@@ -22,6 +22,7 @@ namespace GARSALIX.Barcode4NET
 			// clause 10.4.2
 			this.leftQuietZone = this.rightQuietZone = 1.0f;
 			this.topQuietZone = this.bottomQuietZone = 1.0f;
+			this.yDimension = this.xDimension;
 		}
 
 		/// <summary>
@@ -81,7 +82,7 @@ namespace GARSALIX.Barcode4NET
 			{
 				// 10.5.1 Width
 				// Width = (Symbol Columns + Left/Right Quiet Zone) * Module Width
-				float moduleWidth = DrawingUtils.ToPixelsX(this.xDimension, this.xDimensionUnit);
+				float moduleWidth = s.ConvertToPoints(this.xDimension, this.xDimensionUnit);
 				actualWidth = (symbolSize.SymbolColumns() + this.leftQuietZone + this.rightQuietZone) * moduleWidth;
 			}
 			return actualWidth;
@@ -97,7 +98,7 @@ namespace GARSALIX.Barcode4NET
 			{
 				// 10.5.1 Height
 				// Height = (Symbol Rows + Top/Bottom Quiet Zone) * Module Height
-				float moduleHeight = DrawingUtils.ToPixelsY(this.xDimension, this.xDimensionUnit);
+				float moduleHeight = s.ConvertToPoints(this.xDimension, this.xDimensionUnit);
                 actualHeight = (symbolSize.SymbolRows() + this.topQuietZone + this.bottomQuietZone) * moduleHeight;
 			}
             return actualHeight + base.GetActualHeight();
@@ -150,14 +151,14 @@ namespace GARSALIX.Barcode4NET
 				bool isNumeric = true;
 				bool useBase256 = false;
 				int excededLength = 0;
-				byte[] bData = GetData();
+				byte[] bData = GetData() ?? new byte[0];
 				for (int i = 0; i < bData.Length; i++)
 				{
 					if (bData[i] < 48 || bData[i] > 57)
 					{
 						isNumeric = false;
 					} 
-					else if (bData[i] > 127)
+					if (bData[i] > 127)
 					{
 						excededLength++;
 						if (excededLength > 3)
@@ -211,7 +212,7 @@ namespace GARSALIX.Barcode4NET
 		{
 			DataMatrixEncoding encoding = GetEncoding();
 			Encoder encoder = GetEncoder(encoding);
-			byte[] encodedData = encoder.EncodeData(GetData());
+			byte[] encodedData = encoder.EncodeData(GetData() ?? new byte[0]);
 			return encodedData;
 		}
 		
@@ -370,11 +371,11 @@ namespace GARSALIX.Barcode4NET
 			int[] positions = placement.Placement(symbolSize.MatrixRows(), symbolSize.MatrixColumns());
 			placement = null;
 			
-			float moduleWidth = DrawingUtils.ToPixelsX(this.xDimension, this.xDimensionUnit);
+			float moduleWidth = s.ConvertToPoints(this.xDimension, this.xDimensionUnit);
 			float moduleHeight = moduleWidth;
 
 			// Initial Clear
-			DrawingUtils.DrawRectangle(this.left, this.top, this.GetActualWidth(), this.GetActualHeight(), this.backColor);
+			s.FillRectangle(this.left, this.top, this.GetActualWidth(), this.GetActualHeight(), this.backColor);
 
 			// clause 10.5.3
             SizeF trialMessageSize = RenderTrialMessage();
@@ -396,12 +397,12 @@ namespace GARSALIX.Barcode4NET
 					// Vertical Lines - Black
 					// Horizontal Lines - Black
 					// Generated top and bottom lines by clause 10.5.1
-					DrawingUtils.DrawRectangle(x + horzontalIndex * dataRegionWidth,
+					s.FillRectangle(x + horzontalIndex * dataRegionWidth,
 											   y + verticalIndex * dataRegionHeight,
 											   moduleWidth,
 											   dataRegionHeight,
 											   this.barColor);						
-					DrawingUtils.DrawRectangle(x + horzontalIndex * dataRegionWidth,
+					s.FillRectangle(x + horzontalIndex * dataRegionWidth,
 											   (y + verticalIndex * dataRegionHeight) + dataRegionHeight - moduleHeight,
 											   dataRegionWidth,
 											   moduleHeight,
@@ -413,7 +414,7 @@ namespace GARSALIX.Barcode4NET
 						if ((widthModIndex % 2) == 1)
 						{
 							// Vertical surrounding Border lines
-							DrawingUtils.DrawRectangle(x + horzontalIndex * dataRegionWidth + moduleWidth + widthModIndex * moduleWidth,
+							s.FillRectangle(x + horzontalIndex * dataRegionWidth + moduleWidth + widthModIndex * moduleWidth,
 													   y + verticalIndex * dataRegionHeight,
 													   moduleWidth,
 													   moduleHeight,
@@ -427,7 +428,7 @@ namespace GARSALIX.Barcode4NET
 						if ((heightModIndex % 2) == 1)
 						{
 							// Horizontal Surrounding border lines
-							DrawingUtils.DrawRectangle(x + horzontalIndex * dataRegionWidth + dataRegionWidth - moduleWidth ,
+							s.FillRectangle(x + horzontalIndex * dataRegionWidth + dataRegionWidth - moduleWidth ,
 													   (y + verticalIndex * dataRegionHeight) + heightModIndex * moduleHeight,
 													   moduleWidth,
 													   moduleHeight,
@@ -461,7 +462,7 @@ namespace GARSALIX.Barcode4NET
 						if (position == 1) 
 						{
 							//draw
-							DrawingUtils.DrawRectangle(symbolX, symbolY, moduleWidth, moduleHeight, this.barColor);
+							s.FillRectangle(symbolX, symbolY, moduleWidth, moduleHeight, this.barColor);
 						} 
 						else
 						{
@@ -474,7 +475,7 @@ namespace GARSALIX.Barcode4NET
 							if (((block & 0x01) == 1))
 							{
 								// draw
-								DrawingUtils.DrawRectangle(symbolX, symbolY, moduleWidth, moduleHeight, this.barColor);		
+								s.FillRectangle(symbolX, symbolY, moduleWidth, moduleHeight, this.barColor);		
 							}
 						}				
 					}
@@ -485,8 +486,7 @@ namespace GARSALIX.Barcode4NET
 		// Clause 5.21
 		public override bool IsValidCharacterCode(byte characterCode)
 		{
-			DataMatrixEncoding dataMatrixEncoding = GetEncoding();
-			return dataMatrixEncoding != DataMatrixEncoding.Numeric || ((characterCode >= 48) && (characterCode <= 57));
+			return this.encoding != DataMatrixEncoding.Numeric || ((characterCode >= 48) && (characterCode <= 57));
 		}
 
 		#region Inner Class

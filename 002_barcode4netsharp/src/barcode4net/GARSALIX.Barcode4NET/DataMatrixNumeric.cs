@@ -22,20 +22,20 @@ namespace GARSALIX.Barcode4NET.DataMatrix
 			}
 
 			byte[] returnData = data;
+			// Work out how long we will return
+			byte[] contentData = new byte[(returnData.Length + 1) / 2];
 			if ((returnData.Length % 2) == 1)
 			{
-				// Step A - If there is an odd number of characters then pad with '0' first...
-				returnData = new byte[data.Length + 1];
-				returnData[0] = 48;
-				
-				Array.Copy(data, 0, returnData, 1, data.Length);
+				// Step A - If there is an odd number of characters then the last one is encoded as ASCII data (digit + 1)
+				if (returnData[returnData.Length - 1] < 48 || returnData[returnData.Length - 1] > 57)
+				{
+					throw new BarcodeEncodingException("Data can not be encoded using DataMatrix Numeric encoding because it contains an invalid character in position " + (returnData.Length - 1));
+				}
+				contentData[contentData.Length - 1] = (byte) (returnData[returnData.Length - 1] + 1);
 			}
 			
-			// Work out how long we will return
-			byte[] contentData = new byte[returnData.Length / 2];
-			
 			// Clause 16.8.14:1-2
-			for (int i = 0; i < contentData.Length; i++)
+			for (int i = 0; i < returnData.Length / 2; i++)
 			{
 				// Validate character code(s)
 				if (returnData[2*i] < 48 || returnData[2*i] > 57)
