@@ -224,7 +224,7 @@ namespace Barcode4NET.Tests
 			DataMatrixBarcode barcode = new DataMatrixBarcode();
 
 			Assert.True(barcode.GetSize(96).Width > 0);
-			new Code128Barcode().YDimension = barcode.YDimension;
+			new Code128BBarcode().YDimension = barcode.YDimension;
 		}
 	}
 }
