@@ -1,10 +1,24 @@
+using System.Collections;
+using System.Drawing;
+
 namespace GARSALIX.Barcode4NET
 {
     
     public partial class CodablockFBarcode : BidimensionalBarcode
     {
+        // AIM Europe USS Codablock F: 2..44 rows of Code 128 characters. Columns (7..65) counts the characters
+        // between Start A and Stop: the row indicator, the code set character, 4..62 data characters and the row check.
+        // Rows is the least number of rows; more are added when the data needs them.
+        private int rows;
+        private int columns;
+
         public CodablockFBarcode()
         {
+            this.rows = 2;
+            this.columns = 7;
+            // row height 10X, quiet zones 10X
+            this.yDimension = 10 * this.xDimension;
+            this.leftQuietZone = this.rightQuietZone = 10;
         }
         
         public override float YDimension 
@@ -17,6 +31,10 @@ namespace GARSALIX.Barcode4NET
         
         public int Rows 
         {
+            get
+            {
+                return rows;
+            }
             set
             {
                 rows = value;
@@ -25,13 +43,144 @@ namespace GARSALIX.Barcode4NET
         
         public int Columns 
         {
+            get
+            {
+                return columns;
+            }
             set
             {
                 columns = value;
             }
         }
+
+        // Returns the symbol character values of each row: Start A, row indicator, code set character, data
+        // (the last row ends with K1 and K2), row check, Stop; or null when the data needs more than 44 rows.
+        internal int[][] EncodeRows()
+        {
+            byte[] text = GetData();
+            if (text == null)
+                text = new byte[0];
+            int dataColumns = columns - 3;
+
+            // symbol check characters K1 and K2, modulo 86
+            int k1 = 0;
+            int k2 = 0;
+            for (int i = 0; i < text.Length; i++)
+            {
+                k1 = (k1 + (i + 1) * text[i]) % 86;
+                k2 = (k2 + i * text[i]) % 86;
+            }
+
+            ArrayList rowList = new ArrayList();
+            int pos = 0;
+            bool checksPlaced = false;
+            while (!checksPlaced)
+            {
+                if (rowList.Count == 44)
+                    return null;
+                // each row states the code set it starts in
+                Code128CodeSet set = Code16KBarcode.StartSet(text, pos);
+                ArrayList row = new ArrayList();
+                row.Add(set == Code128CodeSet.CodeSetA ? 101 : (set == Code128CodeSet.CodeSetB ? 100 : 99));
+                while (pos < text.Length)
+                {
+                    // a character with its shift or FNC4 stays in one row
+                    ArrayList character = new ArrayList();
+                    Code128CodeSet characterSet = set;
+                    int next = Code16KBarcode.EncodeCharacter(text, pos, ref characterSet, character);
+                    if (row.Count - 1 + character.Count > dataColumns)
+                        break;
+                    row.AddRange(character);
+                    set = characterSet;
+                    pos = next;
+                }
+                int reserved = 0;
+                if (pos == text.Length && rowList.Count + 1 >= rows
+                    && row.Count - 1 + (set == Code128CodeSet.CodeSetC ? 3 : 2) <= dataColumns)
+                {
+                    checksPlaced = true;
+                    reserved = 2;
+                }
+                // fill the row with code set latches; K1 and K2 need code set A or B
+                while (row.Count - 1 < dataColumns - reserved || (reserved == 2 && set == Code128CodeSet.CodeSetC))
+                {
+                    row.Add(set == Code128CodeSet.CodeSetA ? 100 : 101);
+                    set = set == Code128CodeSet.CodeSetA ? Code128CodeSet.CodeSetB : Code128CodeSet.CodeSetA;
+                }
+                if (checksPlaced)
+                {
+                    row.Add(k1);
+                    row.Add(k2);
+                }
+                rowList.Add(row);
+            }
+
+            int[][] symbol = new int[rowList.Count][];
+            for (int r = 0; r < symbol.Length; r++)
+            {
+                ArrayList row = (ArrayList)rowList[r];
+                // row indicator: the number of rows - 2 in the first row, the row index + 42 in the others
+                row.Insert(0, r == 0 ? symbol.Length - 2 : r + 42);
+                // row check character, modulo 103, as in Code 128
+                int check = 103;
+                for (int i = 0; i < row.Count; i++)
+                    check += (i + 1) * (int)row[i];
+                row.Insert(0, 103);
+                row.Add(check % 103);
+                row.Add(106);
+                symbol[r] = (int[])row.ToArray(typeof(int));
+            }
+            return symbol;
+        }
+
+        protected override float GetActualWidth()
+        {
+            float module = s.ConvertToPoints(xDimension, xDimensionUnit);
+            return (leftQuietZone + (columns + 2) * 11 + 2 + rightQuietZone) * module;
+        }
+
+        protected override float GetActualHeight()
+        {
+            int[][] symbol = EncodeRows();
+            if (symbol == null)
+                return -1;
+            float module = s.ConvertToPoints(xDimension, xDimensionUnit);
+            float rowHeight = s.ConvertToPointsY(yDimension, xDimensionUnit);
+            return (topQuietZone + bottomQuietZone + symbol.Length + 1) * module + symbol.Length * rowHeight + base.GetActualHeight();
+        }
+
         protected internal override void Render()
         {
+            int[][] symbol = EncodeRows();
+            if (symbol == null)
+            {
+                throw new BarcodeEncodingException("The data can not be encoded as a Codablock F barcode.");
+            }
+            float module = s.ConvertToPoints(xDimension, xDimensionUnit);
+            float rowHeight = s.ConvertToPointsY(yDimension, xDimensionUnit);
+            float symbolWidth = ((columns + 2) * 11 + 2) * module;
+
+            s.FillRectangle(left, top, GetActualWidth(), GetActualHeight(), backColor);
+            SizeF trialMessageSize = RenderTrialMessage();
+
+            float x = left + leftQuietZone * module;
+            float y = top + topQuietZone * module + trialMessageSize.Height;
+            // top boundary bar
+            s.FillRectangle(x, y, symbolWidth, module, barColor);
+            for (int r = 0; r < symbol.Length; r++)
+            {
+                y += module;
+                float cx = x;
+                foreach (int value in symbol[r])
+                    cx += RenderBars(Code16KBarcode.Code128Pattern(value), cx, y, module, rowHeight, true);
+                y += rowHeight;
+                if (r < symbol.Length - 1)
+                    // separator bar between rows, clear of the Start A and Stop characters
+                    s.FillRectangle(x + 11 * module, y, symbolWidth - 24 * module, module, barColor);
+                else
+                    // bottom boundary bar
+                    s.FillRectangle(x, y, symbolWidth, module, barColor);
+            }
         }
     }
 }
