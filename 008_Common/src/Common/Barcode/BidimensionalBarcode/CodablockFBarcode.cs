@@ -7,7 +7,7 @@ namespace GARSALIX.Barcode4NET
     public partial class CodablockFBarcode : BidimensionalBarcode
     {
         // AIM Europe USS Codablock F: 2..44 rows of Code 128 characters. Columns (7..65) counts the characters
-        // between Start A and Stop: the row indicator, the code set character, 4..62 data characters and the row check.
+        // between Start A and Stop: the code set character, the row indicator, 4..62 data characters and the row check.
         // Rows is the least number of rows; more are added when the data needs them.
         private int rows;
         private int columns;
@@ -53,7 +53,17 @@ namespace GARSALIX.Barcode4NET
             }
         }
 
-        // Returns the symbol character values of each row: Start A, row indicator, code set character, data
+        // the value of a row indicator or check character x (0..85): in code set C x itself, in code sets A and B
+        // the code set A value of the x-th character of ASCII 0..95 without the digits
+        private static int RowValue(int x, Code128CodeSet set)
+        {
+            if (set == Code128CodeSet.CodeSetC)
+                return x;
+            int c = x < 48 ? x : x + 10;
+            return c < 32 ? c + 64 : c - 32;
+        }
+
+        // Returns the symbol character values of each row: Start A, code set character, row indicator, data
         // (the last row ends with K1 and K2), row check, Stop; or null when the data needs more than 44 rows.
         internal int[][] EncodeRows()
         {
@@ -81,7 +91,7 @@ namespace GARSALIX.Barcode4NET
                 // each row states the code set it starts in
                 Code128CodeSet set = Code16KBarcode.StartSet(text, pos);
                 ArrayList row = new ArrayList();
-                row.Add(set == Code128CodeSet.CodeSetA ? 101 : (set == Code128CodeSet.CodeSetB ? 100 : 99));
+                row.Add(set == Code128CodeSet.CodeSetA ? 98 : (set == Code128CodeSet.CodeSetB ? 100 : 99));
                 while (pos < text.Length)
                 {
                     // a character with its shift or FNC4 stays in one row
@@ -95,22 +105,21 @@ namespace GARSALIX.Barcode4NET
                     pos = next;
                 }
                 int reserved = 0;
-                if (pos == text.Length && rowList.Count + 1 >= rows
-                    && row.Count - 1 + (set == Code128CodeSet.CodeSetC ? 3 : 2) <= dataColumns)
+                if (pos == text.Length && rowList.Count + 1 >= rows && row.Count - 1 + 2 <= dataColumns)
                 {
                     checksPlaced = true;
                     reserved = 2;
                 }
-                // fill the row with code set latches; K1 and K2 need code set A or B
-                while (row.Count - 1 < dataColumns - reserved || (reserved == 2 && set == Code128CodeSet.CodeSetC))
+                // fill the row with Code C and Code B latches
+                while (row.Count - 1 < dataColumns - reserved)
                 {
-                    row.Add(set == Code128CodeSet.CodeSetA ? 100 : 101);
-                    set = set == Code128CodeSet.CodeSetA ? Code128CodeSet.CodeSetB : Code128CodeSet.CodeSetA;
+                    row.Add(set == Code128CodeSet.CodeSetC ? 100 : 99);
+                    set = set == Code128CodeSet.CodeSetC ? Code128CodeSet.CodeSetB : Code128CodeSet.CodeSetC;
                 }
                 if (checksPlaced)
                 {
-                    row.Add(k1);
-                    row.Add(k2);
+                    row.Add(RowValue(k1, set));
+                    row.Add(RowValue(k2, set));
                 }
                 rowList.Add(row);
             }
@@ -120,7 +129,7 @@ namespace GARSALIX.Barcode4NET
             {
                 ArrayList row = (ArrayList)rowList[r];
                 // row indicator: the number of rows - 2 in the first row, the row index + 42 in the others
-                row.Insert(0, r == 0 ? symbol.Length - 2 : r + 42);
+                row.Insert(1, RowValue(r == 0 ? symbol.Length - 2 : r + 42, (int)row[0] == 99 ? Code128CodeSet.CodeSetC : Code128CodeSet.CodeSetB));
                 // row check character, modulo 103, as in Code 128
                 int check = 103;
                 for (int i = 0; i < row.Count; i++)

@@ -279,8 +279,11 @@ namespace GARSALIX.Barcode4NET
             float y = top + topQuietZone * module + trialMessageSize.Height;
             for (int r = 0; r < symbol.Length; r++)
             {
-                // separator bar above each row
-                s.FillRectangle(x, y, 70 * module, module, barColor);
+                // separator bar above each row; the top one spans the quiet zones too
+                if (r == 0)
+                    s.FillRectangle(left, y, GetActualWidth(), module, barColor);
+                else
+                    s.FillRectangle(x, y, 70 * module, module, barColor);
                 y += module;
                 // start pattern, 1X guard bar, 5 characters, stop pattern
                 float cx = x + RenderBars(startStopPatterns[r % 8], x, y, module, rowHeight, true);
@@ -290,7 +293,7 @@ namespace GARSALIX.Barcode4NET
                 RenderBars(startStopPatterns[stopPattern[r]], cx, y, module, rowHeight, false);
                 y += rowHeight;
             }
-            s.FillRectangle(x, y, 70 * module, module, barColor);
+            s.FillRectangle(left, y, GetActualWidth(), module, barColor);
         }
     }
 }
