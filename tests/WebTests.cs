@@ -177,6 +177,60 @@ namespace Barcode4NET.Tests
 			Assert.Equal(new System.Drawing.Size(int.Parse(img.Groups[1].Value), int.Parse(img.Groups[2].Value)), ImageSize(image));
 		}
 
+		/// <summary>
+		/// The README command: 006_Source/example/serve.sh (mono-fastcgi-server4 behind nginx on 127.0.0.1) serves the
+		/// page and all three images.
+		/// </summary>
+		[Fact]
+		public void ExampleSiteServedByNginxAndFastCgi()
+		{
+			string repo = Path.GetDirectoryName(new Uri(typeof(WebHost).Assembly.CodeBase).LocalPath);
+			while (!Directory.Exists(Path.Combine(repo, "006_Source")))
+				repo = Path.GetDirectoryName(repo);
+			int http = FreePort(), fcgi = FreePort();
+			System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("bash",
+				Path.Combine(repo, "006_Source", "example", "serve.sh") + " " + http + " " + fcgi);
+			info.UseShellExecute = false;
+			info.RedirectStandardOutput = true;
+			info.RedirectStandardError = true;
+			System.Diagnostics.Process server = System.Diagnostics.Process.Start(info);
+			server.BeginOutputReadLine();
+			server.BeginErrorReadLine();
+			try
+			{
+				System.Net.WebClient client = new System.Net.WebClient();
+				string baseUrl = "http://127.0.0.1:" + http + "/";
+				string page = null;
+				for (int i = 0; page == null && i < 120; i++)
+				{
+					try { page = client.DownloadString(baseUrl + "Default.aspx"); }
+					catch (System.Net.WebException) { System.Threading.Thread.Sleep(500); }
+				}
+				Assert.NotNull(page);
+				List<Match> images = ExampleSite.Images(page);
+				Assert.Equal(3, images.Count);
+				foreach (Match img in images)
+				{
+					byte[] image = client.DownloadData(baseUrl + img.Groups[3].Value.TrimStart('/'));
+					Assert.Equal(new System.Drawing.Size(int.Parse(img.Groups[1].Value), int.Parse(img.Groups[2].Value)), ImageSize(image));
+				}
+			}
+			finally
+			{
+				System.Diagnostics.Process.Start("kill", "-TERM " + server.Id).WaitForExit();
+				server.WaitForExit(20000);
+			}
+		}
+
+		static int FreePort()
+		{
+			System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return port;
+		}
+
 		[Fact]
 		public void HandlerRefusesUnknownIdAndUnlistedFormat()
 		{
