@@ -151,7 +151,7 @@ namespace GARSALIX.Barcode4NET.WebControls
 		/// Gets or sets the barcode text Font. The default is Arial 8pt
 		/// </summary>
 		[Category("Appearance"), Description("The font used to display the barcode text.")]
-		public new Font Font
+		public Font Font
 		{
 			get
 			{
