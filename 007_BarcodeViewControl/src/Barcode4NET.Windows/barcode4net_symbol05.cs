@@ -52,21 +52,21 @@ namespace barcode4net_symbol00
             base.Items.Add(new SymbologyItem(0x26, "Leitcode", "Supported characters:\n0 1 2 3 4 5 6 7 8 9\nRequired data length: 13", BarcodeSymbology.Leitcode));
             base.Items.Add(new SymbologyItem(0x16, "Matrix 25", "Supported characters:\n0 1 2 3 4 5 6 7 8 9", BarcodeSymbology.Matrix25));
             base.Items.Add(new SymbologyItem(0x17, "Micro PDF417", "Supported characters:\nExtended 8-bit ASCII set", BarcodeSymbology.MicroPdf417));
-            base.Items.Add(new SymbologyItem(0x18, "MSI/Plessey", "Supported characters:\n0 1 2 3 4 5 6 7 8 9", BarcodeSymbology.Msi));
+            base.Items.Add(new SymbologyItem(0x18, "MSI/Plessey", "Supported characters:\n0 1 2 3 4 5 6 7 8 9", BarcodeSymbology.MsiPlessey));
             base.Items.Add(new SymbologyItem(0x19, "PDF417", "Supported characters:\nExtended 8-bit ASCII set", BarcodeSymbology.Pdf417));
             base.Items.Add(new SymbologyItem(0x27, "Pharmacode", "Supported characters:\n0 1 2 3 4 5 6 7 8 9\nRequired data length: 1 - 6", BarcodeSymbology.Pharmacode));
             base.Items.Add(new SymbologyItem(0x1a, "Planet", "Supported characters:\n0 1 2 3 4 5 6 7 8 9\nRequired data length: 12/14", BarcodeSymbology.Planet));
-            base.Items.Add(new SymbologyItem(0x1b, "PostNet", "Supported characters:\n0 1 2 3 4 5 6 7 8 9\nRequired data length: 5/9/11", BarcodeSymbology.Postnet));
-            base.Items.Add(new SymbologyItem(40, "PZN", "Supported characters:\n0 1 2 3 4 5 6 7 8 9\nRequired data length: 6", BarcodeSymbology.Pzn));
+            base.Items.Add(new SymbologyItem(0x1b, "PostNet", "Supported characters:\n0 1 2 3 4 5 6 7 8 9\nRequired data length: 5/9/11", BarcodeSymbology.PostNet));
+            base.Items.Add(new SymbologyItem(40, "PZN", "Supported characters:\n0 1 2 3 4 5 6 7 8 9\nRequired data length: 6", BarcodeSymbology.PZN));
             base.Items.Add(new SymbologyItem(0x1c, "RM4SCC", "Supported characters:\n0 1 2 3 4 5 6 7 8 9 A B C D E F G H I\nJ K L M N O P Q R S T U V W X Y Z", BarcodeSymbology.Rm4Scc));
             base.Items.Add(new SymbologyItem(0x1d, "SCC-14", "Supported characters:\n0 1 2 3 4 5 6 7 8 9\nRequired data length: 13", BarcodeSymbology.Scc14));
             base.Items.Add(new SymbologyItem(0x29, "Singapore Post", "Supported characters:\n0 1 2 3 4 5 6 7 8 9 A B C D E F G H I\nJ K L M N O P Q R S T U V W X Y Z", BarcodeSymbology.SingaporePost));
             base.Items.Add(new SymbologyItem(30, "SSCC-18", "Supported characters:\n0 1 2 3 4 5 6 7 8 9\nRequired data length: 17", BarcodeSymbology.Sscc18));
             base.Items.Add(new SymbologyItem(0x1f, "UPC-A", "Supported characters:\n0 1 2 3 4 5 6 7 8 9\nRequired data length: 11", BarcodeSymbology.UpcA));
             base.Items.Add(new SymbologyItem(0x20, "UPC-E", "Supported characters:\n0 1 2 3 4 5 6 7 8 9\nRequired data length: 7", BarcodeSymbology.UpcE));
-            base.Items.Add(new SymbologyItem(0x21, "USPS FIM", "Supported characters:\nA B C D\nRequired data length: 1", BarcodeSymbology.UspsFim));
-            base.Items.Add(new SymbologyItem(0x2a, "USPS Horizontal Bars", "Supported characters:\n1", BarcodeSymbology.UspsHorizontalBars));
-            base.Items.Add(new SymbologyItem(0x2b, "USPS PIC", "Supported characters:\n0 1 2 3 4 5 6 7 8 9\nRequired data length: 21/29", BarcodeSymbology.UspsPic));
+            base.Items.Add(new SymbologyItem(0x21, "USPS FIM", "Supported characters:\nA B C D\nRequired data length: 1", BarcodeSymbology.USPSFIM));
+            base.Items.Add(new SymbologyItem(0x2a, "USPS Horizontal Bars", "Supported characters:\n1", BarcodeSymbology.USPSHorizontalBars));
+            base.Items.Add(new SymbologyItem(0x2b, "USPS PIC", "Supported characters:\n0 1 2 3 4 5 6 7 8 9\nRequired data length: 21/29", BarcodeSymbology.USPSPIC));
         }
 
         protected override void Dispose(bool disposing)

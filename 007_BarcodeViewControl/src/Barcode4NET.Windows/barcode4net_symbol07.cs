@@ -28,7 +28,7 @@ namespace barcode4net_symbol00
 
         protected void ShowAboutDialog(object sender, EventArgs e)
         {
-            barcode4net_symbol00 aboutForm = new barcode4net_symbol00();
+            Barcode4NET.Windows.AboutForm aboutForm = new Barcode4NET.Windows.AboutForm();
             aboutForm.ShowDialog();
         }
     }

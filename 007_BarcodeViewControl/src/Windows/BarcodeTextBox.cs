@@ -6,6 +6,10 @@ using System.Drawing.Design;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms.VisualStyles;
+using Barcode4NET.Windows;
+using BarcodeTextBoxDesigner = barcode4net_symbol00.barcode4net_symbol07;
+using BarcodeTextLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
+using EANBarcodeTextLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
 
 namespace GARSALIX.Barcode4NET.WinControls
 {
@@ -29,7 +33,7 @@ namespace GARSALIX.Barcode4NET.WinControls
       private bool focused;
       private bool validData;
 
-      private Barcode barcode;
+      private Barcode barcode = new Code39Barcode();
 
       private System.Drawing.Color borderColor;
       private int borderWidth;
@@ -62,18 +66,18 @@ namespace GARSALIX.Barcode4NET.WinControls
 
          borderColor = Color.Black;
          borderWidth = 0;
-         barcodeSymbology = BarcodeSymbology.Code39Barcode;
+         barcodeSymbology = BarcodeSymbology.Code39;
 
 			barcode = new Code39Barcode();
          barcode.Data = "0123456789";
 			((Code39Barcode) barcode).WideToNarrowRatio = 3;
-			barcode.DimensionUnit = XYDimensionUnit.NarrowBar;
+			barcode.DimensionUnit = XYDimensionUnit.Mil;
 			barcode.XDimension = 12;
 			barcode.YDimension = 500;
-			((UnidimensionalBarcode) barcode).DataDisplayLocation = BarcodeTextLocation.Bottom;
+			((UnidimensionalBarcode) barcode).DataDisplayLocation = BarcodeTextLocation.Below;
 			((UnidimensionalBarcode) barcode).EnableCheckSum = true;
          barcode.Font = this.Font;
-			dataDisplayLocation = BarcodeTextLocation.Bottom;
+			dataDisplayLocation = BarcodeTextLocation.Below;
 			enableCheckSum = true;
 			displayCheckSum = false;
 			code39_wnRatio = 3;
@@ -81,23 +85,23 @@ namespace GARSALIX.Barcode4NET.WinControls
 			codablockF_columns = 7;
 			EAN128_appId = "";
 			EAN_supplement = "";
-			EAN_supplementLocation = BarcodeTextLocation.Top;
+			EAN_supplementLocation = BarcodeTextLocation.Above;
 			EAN_supplementYDim = 200;
 			pharmaCode_wnRatio = 3;
 			pharmaCode_barSpacing = 40;
 			code16K_rows = 2;
-			dataMatrix_symbolSize = DataMatrixSymbolSize.Automatic;
-			dataMatrix_encoding = DataMatrixEncoding.AutomaticSelection;
-			microPDF417_symbolSize = MicroPDF417SymbolSize.Automatic;
+			dataMatrix_symbolSize = DataMatrixSymbolSize.Auto;
+			dataMatrix_encoding = DataMatrixEncoding.Auto;
+			microPDF417_symbolSize = MicroPDF417SymbolSize.Auto;
 			pdf417_rows = 3;
 			pdf417_columns = 3;
-			pdf417_ecLevel = PDF417ErrorCorrectionLevel.Automatic;
-			pdf417_dataCompactionMode = PDF417DataCompactionMode.Automatic;
+			pdf417_ecLevel = PDF417ErrorCorrectionLevel.Level0;
+			pdf417_dataCompactionMode = PDF417DataCompactionMode.Text;
 
          if (DesignMode)
          {
             Version libVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-            barcode.SerialNumber = LicenseHelper.GetSerialNumber("Windows", libVersion.Major + "." + libVersion.Minor);
+            barcode.SerialNumber = global::Barcode4NET.Licensing.LicenseValidator.ReadRegistryLicense("Windows", libVersion.Major + "." + libVersion.Minor);
          }
          validData = true;
          focused = true;
@@ -262,7 +266,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		/// Gets or sets the rotation angle of the barcode.
 		/// </summary>
 		[Editor(typeof(BarcodeRotationEditor), typeof(UITypeEditor)), Category("Appearance")]
-		[Description("The rotation angle of the barcode."), DefaultValue(BarcodeRotation.Rotate0)]
+		[Description("The rotation angle of the barcode."), DefaultValue(BarcodeRotation.NoRotation)]
 		public BarcodeRotation  Rotation
 		{
          get {return barcode.Rotation;}
@@ -360,7 +364,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		/// <summary>
 		/// Gets or sets the measurement unit for XDimension and YDimension properties.
 		/// </summary>
-		[DefaultValue(XYDimensionUnit.NarrowBar), Category("Dimension"), Description("The measure unit for XDimension and YDimension properties.")]
+		[DefaultValue(XYDimensionUnit.Mil), Category("Dimension"), Description("The measure unit for XDimension and YDimension properties.")]
 		public XYDimensionUnit DimensionUnit
 		{
 			get {return barcode.DimensionUnit;}
@@ -374,7 +378,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		/// <summary>
 		/// Gets or sets the location of the data.
 		/// </summary>
-      [Description("The location of the barcode data for 1D barcodes."), DefaultValue(BarcodeTextLocation.Bottom),
+      [Description("The location of the barcode data for 1D barcodes."), DefaultValue(BarcodeTextLocation.Below),
       Editor(typeof(BarcodeTextLocationEditor), typeof(UITypeEditor)), Category("Symbology - 1D")]
 		public BarcodeTextLocation DataDisplayLocation
 		{
@@ -579,7 +583,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		/// <summary>
 		/// Gets or sets the size of the DataMatrix barcode.
 		/// </summary>
-		[DefaultValue(DataMatrixSymbolSize.Automatic)
+		[DefaultValue(DataMatrixSymbolSize.Auto)
 			, Category("Symbology - DataMatrix"), Description("The size of the DataMatrix barcode.")]
 		public DataMatrixSymbolSize DataMatrixSymbolSize
 		{
@@ -607,7 +611,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		/// <summary>
 		/// Gets or sets the encoding of the DataMatrix barcode.
 		/// </summary>
-		[DefaultValue(DataMatrixEncoding.AutomaticSelection)
+		[DefaultValue(DataMatrixEncoding.Auto)
 			, Category("Symbology - DataMatrix"), Description("The encoding of the DataMatrix barcode.")]
 		public DataMatrixEncoding DataMatrixEncoding
 		{
@@ -697,7 +701,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		/// Gets or sets the location of the EAN supplement.
 		/// </summary>
       [Editor(typeof(EANBarcodeTextLocationEditor), typeof(UITypeEditor))]
-		[Category("Symbology - EAN/UPC based barcodes"), Description("The location of the supplement text for EAN based barcodes."), DefaultValue(BarcodeTextLocation.Top)]
+		[Category("Symbology - EAN/UPC based barcodes"), Description("The location of the supplement text for EAN based barcodes."), DefaultValue(BarcodeTextLocation.Above)]
 		public BarcodeTextLocation EANSupplementDisplayLocation
 		{
 			get
@@ -756,7 +760,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		/// <summary>
 		/// Gets or sets the symbol size of the MicroPDF417 barcode.
 		/// </summary>
-		[Category("Symbology - MicroPDF417"), DefaultValue(MicroPDF417SymbolSize.Automatic)
+		[Category("Symbology - MicroPDF417"), DefaultValue(MicroPDF417SymbolSize.Auto)
 			, Description("The size of the MicroPDF417 barcode.")]
 		public MicroPDF417SymbolSize MicroPDF417SymbolSize
 		{
@@ -827,7 +831,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 			}
 			set
 			{
-				if ((value < 3 && value != 0) || value > 90)
+				if ((value < 1 && value != 0) || value > 30)
 					throw new ArgumentOutOfRangeException("Pdf417Columns", "Pdf417Columns property can not be less than 1 or greater than 30.");
 
 				PDF417Barcode pdf = barcode as PDF417Barcode;
@@ -844,7 +848,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		/// <summary>
 		/// Gets or sets the error correction level of the PDF417 barcode.
 		/// </summary>
-      [Category("Symbology - PDF417"), DefaultValue(PDF417ErrorCorrectionLevel.Automatic)
+      [Category("Symbology - PDF417"), DefaultValue(PDF417ErrorCorrectionLevel.Level0)
       , Description("The level of error correction in a PDF417 barcode.")]
 		public PDF417ErrorCorrectionLevel Pdf417ErrorCorrectionLevel
 		{
@@ -872,7 +876,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		/// <summary>
 		/// Gets or sets the CompactionMode of the PDF417 barcode.
 		/// </summary>
-		[Category("Symbology - PDF417"), DefaultValue(PDF417DataCompactionMode.Automatic), Description("The data compaction mode in a PDF417 barcode.")]
+		[Category("Symbology - PDF417"), DefaultValue(PDF417DataCompactionMode.Text), Description("The data compaction mode in a PDF417 barcode.")]
 		public PDF417DataCompactionMode Pdf417DataCompactionMode
 		{
 			get
@@ -930,7 +934,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		/// <summary>
 		/// Gets or sets the bar spacing in a PharmaCode barcode.
 		/// </summary>
-		[Category("Symbology - Pharmacode"), DefaultValue(3), Description("The spacing between bars.")]
+		[Category("Symbology - Pharmacode"), DefaultValue(40), Description("The spacing between bars.")]
 		public float PharmacodeBarSpacing
 		{
 			get
@@ -967,7 +971,7 @@ namespace GARSALIX.Barcode4NET.WinControls
          get {return barcode.SerialNumber;}
          set
          {
-				bool valid = LicenseHelper.IsValidSerialNumber(value, "GARSALIX.Barcode4NET.WinControls.WinControl.Barcode4NET.Windows.lic", "GARSALIX.Barcode4NET.WinControls.LicenseSignKeys.Barcode4NET.plsk");
+				bool valid = global::Barcode4NET.Licensing.LicenseValidator.ValidateLicense(value, "GARSALIX.Barcode4NET.WinControls.WinControl.Barcode4NET.Windows.lic", "GARSALIX.Barcode4NET.WinControls.LicenseSignKeys.Barcode4NET.plsk");
 				barcode.SerialNumber = valid?value:"";
 				this.Redraw();
          }
@@ -976,7 +980,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		/// <summary>
 		/// Gets or sets the barcode symbology
 		/// </summary>
-		[DefaultValue(BarcodeSymbology.Code39Barcode)
+		[DefaultValue(BarcodeSymbology.Code39)
 		, RefreshProperties(RefreshProperties.All)
 		, Description("Indicates the type of the barcode displayed in the control.")
 		, Editor(typeof(BarcodeSymbologyEditor), typeof(UITypeEditor)), Category("Barcode")]
@@ -1016,47 +1020,47 @@ namespace GARSALIX.Barcode4NET.WinControls
 		private string GetToolTip(BarcodeSymbology symbology)
 		{
 			string result = "0123456789";
-			if (symbology == BarcodeSymbology.Code32Barcode)
+			if (symbology == BarcodeSymbology.Code32)
 				result = "12345678";
-			if (symbology == BarcodeSymbology.EAN13Barcode)
+			if (symbology == BarcodeSymbology.Ean13)
 				result = "012345678901";
-			if (symbology == BarcodeSymbology.EAN8Barcode)
+			if (symbology == BarcodeSymbology.Ean8)
 				result = "0123456";
-			if (symbology == BarcodeSymbology.FedExGround96Barcode)
+			if (symbology == BarcodeSymbology.FedExGround96)
 				result = "963456789012345678901";
-			if (symbology == BarcodeSymbology.IdentcodeBarcode)
+			if (symbology == BarcodeSymbology.Identcode)
 				result = "12345678901";
-			if (symbology == BarcodeSymbology.ISBNBarcode)
+			if (symbology == BarcodeSymbology.Isbn)
 				result = "012345678";
-			if (symbology == BarcodeSymbology.ISMNBarcode)
+			if (symbology == BarcodeSymbology.Ismn)
 				result = "012345678";
-			if (symbology == BarcodeSymbology.ISSNBarcode)
+			if (symbology == BarcodeSymbology.Issn)
 				result = "012345678";
-			if (symbology == BarcodeSymbology.JAN13Barcode)
+			if (symbology == BarcodeSymbology.Jan13)
 				result = "0123456789";
-			if (symbology == BarcodeSymbology.LeitcodeBarcode)
+			if (symbology == BarcodeSymbology.Leitcode)
 				result = "1234567890123";
-			if (symbology == BarcodeSymbology.PharmacodeBarcode)
+			if (symbology == BarcodeSymbology.Pharmacode)
 				result = "12345";
-			if (symbology == BarcodeSymbology.PlanetBarcode)
+			if (symbology == BarcodeSymbology.Planet)
 				result = "012345678901";
-			if (symbology == BarcodeSymbology.PostnetBarcode)
+			if (symbology == BarcodeSymbology.PostNet)
 				result = "01234";
-			if (symbology == BarcodeSymbology.PZNBarcode)
+			if (symbology == BarcodeSymbology.PZN)
 				result = "123456";
-			if (symbology == BarcodeSymbology.SCC14Barcode)
+			if (symbology == BarcodeSymbology.Scc14)
 				result = "0123456789012";
-			if (symbology == BarcodeSymbology.SSCC18Barcode)
+			if (symbology == BarcodeSymbology.Sscc18)
 				result = "01234567890123456";
-			if (symbology == BarcodeSymbology.UPCABarcode)
+			if (symbology == BarcodeSymbology.UpcA)
 				result = "0123456789";
-			if (symbology == BarcodeSymbology.UPCEBarcode)
+			if (symbology == BarcodeSymbology.UpcE)
 				result = "012345";
-			if (symbology == BarcodeSymbology.USPSFIMBarcode)
+			if (symbology == BarcodeSymbology.USPSFIM)
 				result = "A";
-			if (symbology == BarcodeSymbology.USPSHorizontalBarcode)
+			if (symbology == BarcodeSymbology.USPSHorizontalBars)
 				result = "111111";
-			if (symbology == BarcodeSymbology.USPSPICBarcode)
+			if (symbology == BarcodeSymbology.USPSPIC)
 				result = "912345678901234567890";
 
 			return result;
@@ -1066,61 +1070,61 @@ namespace GARSALIX.Barcode4NET.WinControls
 		{
 			Barcode tmp_barcode = null;
 
-			if (symbology == BarcodeSymbology.CodabarBarcode)
+			if (symbology == BarcodeSymbology.Codabar)
 				tmp_barcode = new CodabarBarcode();
 
-			if (symbology == BarcodeSymbology.Code11Barcode)
+			if (symbology == BarcodeSymbology.Code11)
 				tmp_barcode = new Code11Barcode();
 
-			if (symbology == BarcodeSymbology.Code128ABarcode)
+			if (symbology == BarcodeSymbology.Code128A)
 				tmp_barcode = new Code128ABarcode();
 
-			if (symbology == BarcodeSymbology.Code128BBarcode)
+			if (symbology == BarcodeSymbology.Code128B)
 				tmp_barcode = new Code128BBarcode();
 			
-			if (symbology == BarcodeSymbology.Code128CBarcode)
+			if (symbology == BarcodeSymbology.Code128C)
 				tmp_barcode = new Code128CBarcode();
 
-			if (symbology == BarcodeSymbology.Code25Barcode)
+			if (symbology == BarcodeSymbology.Code25)
 				tmp_barcode = new Code25Barcode();
 
-			if (symbology == BarcodeSymbology.Code25InterleavedBarcode)
+			if (symbology == BarcodeSymbology.Code25Interleaved)
 				tmp_barcode = new Code25InterleavedBarcode();
 
-			if (symbology == BarcodeSymbology.Code32Barcode)
+			if (symbology == BarcodeSymbology.Code32)
 			{
 				tmp_barcode =new Code32Barcode();
 				((Code39Barcode) tmp_barcode).WideToNarrowRatio = code39_wnRatio;
 			}
 
-			if (symbology == BarcodeSymbology.Code39Barcode)
+			if (symbology == BarcodeSymbology.Code39)
 			{
 				tmp_barcode = new Code39Barcode();
 				((Code39Barcode) tmp_barcode).WideToNarrowRatio = code39_wnRatio;
 			}
 
-			if (symbology == BarcodeSymbology.Code39ExtendedBarcode)
+			if (symbology == BarcodeSymbology.Code39Extended)
 			{
 				tmp_barcode = new Code39ExtendedBarcode();
 				((Code39Barcode) tmp_barcode).WideToNarrowRatio = code39_wnRatio;
 			}
 
-			if (symbology == BarcodeSymbology.Code93Barcode)
+			if (symbology == BarcodeSymbology.Code93)
 				tmp_barcode = new Code93Barcode();
 
-			if (symbology == BarcodeSymbology.Code93ExtendedBarcode)
+			if (symbology == BarcodeSymbology.Code93Extended)
 				tmp_barcode = new Code93ExtendedBarcode();
 
-			if (symbology == BarcodeSymbology.COOP25Barcode)
+			if (symbology == BarcodeSymbology.Coop25)
 				tmp_barcode = new COOP25Barcode();
 
-			if (symbology == BarcodeSymbology.EAN128Barcode)
+			if (symbology == BarcodeSymbology.Ean128)
 			{
 				tmp_barcode = new EAN128Barcode();
 				((EAN128Barcode) tmp_barcode).ApplicationIdentifier = EAN128_appId;
 			}
 
-			if (symbology == BarcodeSymbology.EAN13Barcode)
+			if (symbology == BarcodeSymbology.Ean13)
 			{
 				tmp_barcode = new EAN13Barcode();
 				((EAN13Barcode) tmp_barcode).Supplement = EAN_supplement;
@@ -1128,7 +1132,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 				((EAN13Barcode) tmp_barcode).SupplementYDimension = EAN_supplementYDim;
 			}
 
-			if (symbology == BarcodeSymbology.EAN8Barcode)
+			if (symbology == BarcodeSymbology.Ean8)
 			{
 				tmp_barcode = new EAN8Barcode();
 				((EAN8Barcode) tmp_barcode).Supplement = EAN_supplement;
@@ -1136,16 +1140,16 @@ namespace GARSALIX.Barcode4NET.WinControls
 				((EAN8Barcode) tmp_barcode).SupplementYDimension = EAN_supplementYDim;
 			}
 
-			if (symbology == BarcodeSymbology.FedExGround96Barcode)
+			if (symbology == BarcodeSymbology.FedExGround96)
 				tmp_barcode = new FedExGround96Barcode();
 
-			if (symbology == BarcodeSymbology.IATA25Barcode)
+			if (symbology == BarcodeSymbology.Iata25)
 				tmp_barcode = new IATA25Barcode();
 
-			if (symbology == BarcodeSymbology.IdentcodeBarcode)
+			if (symbology == BarcodeSymbology.Identcode)
 				tmp_barcode = new IdentcodeBarcode();
 
-			if (symbology == BarcodeSymbology.ISBNBarcode)
+			if (symbology == BarcodeSymbology.Isbn)
 			{
 				tmp_barcode = new ISBNBarcode();
 				((ISBNBarcode) tmp_barcode).Supplement = EAN_supplement;
@@ -1153,7 +1157,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 				((ISBNBarcode) tmp_barcode).SupplementYDimension = EAN_supplementYDim;
 			}
 
-			if (symbology == BarcodeSymbology.ISMNBarcode)
+			if (symbology == BarcodeSymbology.Ismn)
 			{
 				tmp_barcode = new ISMNBarcode();
 				((ISMNBarcode) tmp_barcode).Supplement = EAN_supplement;
@@ -1161,7 +1165,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 				((ISMNBarcode) tmp_barcode).SupplementYDimension = EAN_supplementYDim;
 			}
 
-			if (symbology == BarcodeSymbology.ISSNBarcode)
+			if (symbology == BarcodeSymbology.Issn)
 			{
 				tmp_barcode = new ISSNBarcode();
 				((ISSNBarcode) tmp_barcode).Supplement = EAN_supplement;
@@ -1169,7 +1173,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 				((ISSNBarcode) tmp_barcode).SupplementYDimension = EAN_supplementYDim;
 			}
 
-			if (symbology == BarcodeSymbology.JAN13Barcode)
+			if (symbology == BarcodeSymbology.Jan13)
 			{
 				tmp_barcode = new JAN13Barcode();
 				((JAN13Barcode) tmp_barcode).Supplement = EAN_supplement;
@@ -1177,47 +1181,47 @@ namespace GARSALIX.Barcode4NET.WinControls
 				((JAN13Barcode) tmp_barcode).SupplementYDimension = EAN_supplementYDim;
 			}
 
-			if (symbology == BarcodeSymbology.KixBarcode)
+			if (symbology == BarcodeSymbology.Kix)
 				tmp_barcode = new KixBarcode();
 
-			if (symbology == BarcodeSymbology.LeitcodeBarcode)
+			if (symbology == BarcodeSymbology.Leitcode)
 				tmp_barcode = new LeitcodeBarcode();
 
-			if (symbology == BarcodeSymbology.Matrix25Barcode)
+			if (symbology == BarcodeSymbology.Matrix25)
 				tmp_barcode = new Matrix25Barcode();
 
-			if (symbology == BarcodeSymbology.MSIPlesseyBarcode)
+			if (symbology == BarcodeSymbology.MsiPlessey)
 				tmp_barcode = new MSIPlesseyBarcode();
 
-			if (symbology == BarcodeSymbology.PharmacodeBarcode)
+			if (symbology == BarcodeSymbology.Pharmacode)
 			{
 				tmp_barcode = new PharmacodeBarcode();
             ((PharmacodeBarcode) tmp_barcode).WideToNarrowRatio = pharmaCode_wnRatio;
 				((PharmacodeBarcode) tmp_barcode).BarSpacing = pharmaCode_barSpacing;
 			}
 
-			if (symbology == BarcodeSymbology.PlanetBarcode)
+			if (symbology == BarcodeSymbology.Planet)
 				tmp_barcode = new PlanetBarcode();
 
-			if (symbology == BarcodeSymbology.PostnetBarcode)
+			if (symbology == BarcodeSymbology.PostNet)
 				tmp_barcode = new PostnetBarcode();
 
-			if (symbology == BarcodeSymbology.PZNBarcode)
+			if (symbology == BarcodeSymbology.PZN)
 				tmp_barcode = new PZNBarcode();
 
-			if (symbology == BarcodeSymbology.RM4SCCBarcode)
+			if (symbology == BarcodeSymbology.Rm4Scc)
 				tmp_barcode = new RM4SCCBarcode();
 
-			if (symbology == BarcodeSymbology.SCC14Barcode)
+			if (symbology == BarcodeSymbology.Scc14)
 				tmp_barcode = new SCC14Barcode();
 
-			if (symbology == BarcodeSymbology.SingaporePostBarcode)
+			if (symbology == BarcodeSymbology.SingaporePost)
 				tmp_barcode = new SingaporePostBarcode();
 
-			if (symbology == BarcodeSymbology.SSCC18Barcode)
+			if (symbology == BarcodeSymbology.Sscc18)
 				tmp_barcode = new SSCC18Barcode();
 
-			if (symbology == BarcodeSymbology.UPCABarcode)
+			if (symbology == BarcodeSymbology.UpcA)
 			{
 				tmp_barcode = new UPCABarcode();
 				((UPCABarcode) tmp_barcode).Supplement = EAN_supplement;
@@ -1225,7 +1229,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 				((UPCABarcode) tmp_barcode).SupplementYDimension = EAN_supplementYDim;
 			}
 
-			if (symbology == BarcodeSymbology.UPCEBarcode)
+			if (symbology == BarcodeSymbology.UpcE)
 			{
 				tmp_barcode = new UPCEBarcode();
 				((UPCEBarcode) tmp_barcode).Supplement = EAN_supplement;
@@ -1233,13 +1237,13 @@ namespace GARSALIX.Barcode4NET.WinControls
 				((UPCEBarcode) tmp_barcode).SupplementYDimension = EAN_supplementYDim;
 			}
 
-			if (symbology == BarcodeSymbology.USPSFIMBarcode)
+			if (symbology == BarcodeSymbology.USPSFIM)
 				tmp_barcode = new USPSFIMBarcode();
 
-			if (symbology == BarcodeSymbology.USPSHorizontalBarcode)
+			if (symbology == BarcodeSymbology.USPSHorizontalBars)
 				tmp_barcode = new USPSHorizontalBarcode();
 
-			if (symbology == BarcodeSymbology.USPSPICBarcode)
+			if (symbology == BarcodeSymbology.USPSPIC)
 				tmp_barcode = new USPSPICBarcode();
 
 			if (tmp_barcode != null)
@@ -1249,33 +1253,33 @@ namespace GARSALIX.Barcode4NET.WinControls
 				((UnidimensionalBarcode) tmp_barcode).DataDisplayLocation = dataDisplayLocation;
 			}
 
-			if (symbology == BarcodeSymbology.CodablockFBarcode)
+			if (symbology == BarcodeSymbology.CodablockF)
 			{
 				tmp_barcode = new CodablockFBarcode();
 				((CodablockFBarcode) tmp_barcode).Rows = codablockF_rows;
 				((CodablockFBarcode) tmp_barcode).Columns = codablockF_columns;
 			}
 
-			if (symbology == BarcodeSymbology.Code16KBarcode)
+			if (symbology == BarcodeSymbology.Code16K)
 			{
 				tmp_barcode = new Code16KBarcode();
 				((Code16KBarcode) tmp_barcode).Rows = code16K_rows;
 			}
 
-         if (symbology == BarcodeSymbology.DataMatrixBarcode)
+         if (symbology == BarcodeSymbology.DataMatrix)
          {
             tmp_barcode = new DataMatrixBarcode();
 				((DataMatrixBarcode) tmp_barcode).Encoding = dataMatrix_encoding;
 				((DataMatrixBarcode) tmp_barcode).SymbolSize = dataMatrix_symbolSize;
          }
 
-			if (symbology == BarcodeSymbology.MicroPDF417Barcode)
+			if (symbology == BarcodeSymbology.MicroPdf417)
 			{
 				tmp_barcode = new MicroPDF417Barcode();				
 				((MicroPDF417Barcode) tmp_barcode).SymbolSize = microPDF417_symbolSize;
 			}
 
-			if (symbology == BarcodeSymbology.PDF417Barcode)
+			if (symbology == BarcodeSymbology.Pdf417)
 			{
 				tmp_barcode = new PDF417Barcode();				
 				((PDF417Barcode) tmp_barcode).Rows = pdf417_rows;				
@@ -1295,7 +1299,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 			tmp_barcode.Rotation = barcode.Rotation;
          try
          {
-				tmp_barcode.Data = barcode.Data;
+				tmp_barcode.Data = base.Text;
 				validData = true;            
 			
          }
@@ -1303,7 +1307,6 @@ namespace GARSALIX.Barcode4NET.WinControls
          {
             validData = false;
          }
-         base.Text = barcode.Data;
 
 			barcode = null;
          barcode = tmp_barcode;
@@ -1376,18 +1379,18 @@ namespace GARSALIX.Barcode4NET.WinControls
          float XStartingPoint = (rectF.Width - bsize.Width) / 2;
          float YStartingPoint = (rectF.Height - bsize.Height) / 2;
 
-         if (barcode.Rotation != BarcodeRotation.Rotate0)
+         if (barcode.Rotation != BarcodeRotation.NoRotation)
          {
-            if (barcode.Rotation == BarcodeRotation.Rotate90)
+            if (barcode.Rotation == BarcodeRotation.Rotation90Degrees)
             {
                YStartingPoint = YStartingPoint + bsize.Height;
             }
-            if (barcode.Rotation == BarcodeRotation.Rotate180)
+            if (barcode.Rotation == BarcodeRotation.Rotation180Degrees)
             {
                XStartingPoint = XStartingPoint + bsize.Width;
                YStartingPoint = YStartingPoint + bsize.Height;
             }
-            if (barcode.Rotation == BarcodeRotation.Rotate270)
+            if (barcode.Rotation == BarcodeRotation.Rotation270Degrees)
             {
                XStartingPoint = XStartingPoint + bsize.Width;
             }

@@ -181,13 +181,14 @@ namespace BarcodeExplorer
 			string	strSymbology	= cbxSymbology.SelectedItem.ToString();
 			GARSALIX.Barcode4NET.BarcodeSymbology	Symbology	= (GARSALIX.Barcode4NET.BarcodeSymbology)System.Enum.Parse(typeof(GARSALIX.Barcode4NET.BarcodeSymbology), strSymbology, true);
 						
-			gbx1D.Enabled = (Symbology < GARSALIX.Barcode4NET.BarcodeSymbology.Codablockf);
+			gbx1D.Enabled = (Symbology < GARSALIX.Barcode4NET.BarcodeSymbology.CodablockF);
 			
 			switch (Symbology)
 			{
 				case GARSALIX.Barcode4NET.BarcodeSymbology.Code32:
 					// Code 32/39
 				case GARSALIX.Barcode4NET.BarcodeSymbology.Code39:
+				case GARSALIX.Barcode4NET.BarcodeSymbology.Code39Extended:
 					gbxCode39.Enabled = true;
 					break;
 				default:
@@ -207,10 +208,11 @@ namespace BarcodeExplorer
 					// ISMN
 				case GARSALIX.Barcode4NET.BarcodeSymbology.Issn:
 					// ISSN
-				case GARSALIX.Barcode4NET.BarcodeSymbology.Upca:
+				case GARSALIX.Barcode4NET.BarcodeSymbology.UpcA:
 					// UPC A
-				case GARSALIX.Barcode4NET.BarcodeSymbology.Upce:
+				case GARSALIX.Barcode4NET.BarcodeSymbology.UpcE:
 					// UPC E
+				case GARSALIX.Barcode4NET.BarcodeSymbology.Jan13:
 					gbxEanUpc.Enabled = true;
 					break;
 				default:
@@ -219,13 +221,13 @@ namespace BarcodeExplorer
 			}
 			
 			gbxUccEan.Enabled = (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Ean128);
-			gbxCodablockF.Enabled = (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Codablockf);
+			gbxCodablockF.Enabled = (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.CodablockF);
 			gbxCode16K.Enabled = (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Code16K);
 			gbxDataMatrix.Enabled = (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.DataMatrix);
-			gbxMicroPDF417.Enabled = (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.MicroPDF417);
-			gbxPDF417.Enabled = (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.PDF417);
+			gbxMicroPDF417.Enabled = (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.MicroPdf417);
+			gbxPDF417.Enabled = (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Pdf417);
 
-			if (Symbology < GARSALIX.Barcode4NET.BarcodeSymbology.Codablockf)
+			if (Symbology < GARSALIX.Barcode4NET.BarcodeSymbology.CodablockF)
 				barcodesTab.SelectedTab = page1D;
 			
 			if ((Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Code39) || 
@@ -238,14 +240,15 @@ namespace BarcodeExplorer
 				(Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Isbn) || 
 				(Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Ismn) ||
 				(Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Issn) ||
-				(Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Upca) ||
-				(Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Upce)) 
+				(Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.UpcA) ||
+				(Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Jan13) ||
+				(Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.UpcE)) 
 				barcodesTab.SelectedTab = pageEanUpc;
 			
 			if (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Ean128) 
 				barcodesTab.SelectedTab = pageUccEan;
 			
-			if (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Codablockf) 
+			if (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.CodablockF) 
 				barcodesTab.SelectedTab = pageCodablockF;
 			
 			if (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Code16K) 
@@ -254,10 +257,10 @@ namespace BarcodeExplorer
 			if (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.DataMatrix) 
 				barcodesTab.SelectedTab = pageDataMatrix;
 			
-			if (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.MicroPDF417) 
+			if (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.MicroPdf417) 
 				barcodesTab.SelectedTab = pageMicroPDF417;
 			
-			if (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.PDF417) 
+			if (Symbology == GARSALIX.Barcode4NET.BarcodeSymbology.Pdf417) 
 				barcodesTab.SelectedTab = pagePDF417;
 			
 			barcodeView.Symbology = Symbology;			

@@ -5,6 +5,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using barcode4net_symbol00;
+using DesignerCtrl_wrapper = GARSALIX.Barcode4NET.WinControls.Design.LicxViewDesigner;
+using BarcodeRotationHelper_wrapper = Barcode4NET.Windows.BarcodeRotationEditor;
+using BarcodeSymbologyHelper_wrapper = Barcode4NET.Windows.BarcodeSymbologyEditor;
+using UnidimensionalTextDataDisplayLocation_wrapper = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
+using EANSupplementDisplayLocation_wrapper = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
 
 namespace GARSALIX.Barcode4NET.WinControls
 {
@@ -81,11 +86,11 @@ namespace GARSALIX.Barcode4NET.WinControls
 			barcode.DimensionUnit = XYDimensionUnit.Mil;
 			barcode.XDimension		= 12;
 			barcode.YDimension		= 500;
-			((UnidimensionalBarcode)(barcode as Code39Barcode)).DataDisplayLocation = BarcodeTextLocation.BelowBarcodeOutside;
+			((UnidimensionalBarcode)(barcode as Code39Barcode)).DataDisplayLocation = BarcodeTextLocation.Below;
 			((UnidimensionalBarcode)(barcode as Code39Barcode)).EnableCheckSum		= true;
 			((Barcode)(barcode as Code39Barcode)).Font = this.Font;
 
-			memo_DataDisplayLocation	  = BarcodeTextLocation.BelowBarcodeOutside;
+			memo_DataDisplayLocation	  = BarcodeTextLocation.Below;
 			memo_EnableCheckSum			  = true;
 			memo_DisplayCheckSum = false;
 
@@ -93,7 +98,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 
 			memo_EAN128ApplicationIdentifier = "";
 			memo_EANSupplement				 = "";
-			memo_EANSupplementDisplayLocation = BarcodeTextLocation.AboveBarcodeInside;
+			memo_EANSupplementDisplayLocation = BarcodeTextLocation.Above;
 			memo_EANSupplementYDimension      = 200;
 
 			memo_PharmacodeWideToNarrowRatio = 3;
@@ -105,7 +110,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 			memo_Code16KRows = 2;
 
 			memo_DataMatrixSymbolSize = (DataMatrixSymbolSize)(-1);
-			memo_DataMatrixEncoding = DataMatrixEncoding.ANSI;
+			memo_DataMatrixEncoding = DataMatrixEncoding.ASCII;
 
 			memo_MicroPDF417SymbolSize = (MicroPDF417SymbolSize)(-1);
 
@@ -123,7 +128,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 			{
 				// Set the Barcode license for Design Time.
 				System.Version version = Assembly.GetExecutingAssembly().GetName().Version;
-				barcode.SerialNumber = global::barcode4net_symbol01.barcode4net_symbol01.barcode4net_symbol00("Windows", version.Major + "." + version.Minor);
+				barcode.SerialNumber = global::Barcode4NET.Licensing.LicenseValidator.ReadRegistryLicense("Windows", version.Major + "." + version.Minor);
 			}
 			#endregion
 		}
@@ -292,7 +297,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		}
 
 		[Description("The rotation angle of the barcode.")]
-		[DefaultValue(BarcodeRotation.Rotate0)]
+		[DefaultValue(BarcodeRotation.NoRotation)]
 		[Editor(typeof(BarcodeRotationHelper_wrapper), typeof(System.Drawing.Design.UITypeEditor))]
 		[Category("Appearance")]
 		public BarcodeRotation Rotation
@@ -401,7 +406,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		#region Symbology - 1D
 
 		[Description("The location of the barcode data for 1D barcodes.")]
-		[DefaultValue(BarcodeTextLocation.BelowBarcodeOutside)]
+		[DefaultValue(BarcodeTextLocation.Below)]
 		[Editor(typeof(UnidimensionalTextDataDisplayLocation_wrapper), typeof(System.Drawing.Design.UITypeEditor))]
 		[Category("Symbology - 1D")]
 		public BarcodeTextLocation DataDisplayLocation
@@ -630,7 +635,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		}
 
 		[Description("The encoding of the DataMatrix barcode.")]
-		[DefaultValue(DataMatrixEncoding.ANSI)]
+		[DefaultValue(DataMatrixEncoding.ASCII)]
 		[Category("Symbology - DataMatrix")]
 		public DataMatrixEncoding DataMatrixEncoding
 		{
@@ -716,7 +721,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		}
 
 		[Description("The location of the supplement text for EAN based barcodes.")]
-		[DefaultValue(BarcodeTextLocation.AboveBarcodeInside)]
+		[DefaultValue(BarcodeTextLocation.Above)]
 		[Category("Symbology - EAN/UPC based barcodes")]
 		[Editor(typeof(EANSupplementDisplayLocation_wrapper), typeof(System.Drawing.Design.UITypeEditor))]
 		public BarcodeTextLocation EANSupplementDisplayLocation
@@ -981,7 +986,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 			get { return barcode.SerialNumber; }
 			set 
 			{
-                bool isValid = global::barcode4net_symbol01.barcode4net_symbol01.barcode4net_symbol00(
+                bool isValid = global::Barcode4NET.Licensing.LicenseValidator.ValidateLicense(
                 value, "GARSALIX.Barcode4NET.WinControls.WinControl.Barcode4NET.Windows.lic",
                 "GARSALIX.Barcode4NET.WinControls.LicenseSignKeys.Barcode4NET.plsk");
                 barcode.SerialNumber = isValid ? value : "";
@@ -1035,21 +1040,21 @@ namespace GARSALIX.Barcode4NET.WinControls
 			string data = "0123456789";
 			if ((int) symbology == (int) BarcodeSymbology.Code32)
 				data = "12345678";
-			if ((int) symbology == (int) BarcodeSymbology.EAN13)
+			if ((int) symbology == (int) BarcodeSymbology.Ean13)
 				data = "012345678901";
-			if ((int) symbology == (int) BarcodeSymbology.EAN8)
+			if ((int) symbology == (int) BarcodeSymbology.Ean8)
 				data = "0123456";
 			if ((int) symbology == (int) BarcodeSymbology.FedExGround96)
 				data = "963456789012345678901";
 			if ((int) symbology == (int) BarcodeSymbology.Identcode)
 				data = "12345678901";
-			if ((int) symbology == (int) BarcodeSymbology.ISBN)
+			if ((int) symbology == (int) BarcodeSymbology.Isbn)
 				data = "012345678";
-			if ((int) symbology == (int) BarcodeSymbology.ISMN)
+			if ((int) symbology == (int) BarcodeSymbology.Ismn)
 				data = "012345678";
-			if ((int) symbology == (int) BarcodeSymbology.ISSN)
+			if ((int) symbology == (int) BarcodeSymbology.Issn)
 				data = "012345678";
-			if ((int) symbology == (int) BarcodeSymbology.JAN13)
+			if ((int) symbology == (int) BarcodeSymbology.Jan13)
 				data = "0123456789";
 			if ((int) symbology == (int) BarcodeSymbology.Leitcode)
 				data = "1234567890123";
@@ -1057,21 +1062,21 @@ namespace GARSALIX.Barcode4NET.WinControls
 				data = "12345";
 			if ((int) symbology == (int) BarcodeSymbology.Planet)
 				data = "012345678901";
-			if ((int) symbology == (int) BarcodeSymbology.Postnet)
+			if ((int) symbology == (int) BarcodeSymbology.PostNet)
 				data = "01234";
 			if ((int) symbology == (int) BarcodeSymbology.PZN)
 				data = "123456";
-			if ((int) symbology == (int) BarcodeSymbology.SCC14)
+			if ((int) symbology == (int) BarcodeSymbology.Scc14)
 				data = "0123456789012";
-			if ((int) symbology == (int) BarcodeSymbology.SSCC18)
+			if ((int) symbology == (int) BarcodeSymbology.Sscc18)
 				data = "01234567890123456";
-			if ((int) symbology == (int) BarcodeSymbology.UPCA)
+			if ((int) symbology == (int) BarcodeSymbology.UpcA)
 				data = "0123456789";
-			if ((int) symbology == (int) BarcodeSymbology.UPCE)
+			if ((int) symbology == (int) BarcodeSymbology.UpcE)
 				data = "012345";
 			if ((int) symbology == (int) BarcodeSymbology.USPSFIM)
 				data = "A";
-			if ((int) symbology == (int) BarcodeSymbology.USPSHorizontal)
+			if ((int) symbology == (int) BarcodeSymbology.USPSHorizontalBars)
 				data = "111111";
 			if ((int) symbology == (int) BarcodeSymbology.USPSPIC)
 				data = "912345678901234567890";
@@ -1115,21 +1120,21 @@ namespace GARSALIX.Barcode4NET.WinControls
 				newBarcode = new Code93Barcode();
 			if ((int) value == (int) BarcodeSymbology.Code93Extended)
 				newBarcode = new Code93ExtendedBarcode();
-			if ((int) value == (int) BarcodeSymbology.COOP25)
+			if ((int) value == (int) BarcodeSymbology.Coop25)
 				newBarcode = new COOP25Barcode();
-			if ((int) value == (int) BarcodeSymbology.EAN128)
+			if ((int) value == (int) BarcodeSymbology.Ean128)
 			{
 				newBarcode = new EAN128Barcode();
 				((EAN128Barcode)(newBarcode as EAN128Barcode)).ApplicationIdentifier = memo_EAN128ApplicationIdentifier;
 			}
-			if ((int) value == (int) BarcodeSymbology.EAN13)
+			if ((int) value == (int) BarcodeSymbology.Ean13)
 			{
 				newBarcode = new EAN13Barcode();
 				((EANBarcode)(newBarcode as EAN13Barcode)).Supplement = memo_EANSupplement;
 				((EANBarcode)(newBarcode as EAN13Barcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
 				((EANBarcode)(newBarcode as EAN13Barcode)).SupplementYDimension = memo_EANSupplementYDimension;
 			}
-			if ((int) value == (int) BarcodeSymbology.EAN8)
+			if ((int) value == (int) BarcodeSymbology.Ean8)
 			{
 				newBarcode = new EAN8Barcode();
 				((EANBarcode)(newBarcode as EAN8Barcode)).Supplement = memo_EANSupplement;
@@ -1138,32 +1143,32 @@ namespace GARSALIX.Barcode4NET.WinControls
 			}
 			if ((int) value == (int) BarcodeSymbology.FedExGround96)
 				newBarcode = new FedExGround96Barcode();
-			if ((int) value == (int) BarcodeSymbology.IATA25)
+			if ((int) value == (int) BarcodeSymbology.Iata25)
 				newBarcode = new IATA25Barcode();
 			if ((int) value == (int) BarcodeSymbology.Identcode)
 				newBarcode = new IdentcodeBarcode();
-			if ((int) value == (int) BarcodeSymbology.ISBN)
+			if ((int) value == (int) BarcodeSymbology.Isbn)
 			{
 				newBarcode = new ISBNBarcode();
 				((EANBarcode)(newBarcode as ISBNBarcode)).Supplement = memo_EANSupplement;
 				((EANBarcode)(newBarcode as ISBNBarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
 				((EANBarcode)(newBarcode as ISBNBarcode)).SupplementYDimension = memo_EANSupplementYDimension;
 			}
-			if ((int) value == (int) BarcodeSymbology.ISMN)
+			if ((int) value == (int) BarcodeSymbology.Ismn)
 			{
 				newBarcode = new ISMNBarcode();
 				((EANBarcode)(newBarcode as ISMNBarcode)).Supplement = memo_EANSupplement;
 				((EANBarcode)(newBarcode as ISMNBarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
 				((EANBarcode)(newBarcode as ISMNBarcode)).SupplementYDimension = memo_EANSupplementYDimension;
 			}
-			if ((int) value == (int) BarcodeSymbology.ISSN)
+			if ((int) value == (int) BarcodeSymbology.Issn)
 			{
 				newBarcode = new ISSNBarcode();
 				((EANBarcode)(newBarcode as ISSNBarcode)).Supplement = memo_EANSupplement;
 				((EANBarcode)(newBarcode as ISSNBarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
 				((EANBarcode)(newBarcode as ISSNBarcode)).SupplementYDimension = memo_EANSupplementYDimension;
 			}
-			if ((int) value == (int) BarcodeSymbology.JAN13)
+			if ((int) value == (int) BarcodeSymbology.Jan13)
 			{
 				newBarcode = new JAN13Barcode();
 				((EANBarcode)(newBarcode as JAN13Barcode)).Supplement = memo_EANSupplement;
@@ -1176,7 +1181,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 				newBarcode = new LeitcodeBarcode();
 			if ((int) value == (int) BarcodeSymbology.Matrix25)
 				newBarcode = new Matrix25Barcode();
-			if ((int) value == (int) BarcodeSymbology.MSIPlessey)
+			if ((int) value == (int) BarcodeSymbology.MsiPlessey)
 				newBarcode = new MSIPlesseyBarcode();
 			if ((int) value == (int) BarcodeSymbology.Pharmacode)
 			{
@@ -1186,26 +1191,26 @@ namespace GARSALIX.Barcode4NET.WinControls
 			}
 			if ((int) value == (int) BarcodeSymbology.Planet)
 				newBarcode = new PlanetBarcode();
-			if ((int) value == (int) BarcodeSymbology.Postnet)
+			if ((int) value == (int) BarcodeSymbology.PostNet)
 				newBarcode = new PostnetBarcode();
 			if ((int) value == (int) BarcodeSymbology.PZN)
 				newBarcode = new PZNBarcode();
-			if ((int) value == (int) BarcodeSymbology.RM4SCC)
+			if ((int) value == (int) BarcodeSymbology.Rm4Scc)
 				newBarcode = new RM4SCCBarcode();
-			if ((int) value == (int) BarcodeSymbology.SCC14)
+			if ((int) value == (int) BarcodeSymbology.Scc14)
 				newBarcode = new SCC14Barcode();
 			if ((int) value == (int) BarcodeSymbology.SingaporePost)
 				newBarcode = new SingaporePostBarcode();
-			if ((int) value == (int) BarcodeSymbology.SSCC18)
+			if ((int) value == (int) BarcodeSymbology.Sscc18)
 				newBarcode = new SSCC18Barcode();
-			if ((int) value == (int) BarcodeSymbology.UPCA)
+			if ((int) value == (int) BarcodeSymbology.UpcA)
 			{
 				newBarcode = new UPCABarcode();
 				((EANBarcode)(newBarcode as UPCABarcode)).Supplement = memo_EANSupplement;
 				((EANBarcode)(newBarcode as UPCABarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
 				((EANBarcode)(newBarcode as UPCABarcode)).SupplementYDimension = memo_EANSupplementYDimension;
 			}
-			if ((int) value == (int) BarcodeSymbology.UPCE)
+			if ((int) value == (int) BarcodeSymbology.UpcE)
 			{
 				newBarcode = new UPCEBarcode();
 				((EANBarcode)(newBarcode as UPCEBarcode)).Supplement = memo_EANSupplement;
@@ -1214,7 +1219,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 			}
 			if ((int) value == (int) BarcodeSymbology.USPSFIM)
 				newBarcode = new USPSFIMBarcode();
-			if ((int) value == (int) BarcodeSymbology.USPSHorizontal)
+			if ((int) value == (int) BarcodeSymbology.USPSHorizontalBars)
 				newBarcode = new USPSHorizontalBarcode();
 			if ((int) value == (int) BarcodeSymbology.USPSPIC)
 				newBarcode = new USPSPICBarcode();
@@ -1243,12 +1248,12 @@ namespace GARSALIX.Barcode4NET.WinControls
 				((DataMatrixBarcode)(newBarcode as DataMatrixBarcode)).Encoding = memo_DataMatrixEncoding;
 				((DataMatrixBarcode)(newBarcode as DataMatrixBarcode)).SymbolSize = memo_DataMatrixSymbolSize;
 			}
-			if ((int) value == (int) BarcodeSymbology.MicroPDF417)
+			if ((int) value == (int) BarcodeSymbology.MicroPdf417)
 			{
 				newBarcode = new MicroPDF417Barcode();
 				((MicroPDF417Barcode)(newBarcode as MicroPDF417Barcode)).SymbolSize = memo_MicroPDF417SymbolSize;
 			}
-			if ((int) value == (int) BarcodeSymbology.PDF417)
+			if ((int) value == (int) BarcodeSymbology.Pdf417)
 			{
 				newBarcode = new PDF417Barcode();
 				((PDF417Barcode)(newBarcode as PDF417Barcode)).Rows = memo_Pdf417Rows;
@@ -1269,12 +1274,12 @@ namespace GARSALIX.Barcode4NET.WinControls
 			newBarcode.Rotation		= this.barcode.Rotation;
 			try
 			{
-				newBarcode.Data = this.barcode.Data;
+				newBarcode.Data = this.Data;
 				this.unsuppotedData = null;
 			}
 			catch
 			{
-				this.unsuppotedData = this.barcode.Data;
+				this.unsuppotedData = this.Data;
 			}
 
 			this.barcode = null;
@@ -1298,18 +1303,18 @@ namespace GARSALIX.Barcode4NET.WinControls
 			float xPos, yPos;
 			xPos = (this.ClientSize.Width - size.Width) / 2;
 			yPos = (ClientSize.Height - size.Height) / 2;
-			if (barcode.Rotation != BarcodeRotation.Rotate0)
+			if (barcode.Rotation != BarcodeRotation.NoRotation)
 			{
-				if (barcode.Rotation == BarcodeRotation.Rotate90)
+				if (barcode.Rotation == BarcodeRotation.Rotation90Degrees)
 					yPos = yPos + size.Height;
 				
-				if (barcode.Rotation == BarcodeRotation.Rotate180)
+				if (barcode.Rotation == BarcodeRotation.Rotation180Degrees)
 				{
 					xPos = xPos + size.Width;
 					yPos = yPos + size.Height;
 				}
 				
-				if (barcode.Rotation == BarcodeRotation.Rotate270)
+				if (barcode.Rotation == BarcodeRotation.Rotation270Degrees)
 					xPos = xPos + size.Width;
 			}
 			try

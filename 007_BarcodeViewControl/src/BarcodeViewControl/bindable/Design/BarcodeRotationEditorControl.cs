@@ -26,7 +26,7 @@ namespace Barcode4NET.Windows
 		{
             InitializeComponent();
 			this.editorService = editorService;					
-			this.enumValue = BarcodeRotation.Rotate0;
+			this.enumValue = BarcodeRotation.NoRotation;
 		}
 
 		public BarcodeRotation Value
@@ -170,22 +170,22 @@ namespace Barcode4NET.Windows
 		{						
 			switch(enumValue)
 			{
-				case BarcodeRotation.Rotate0:
+				case BarcodeRotation.NoRotation:
 					btnRotation0.BackColor = System.Drawing.Color.FromArgb(243, 117, 50);
 					btnRotation0.Focus();
 					break;
 
-				case BarcodeRotation.Rotate90:
+				case BarcodeRotation.Rotation90Degrees:
 					btnRotation90.BackColor = System.Drawing.Color.FromArgb(243, 117, 50);
 					btnRotation90.Focus();
 					break;
 
-				case BarcodeRotation.Rotate180:
+				case BarcodeRotation.Rotation180Degrees:
 					btnRotation180.BackColor = System.Drawing.Color.FromArgb(243, 117, 50);
 					btnRotation180.Focus();
 					break;
 
-				case BarcodeRotation.Rotate270:
+				case BarcodeRotation.Rotation270Degrees:
 					btnRotation270.BackColor = System.Drawing.Color.FromArgb(243, 117, 50);
 					btnRotation270.Focus();
 					break;

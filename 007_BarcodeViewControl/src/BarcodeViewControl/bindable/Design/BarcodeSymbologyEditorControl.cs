@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using GARSALIX.Barcode4NET;
+using barcode4net_symbol00;
 
 namespace Barcode4NET.Windows
 {
@@ -29,12 +30,12 @@ namespace Barcode4NET.Windows
 				if (barcodeSymbologiesList == null)
 					return BarcodeSymbology.CodablockF;
 				else
-					return barcodeSymbologiesList.barcode4net_symbol00();
+					return barcodeSymbologiesList.Symbology;
 			}
 			set
 			{
 				if (barcodeSymbologiesList != null)
-					barcodeSymbologiesList.barcode4net_symbol00(value);
+					barcodeSymbologiesList.Symbology = value;
 			}
 		}
 

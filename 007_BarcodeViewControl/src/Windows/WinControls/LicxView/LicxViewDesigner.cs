@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms.Design;
 using System.ComponentModel.Design;
+using Barcode4NET.Windows;
 
 namespace GARSALIX.Barcode4NET.WinControls.Design
 {

@@ -5,6 +5,9 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Reflection;
+using Barcode4NET.Windows;
+using BarcodeTextLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
+using EANSupplementLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
 
 namespace GARSALIX.Barcode4NET.WinControls.Design
 {
@@ -113,7 +116,7 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 						this.GetDescription(this.barcodeTextBox, "DataMatrixEncoding")));
 				}
 
-				if (this.barcodeTextBox.Symbology == BarcodeSymbology.EAN128)
+				if (this.barcodeTextBox.Symbology == BarcodeSymbology.Ean128)
 				{
 					items.Add(new DesignerActionHeaderItem("Symbology - EAN-128"));
 					items.Add(new DesignerActionTextItem("Properties that affect EAN-128 barcodes.", "Symbology - EAN-128"));
@@ -148,7 +151,7 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 						this.GetDescription(this.barcodeTextBox, "EANSupplementYDimension")));
 				}
 
-				if (this.barcodeTextBox.Symbology == BarcodeSymbology.MicroPDF417)
+				if (this.barcodeTextBox.Symbology == BarcodeSymbology.MicroPdf417)
 				{
 					items.Add(new DesignerActionHeaderItem("Symbology - MicroPDF417"));
 					items.Add(new DesignerActionTextItem("Properties that affect Micro PDF417 barcodes.", "Symbology - MicroPDF417"));
@@ -401,7 +404,7 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 		public Color TextColor
 		{
 			get { return this.barcodeTextBox.BarcodeTextColor; }
-			set { this.SetValue("TextColor", value); }
+			set { this.SetValue("BarcodeTextColor", value); }
 		}
 
 		[Editor(typeof(BarcodeRotationEditor), typeof(UITypeEditor))]

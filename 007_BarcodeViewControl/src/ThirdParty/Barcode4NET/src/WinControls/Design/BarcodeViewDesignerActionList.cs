@@ -3,6 +3,7 @@
 using System.ComponentModel;
 using System.Reflection;
 using System.ComponentModel.Design;
+using Barcode4NET.Windows;
 
 #endregion
 
@@ -159,7 +160,7 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 						this.GetDescription(this.BarcodeView, "DataMatrixEncoding")));
 				}
 
-				if ((int)this.BarcodeView.Symbology == (int)BarcodeSymbology.EAN128)
+				if ((int)this.BarcodeView.Symbology == (int)BarcodeSymbology.Ean128)
 				{
 					items.Add(new DesignerActionHeaderItem("Symbology - EAN-128"));
 
@@ -178,15 +179,15 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 							"EAN128ApplicationIdentifier")));
 				}
 
-				if ((int)this.BarcodeView.Symbology == (int)BarcodeSymbology.EAN8 ||
-					(int)this.BarcodeView.Symbology == (int)BarcodeSymbology.EAN13 ||
-					(int)this.BarcodeView.Symbology == (int)BarcodeSymbology.UPCA ||
-					(int)this.BarcodeView.Symbology == (int)BarcodeSymbology.UPCE0 ||
-					(int)this.BarcodeView.Symbology == (int)BarcodeSymbology.UPCE1 ||
-					(int)this.BarcodeView.Symbology == (int)BarcodeSymbology.ITF14 ||
-					(int)this.BarcodeView.Symbology == (int)BarcodeSymbology.HIBCLIC ||
+				if ((int)this.BarcodeView.Symbology == (int)BarcodeSymbology.Ean8 ||
+					(int)this.BarcodeView.Symbology == (int)BarcodeSymbology.Ean13 ||
+					(int)this.BarcodeView.Symbology == (int)BarcodeSymbology.UpcA ||
+					(int)this.BarcodeView.Symbology == (int)BarcodeSymbology.UpcE ||
+					(int)this.BarcodeView.Symbology == (int)BarcodeSymbology.Isbn ||
+					(int)this.BarcodeView.Symbology == (int)BarcodeSymbology.Ismn ||
+					(int)this.BarcodeView.Symbology == (int)BarcodeSymbology.Issn ||
 					(int)this.BarcodeView.Symbology ==
-					(int)BarcodeSymbology.HIBCLICCodablockF)
+					(int)BarcodeSymbology.Jan13)
 				{
 					items.Add(new DesignerActionHeaderItem("Symbology - EAN/UPC based barcodes"));
 
@@ -220,7 +221,7 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 				}
 
 				if ((int)this.BarcodeView.Symbology ==
-					(int)BarcodeSymbology.MicroPDF417)
+					(int)BarcodeSymbology.MicroPdf417)
 				{
 					items.Add(new DesignerActionHeaderItem("Symbology - MicroPDF417"));
 
@@ -237,7 +238,7 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 							"MicroPDF417SymbolSize")));
 				}
 
-				if ((int)this.BarcodeView.Symbology == (int)BarcodeSymbology.PDF417)
+				if ((int)this.BarcodeView.Symbology == (int)BarcodeSymbology.Pdf417)
 				{
 					items.Add(new DesignerActionHeaderItem("Symbology - PDF417"));
 
@@ -299,7 +300,7 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 		#region Barcode4NET CS-editable properties
 
 		[Editor(
-			typeof(GARSALIX.Barcode4NET.WinControls.Design.SymbologyEditor),
+			typeof(global::Barcode4NET.Windows.BarcodeSymbologyEditor),
 			typeof(System.Drawing.Design.UITypeEditor))]
 		public GARSALIX.Barcode4NET.BarcodeSymbology Symbology
 		{
@@ -509,7 +510,7 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 		}
 
 		[Editor(
-			typeof(GARSALIX.Barcode4NET.WinControls.Design.EANSupplementLocationEditor),
+			typeof(GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor),
 			typeof(System.Drawing.Design.UITypeEditor))]
 		public GARSALIX.Barcode4NET.BarcodeTextLocation EANSupplementDisplayLocation
 		{
@@ -639,7 +640,7 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 		}
 
 		[Editor(
-			typeof(GARSALIX.Barcode4NET.WinControls.Design.RotationEditor),
+			typeof(global::Barcode4NET.Windows.BarcodeRotationEditor),
 			typeof(System.Drawing.Design.UITypeEditor))]
 		public GARSALIX.Barcode4NET.BarcodeRotation Rotation
 		{

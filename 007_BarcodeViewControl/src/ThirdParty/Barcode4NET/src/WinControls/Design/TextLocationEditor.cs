@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.ComponentModel;
 using System.Drawing.Design;
+using TextLocationControl = barcode4net_symbol00.DataDisplayLocationEditorControl;
 
 #endregion
 
@@ -38,11 +39,11 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 				{
 					TextLocationControl control = new TextLocationControl(editorService);
 
-					control.SetValueToDisplay(
+					control.Value =
 						(GARSALIX.Barcode4NET.BarcodeTextLocation)value);
 
 					editorService.DropDownControl(control);
-					return control.GetSelectedValue();
+					return control.Value;
 				}
 			}
 			return base.EditValue(context, provider, value);
