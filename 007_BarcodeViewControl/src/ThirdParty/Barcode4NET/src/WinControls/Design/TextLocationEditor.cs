@@ -39,7 +39,7 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 				{
 					TextLocationControl control = new TextLocationControl(editorService);
 
-					control.Value =
+					control.Value = (
 						(GARSALIX.Barcode4NET.BarcodeTextLocation)value);
 
 					editorService.DropDownControl(control);
