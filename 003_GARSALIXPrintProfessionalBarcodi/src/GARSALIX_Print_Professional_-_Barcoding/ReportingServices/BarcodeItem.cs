@@ -48,7 +48,7 @@ namespace GARSALIX.Barcode4NET.ReportingServices
             Color textColor = GetValue(myCPC, "barcode4net:TextColor", Color.Black);
             
             Font font = GetValue(myCRI);
-            BarcodeRotation rotation = (BarcodeRotation)GetValue(myCPC, "barcode4net:Rotation", typeof(BarcodeRotation), BarcodeRotation.Rotate0);
+            BarcodeRotation rotation = (BarcodeRotation)GetValue(myCPC, "barcode4net:Rotation", typeof(BarcodeRotation), BarcodeRotation.NoRotation);
             
             float leftQuietZone = GetValue(myCPC, "barcode4net:LeftQuietZone", 2F);
             float rightQuietZone = GetValue(myCPC, "barcode4net:RightQuietZone", 2F);
@@ -57,10 +57,10 @@ namespace GARSALIX.Barcode4NET.ReportingServices
             
             float xDimension = GetValue(myCPC, "barcode4net:XDimension", 12F);
             float yDimension = GetValue(myCPC, "barcode4net:YDimension", 500F);
-            XYDimensionUnit dimensionUnit = (XYDimensionUnit)GetValue(myCPC, "barcode4net:DimensionUnit", typeof(XYDimensionUnit), XYDimensionUnit.Pixels);
+            XYDimensionUnit dimensionUnit = (XYDimensionUnit)GetValue(myCPC, "barcode4net:DimensionUnit", typeof(XYDimensionUnit), XYDimensionUnit.Mil);
             float resolution = GetValue(myCPC, "barcode4net:Resolution", 300F);
 
-            BarcodeTextLocation dataDisplayLocation = (BarcodeTextLocation)GetValue(myCPC, "barcode4net:DataDisplayLocation", typeof(BarcodeTextLocation), BarcodeTextLocation.BelowBarcode);
+            BarcodeTextLocation dataDisplayLocation = (BarcodeTextLocation)GetValue(myCPC, "barcode4net:DataDisplayLocation", typeof(BarcodeTextLocation), BarcodeTextLocation.BelowEmbedded);
             bool enableCheckSum = GetValue(myCPC, "barcode4net:EnableCheckSum", true);
             bool displayCheckSum = GetValue(myCPC, "barcode4net:DisplayCheckSum", false);
 
@@ -69,7 +69,7 @@ namespace GARSALIX.Barcode4NET.ReportingServices
             string ean128ApplicationIdentifier = GetValue(myCPC, "barcode4net:EAN128AI", String.Empty);
 
             string eanSupplement = GetValue(myCPC, "barcode4net:EANSupplement", String.Empty);
-            BarcodeTextLocation eanSupplementDisplayLocation = (BarcodeTextLocation)GetValue(myCPC, "barcode4net:EANSupplementDisplayLocation", typeof(BarcodeTextLocation), BarcodeTextLocation.LeftOfBarcode);
+            BarcodeTextLocation eanSupplementDisplayLocation = (BarcodeTextLocation)GetValue(myCPC, "barcode4net:EANSupplementDisplayLocation", typeof(BarcodeTextLocation), BarcodeTextLocation.Above);
             float eanSupplementYDimension = GetValue(myCPC, "barcode4net:EANSupplementYDimension", 200F);
 
             float pharmacodeWideToNarrowRatio = GetValue(myCPC, "barcode4net:PharmacodeWideToNarrowRatio", 3F);
@@ -82,20 +82,20 @@ namespace GARSALIX.Barcode4NET.ReportingServices
             
             int code16KRows = GetValue(myCPC, "barcode4net:Code16KRows", 2);
             
-            DataMatrixSymbolSize dataMatrixSymbolSize = (DataMatrixSymbolSize)GetValue(myCPC, "barcode4net:DataMatrixSymbolSize", typeof(DataMatrixSymbolSize), DataMatrixSymbolSize.Automatic);
-            DataMatrixEncoding datamatrixEncoding = (DataMatrixEncoding)GetValue(myCPC, "barcode4net:DataMatrixEncoding", typeof(DataMatrixEncoding), DataMatrixEncoding.Ascii);
+            DataMatrixSymbolSize dataMatrixSymbolSize = (DataMatrixSymbolSize)GetValue(myCPC, "barcode4net:DataMatrixSymbolSize", typeof(DataMatrixSymbolSize), DataMatrixSymbolSize.Auto);
+            DataMatrixEncoding datamatrixEncoding = (DataMatrixEncoding)GetValue(myCPC, "barcode4net:DataMatrixEncoding", typeof(DataMatrixEncoding), DataMatrixEncoding.Auto);
             
-            MicroPDF417SymbolSize microPDF417SymbolSize = (MicroPDF417SymbolSize)GetValue(myCPC, "barcode4net:MicroPDF417SymbolSize", typeof(MicroPDF417SymbolSize), MicroPDF417SymbolSize.Automatic);
+            MicroPDF417SymbolSize microPDF417SymbolSize = (MicroPDF417SymbolSize)GetValue(myCPC, "barcode4net:MicroPDF417SymbolSize", typeof(MicroPDF417SymbolSize), MicroPDF417SymbolSize.Auto);
             
             int pdf417Rows = GetValue(myCPC, "barcode4net:Pdf417Rows", 3);
             int pdf417Columns = GetValue(myCPC, "barcode4net:Pdf417Columns", 3);
             PDF417ErrorCorrectionLevel pdf417ErrorCorrectionLevel = (PDF417ErrorCorrectionLevel)GetValue(myCPC, "barcode4net:Pdf417ErrorCorrectionLevel", typeof(PDF417ErrorCorrectionLevel), PDF417ErrorCorrectionLevel.Level0);
-            PDF417DataCompactionMode pdf417DataCompactionMode = (PDF417DataCompactionMode)GetValue(myCPC, "barcode4net:Pdf417DataCompactionMode", typeof(PDF417DataCompactionMode), PDF417DataCompactionMode.Automatic);
+            PDF417DataCompactionMode pdf417DataCompactionMode = (PDF417DataCompactionMode)GetValue(myCPC, "barcode4net:Pdf417DataCompactionMode", typeof(PDF417DataCompactionMode), PDF417DataCompactionMode.Text);
 
-            string data = GetValue(myCPC, "barcode4net:Data", String.Empty);
+            string data = GetValue(myCPC, "barcode4net:Data", "0123456789");
             string serialNumber = GetValue(myCPC, "barcode4net:SerialNumber", String.Empty);
             
-            bool hasValidKey = global::Licensing.LicenseValidator.IsValidSerialNumber(serialNumber, "GARSALIX.Barcode4NET.ReportingServices.ReportingServices.Barcode4NET.RS.lic", "GARSALIX.Barcode4NET.ReportingServices.LicenseSignKeys.Barcode4NET.plsk");
+            bool hasValidKey = global::Barcode4NET.Licensing.LicenseValidator.ValidateLicense(serialNumber, "GARSALIX.Barcode4NET.ReportingServices.ReportingServices.Barcode4NET.RS.lic", "GARSALIX.Barcode4NET.ReportingServices.LicenseSignKeys.Barcode4NET.plsk");
             serialNumber = hasValidKey ? serialNumber : String.Empty;
 
             Barcode barcode = GetBarcode(backgroundColor, barColor, textColor, font, rotation
@@ -132,12 +132,12 @@ namespace GARSALIX.Barcode4NET.ReportingServices
                 bmp.Dispose();
             }
 
-            return Microsoft.ReportingServices.ReportRendering.ChangeType.NewImage;
+            return Microsoft.ReportingServices.ReportRendering.ChangeType.None;
         }
 
         #endregion
 
-        Barcode GetBarcode(Color backgroundColor, Color barColor, Color textColor, Font font, BarcodeRotation rotation
+        internal Barcode GetBarcode(Color backgroundColor, Color barColor, Color textColor, Font font, BarcodeRotation rotation
             , float leftQuietZone, float rightQuietZone, float topQuietZone, float bottomQuietZone
             , float xDimension, float yDimension, XYDimensionUnit dimensionUnit, BarcodeTextLocation dataDisplayLocation, bool enableCheckSum, bool displayCheckSum
             , float code39WideToNarrowRatio, string ean128ApplicationIdentifier
@@ -203,23 +203,23 @@ namespace GARSALIX.Barcode4NET.ReportingServices
             {
                 barcodeImage = new Code93ExtendedBarcode();
             }
-            if (symbology == BarcodeSymbology.COOP25)
+            if (symbology == BarcodeSymbology.Coop25)
             {
                 barcodeImage = new COOP25Barcode();
             }
-            if (symbology == BarcodeSymbology.EAN128)
+            if (symbology == BarcodeSymbology.Ean128)
             {
                 barcodeImage = new EAN128Barcode();
                 ((EAN128Barcode)barcodeImage as EAN128Barcode).ApplicationIdentifier = ean128ApplicationIdentifier;
             }
-            if (symbology == BarcodeSymbology.EAN13)
+            if (symbology == BarcodeSymbology.Ean13)
             {
                 barcodeImage = new EAN13Barcode();
                 ((EANBarcode)barcodeImage as EAN13Barcode).Supplement = eanSupplement;
                 ((EANBarcode)barcodeImage as EAN13Barcode).SupplementDisplayLocation = eanSupplementDisplayLocation;
                 ((EANBarcode)barcodeImage as EAN13Barcode).SupplementYDimension = eanSupplementYDimension;
             }
-            if (symbology == BarcodeSymbology.EAN8)
+            if (symbology == BarcodeSymbology.Ean8)
             {
                 barcodeImage = new EAN8Barcode();
                 ((EANBarcode)barcodeImage as EAN8Barcode).Supplement = eanSupplement;
@@ -230,7 +230,7 @@ namespace GARSALIX.Barcode4NET.ReportingServices
             {
                 barcodeImage = new FedExGround96Barcode();
             }
-            if (symbology == BarcodeSymbology.IATA25)
+            if (symbology == BarcodeSymbology.Iata25)
             {
                 barcodeImage = new IATA25Barcode();
             }
@@ -238,35 +238,35 @@ namespace GARSALIX.Barcode4NET.ReportingServices
             {
                 barcodeImage = new IdentcodeBarcode();
             }
-            if (symbology == BarcodeSymbology.ISBN)
+            if (symbology == BarcodeSymbology.Isbn)
             {
                 barcodeImage = new ISBNBarcode();
                 ((EANBarcode)barcodeImage as ISBNBarcode).Supplement = eanSupplement;
                 ((EANBarcode)barcodeImage as ISBNBarcode).SupplementDisplayLocation = eanSupplementDisplayLocation;
                 ((EANBarcode)barcodeImage as ISBNBarcode).SupplementYDimension = eanSupplementYDimension;
             }
-            if (symbology == BarcodeSymbology.ISMN)
+            if (symbology == BarcodeSymbology.Ismn)
             {
                 barcodeImage = new ISMNBarcode();
                 ((EANBarcode)barcodeImage as ISMNBarcode).Supplement = eanSupplement;
                 ((EANBarcode)barcodeImage as ISMNBarcode).SupplementDisplayLocation = eanSupplementDisplayLocation;
                 ((EANBarcode)barcodeImage as ISMNBarcode).SupplementYDimension = eanSupplementYDimension;
             }
-            if (symbology == BarcodeSymbology.ISSN)
+            if (symbology == BarcodeSymbology.Issn)
             {
                 barcodeImage = new ISSNBarcode();
                 ((EANBarcode)barcodeImage as ISSNBarcode).Supplement = eanSupplement;
                 ((EANBarcode)barcodeImage as ISSNBarcode).SupplementDisplayLocation = eanSupplementDisplayLocation;
                 ((EANBarcode)barcodeImage as ISSNBarcode).SupplementYDimension = eanSupplementYDimension;
             }
-            if (symbology == BarcodeSymbology.JAN13)
+            if (symbology == BarcodeSymbology.Jan13)
             {
                 barcodeImage = new JAN13Barcode();
                 ((EANBarcode)barcodeImage as JAN13Barcode).Supplement = eanSupplement;
                 ((EANBarcode)barcodeImage as JAN13Barcode).SupplementDisplayLocation = eanSupplementDisplayLocation;
                 ((EANBarcode)barcodeImage as JAN13Barcode).SupplementYDimension = eanSupplementYDimension;
             }
-            if (symbology == BarcodeSymbology.KIX)
+            if (symbology == BarcodeSymbology.Kix)
             {
                 barcodeImage = new KixBarcode();
             }
@@ -278,7 +278,7 @@ namespace GARSALIX.Barcode4NET.ReportingServices
             {
                 barcodeImage = new Matrix25Barcode();
             }
-            if (symbology == BarcodeSymbology.MSIPlessey)
+            if (symbology == BarcodeSymbology.MsiPlessey)
             {
                 barcodeImage = new MSIPlesseyBarcode();
             }
@@ -292,7 +292,7 @@ namespace GARSALIX.Barcode4NET.ReportingServices
             {
                 barcodeImage = new PlanetBarcode();
             }
-            if (symbology == BarcodeSymbology.Postnet)
+            if (symbology == BarcodeSymbology.PostNet)
             {
                 barcodeImage = new PostnetBarcode();
             }
@@ -300,11 +300,11 @@ namespace GARSALIX.Barcode4NET.ReportingServices
             {
                 barcodeImage = new PZNBarcode();
             }
-            if (symbology == BarcodeSymbology.RM4SCC)
+            if (symbology == BarcodeSymbology.Rm4Scc)
             {
                 barcodeImage = new RM4SCCBarcode();
             }
-            if (symbology == BarcodeSymbology.SCC14)
+            if (symbology == BarcodeSymbology.Scc14)
             {
                 barcodeImage = new SCC14Barcode();
             }
@@ -312,18 +312,18 @@ namespace GARSALIX.Barcode4NET.ReportingServices
             {
                 barcodeImage = new SingaporePostBarcode();
             }
-            if (symbology == BarcodeSymbology.SSCC18)
+            if (symbology == BarcodeSymbology.Sscc18)
             {
                 barcodeImage = new SSCC18Barcode();
             }
-            if (symbology == BarcodeSymbology.UPCA)
+            if (symbology == BarcodeSymbology.UpcA)
             {
                 barcodeImage = new UPCABarcode();
                 ((EANBarcode)barcodeImage as UPCABarcode).Supplement = eanSupplement;
                 ((EANBarcode)barcodeImage as UPCABarcode).SupplementDisplayLocation = eanSupplementDisplayLocation;
                 ((EANBarcode)barcodeImage as UPCABarcode).SupplementYDimension = eanSupplementYDimension;
             }
-            if (symbology == BarcodeSymbology.UPCE)
+            if (symbology == BarcodeSymbology.UpcE)
             {
                 barcodeImage = new UPCEBarcode();
                 ((EANBarcode)barcodeImage as UPCEBarcode).Supplement = eanSupplement;
@@ -334,7 +334,7 @@ namespace GARSALIX.Barcode4NET.ReportingServices
             {
                 barcodeImage = new USPSFIMBarcode();
             }
-            if (symbology == BarcodeSymbology.USPSHorizontalBarcode)
+            if (symbology == BarcodeSymbology.USPSHorizontalBars)
             {
                 barcodeImage = new USPSHorizontalBarcode();
             }
@@ -366,12 +366,12 @@ namespace GARSALIX.Barcode4NET.ReportingServices
                 (barcodeImage as DataMatrixBarcode).Encoding = datamatrixEncoding;
                 (barcodeImage as DataMatrixBarcode).SymbolSize = dataMatrixSymbolSize;
             }
-            if (symbology == BarcodeSymbology.MicroPDF417)
+            if (symbology == BarcodeSymbology.MicroPdf417)
             {
                 barcodeImage = new MicroPDF417Barcode();
                 (barcodeImage as MicroPDF417Barcode).SymbolSize = microPDF417SymbolSize;
             }
-            if (symbology == BarcodeSymbology.PDF417)
+            if (symbology == BarcodeSymbology.Pdf417)
             {
                 barcodeImage = new PDF417Barcode();
                 (barcodeImage as PDF417Barcode).Rows = pdf417Rows;
@@ -539,7 +539,7 @@ namespace GARSALIX.Barcode4NET.ReportingServices
             {
                 fs |= FontStyle.Italic;
             }
-            if (weight == "600" || weight == "700" || weight == "800" || weight == "900" || weight == "Bolder")
+            if (weight == "600" || weight == "700" || weight == "800" || weight == "900" || weight == "Bolder" || weight == "Bold")
             {
                 fs |= FontStyle.Bold;
             }
