@@ -11,6 +11,10 @@ using System.Globalization;
 using System.Windows.Forms;
 
 using GARSALIX.Barcode4NET.ReportingServices.Design;
+using DesignEditor = Barcode4NET.Windows.BarcodeRotationEditor;
+using BarcodeTextLocationEditor = barcode4net_symbol00.DataDisplayLocationEditor;
+using SupplementTextLocationEditor = barcode4net_symbol00.TextLocationDropDownEditor;
+using SymbologyEditor = Barcode4NET.Windows.BarcodeSymbologyEditor;
 
 namespace GARSALIX.Barcode4NET.ReportingServices.Design
 {
@@ -1077,6 +1081,16 @@ namespace GARSALIX.Barcode4NET.ReportingServices.Design
 
 	  private void SetBarcode()
 	  {
+		// create the barcode of the chosen symbology (the factory of BarcodeItem)
+		barcode = new BarcodeItem().GetBarcode(base.Style.BackgroundColor.ColorRgb, base.Style.Color.ColorRgb, TextColor.ColorRgb, base.Style.DrawingFont, Rotation
+		  , LeftQuietZone, RightQuietZone, TopQuietZone, BottomQuietZone
+		  , XDimension, YDimension, DimensionUnit, DataDisplayLocation, EnableCheckSum, DisplayCheckSum
+		  , Code39WideToNarrowRatio, EAN128ApplicationIdentifier, EANSupplement, EANSupplementDisplayLocation, EANSupplementYDimension
+		  , PharmacodeWideToNarrowRatio, PharmacodeBarSpacing, CodablockFRows, CodablockFColumns, Code16KRows
+		  , DataMatrixSymbolSize, DataMatrixEncoding, MicroPDF417SymbolSize
+		  , Pdf417Rows, Pdf417Columns, Pdf417ErrorCorrectionLevel, Pdf417DataCompactionMode
+		  , Symbology, GetDefaultData(Symbology), "") ?? barcode;
+
 		// set background color
 		if (base.Style.BackgroundColor.ColorRgb.Equals(Color.Transparent))
 		  barcode.BackColor = Color.White;
@@ -1106,7 +1120,7 @@ namespace GARSALIX.Barcode4NET.ReportingServices.Design
 		}
 
 		// set license
-		bool hasLicence = LicenseValidation.IsValid(SerialNumber, "GARSALIX.Barcode4NET.ReportingServices.Design.ReportingServices.Design.Barcode4NET.RS.lic", "GARSALIX.Barcode4NET.ReportingServices.Design.LicenseSignKeys.Barcode4NET.plsk");
+		bool hasLicence = global::Barcode4NET.Licensing.LicenseValidator.ValidateLicense(SerialNumber, "GARSALIX.Barcode4NET.ReportingServices.Design.ReportingServices.Design.Barcode4NET.RS.lic", "GARSALIX.Barcode4NET.ReportingServices.Design.LicenseSignKeys.Barcode4NET.plsk");
 		barcode.SerialNumber = hasLicence ? SerialNumber : "";
 
 		// 1D settings
@@ -1160,15 +1174,15 @@ namespace GARSALIX.Barcode4NET.ReportingServices.Design
 		CodablockFBarcode bcCodablockF = barcode as CodablockFBarcode;
 		if (bcCodablockF != null)
 		{
-		  bcCodablockF.Rows = 2;
-		  bcCodablockF.Columns = 7;
+		  bcCodablockF.Rows = CodablockFRows;
+		  bcCodablockF.Columns = CodablockFColumns;
 		}
 
 		// Code16K settings
 		Code16KBarcode bcCode16K = barcode as Code16KBarcode;
 		if (bcCode16K != null)
 		{
-		  bcCode16K.Rows = 2;
+		  bcCode16K.Rows = Code16KRows;
 		}
 
 		// DataMatrix settings
@@ -1254,47 +1268,59 @@ namespace GARSALIX.Barcode4NET.ReportingServices.Design
 	  private string GetDefaultData(BarcodeSymbology symbology)
 	  {
             string defaultData = "0123456789";
-            if (symbology == BarcodeSymbology.EAN8)
-                defaultData = "12345678";
-            if (symbology == BarcodeSymbology.EAN13)
+            if (symbology == BarcodeSymbology.Ean8)
+                defaultData = "1234567";
+            if (symbology == BarcodeSymbology.Ean13)
                 defaultData = "012345678901";
-            if (symbology == BarcodeSymbology.EAN128)
+            if (symbology == BarcodeSymbology.Ean128)
                 defaultData = "0123456";
-            if (symbology == BarcodeSymbology.EAN128FNC1First)
-                defaultData = "963456789012345678901";
-            if (symbology == BarcodeSymbology.UPCA)
+            if (symbology == BarcodeSymbology.UpcA)
                 defaultData = "12345678901";
-            if (symbology == BarcodeSymbology.UPCE0)
-                defaultData = "012345678";
-            if (symbology == BarcodeSymbology.UPCE1)
-                defaultData = "012345678";
-            if (symbology == BarcodeSymbology.JAN8)
-                defaultData = "012345678";
-            if (symbology == BarcodeSymbology.CODE93)
+            if (symbology == BarcodeSymbology.UpcE)
+                defaultData = "0123456";
+            if (symbology == BarcodeSymbology.Code93)
                 defaultData = "0123456789";
-            if (symbology == BarcodeSymbology.CODE16K)
+            if (symbology == BarcodeSymbology.Code16K)
                 defaultData = "1234567890123";
             if (symbology == BarcodeSymbology.Code32)
-                defaultData = "12345";
-            if (symbology == BarcodeSymbology.ITF14)
-                defaultData = "012345678901";
-            if (symbology == BarcodeSymbology.MSI)
+                defaultData = "12345678";
+            if (symbology == BarcodeSymbology.MsiPlessey)
                 defaultData = "01234";
             if (symbology == BarcodeSymbology.Pharmacode)
                 defaultData = "123456";
-            if (symbology == BarcodeSymbology.PostNET)
-                defaultData = "0123456789012";
-            if (symbology == BarcodeSymbology.GS1DataBar)
+            if (symbology == BarcodeSymbology.PostNet)
+                defaultData = "01234";
+            if (symbology == BarcodeSymbology.Sscc18)
                 defaultData = "01234567890123456";
-            if (symbology == BarcodeSymbology.SSCC18)
-                defaultData = "0123456789";
-            if (symbology == BarcodeSymbology.OPC)
-                defaultData = "012345";
             if (symbology == BarcodeSymbology.Codabar)
-                defaultData = "A";
-            if (symbology == BarcodeSymbology.RM4SCC)
+                defaultData = "12345";
+            if (symbology == BarcodeSymbology.Rm4Scc)
                 defaultData = "111111";
-            if (symbology == BarcodeSymbology.USPSIntelligentMail)
+            if (symbology == BarcodeSymbology.FedExGround96)
+                defaultData = "963456789012345678901";
+            if (symbology == BarcodeSymbology.Iata25)
+                defaultData = "0123456789012345";
+            if (symbology == BarcodeSymbology.Identcode)
+                defaultData = "12345678901";
+            if (symbology == BarcodeSymbology.Isbn)
+                defaultData = "012345678";
+            if (symbology == BarcodeSymbology.Ismn)
+                defaultData = "012345678";
+            if (symbology == BarcodeSymbology.Issn)
+                defaultData = "012345678";
+            if (symbology == BarcodeSymbology.Leitcode)
+                defaultData = "1234567890123";
+            if (symbology == BarcodeSymbology.Planet)
+                defaultData = "01234567890";
+            if (symbology == BarcodeSymbology.PZN)
+                defaultData = "123456";
+            if (symbology == BarcodeSymbology.Scc14)
+                defaultData = "0123456789012";
+            if (symbology == BarcodeSymbology.USPSFIM)
+                defaultData = "A";
+            if (symbology == BarcodeSymbology.USPSHorizontalBars)
+                defaultData = "111111";
+            if (symbology == BarcodeSymbology.USPSPIC)
                 defaultData = "912345678901234567890";
             return defaultData;
 	  }

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Drawing.Design;
 using GARSALIX.Barcode4NET;
+using barcode4net_symbol09 = barcode4net_symbol00.DataDisplayLocationEditorControl;
 
 namespace barcode4net_symbol00
 {
