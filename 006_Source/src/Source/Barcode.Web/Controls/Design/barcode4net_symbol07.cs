@@ -47,7 +47,7 @@ namespace GARSALIX.Barcode4NET.WebControls.Design
 
 		protected void OnAboutVerb(object sender, EventArgs e)
 		{
-			System.Windows.Forms.Form frm = (System.Windows.Forms.Form)Activator.CreateInstance(Type.GetType("Barcode4NET.Windows.AboutForm, Barcode4NET.Windows", true));
+			global::Barcode4NET.Windows.AboutForm frm = new global::Barcode4NET.Windows.AboutForm();
 			frm.ShowDialog();
 		}
 
