@@ -170,6 +170,15 @@ namespace Barcode4NET.Tests
 			Assert.NotEqual(code39, dataMatrix);
 		}
 
+		[Fact]
+		public void Pdf417ColumnsTakeOneToThirty()
+		{
+			BarcodeDesigner designer = new BarcodeDesigner();
+			designer.Pdf417Columns = 1;
+			designer.Pdf417Columns = 30;
+			Assert.Throws<ArgumentOutOfRangeException>(() => designer.Pdf417Columns = 31);
+		}
+
 		// the preview honours the quiet zones and the CodablockF/Code16K rows
 		[Theory]
 		[InlineData(BarcodeSymbology.Code39, "LeftQuietZone", 50F)]

@@ -680,7 +680,7 @@ namespace GARSALIX.Barcode4NET.ReportingServices.Design
 		}
 		set
 		{
-		  if ((value < 3 && value != 0) || value > 90)
+		  if ((value < 1 && value != 0) || value > 30)
 			throw new ArgumentOutOfRangeException("Pdf417Columns", "Pdf417Columns property can not be less than 1 or greater than 30.");
 		  SetProperty("barcode4net:Pdf417Columns", value);
 		  base.Invalidate();
