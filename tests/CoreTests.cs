@@ -67,6 +67,7 @@ namespace Barcode4NET.Tests
 		[InlineData(typeof(SingaporePostBarcode), "123456")]
 		[InlineData(typeof(PharmacodeBarcode), "1234")]
 		[InlineData(typeof(USPSFIMBarcode), "A")]
+		[InlineData(typeof(USPSHorizontalBarcode), "1")]
 		public void EachSymbologyDrawsBarsWithTheTrialMark(Type type, string data)
 		{
 			Barcode barcode = (Barcode)Activator.CreateInstance(type);
@@ -74,7 +75,8 @@ namespace Barcode4NET.Tests
 			barcode.SerialNumber = "B4N-xyz-AAAA";
 			using (Bitmap image = (Bitmap)barcode.GetImage(96))
 			{
-				Assert.True(image.Width > 10 && image.Height > 10);
+				// USPS Horizontal is 0.072" (9 px) wide at 96 dpi: the height has the room for the TRIAL mark
+				Assert.True(image.Width > 5 && image.Height > 10);
 				Assert.True(DarkColumns(image) > 3, "no bars drawn");
 				Assert.True(HasRed(image), "no TRIAL mark");
 			}

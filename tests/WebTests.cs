@@ -261,9 +261,20 @@ namespace Barcode4NET.Tests
 				string url = ExampleSite.Images(html)[1].Groups[3].Value;
 				System.Drawing.Size size = ImageSize(site.Host.Request(url, null, out status, out type));
 				Assert.Equal(200, status);
-				Assert.Equal(new System.Drawing.Size(115, 83), size);
+				Assert.Equal(LibraryImageSize<EAN13Barcode>(BarcodeSymbology.Ean13, "590123412345"), size);
 			}
-			Assert.Equal(new System.Drawing.Size(225, 83), ImageSize(site.Host.Request(ExampleSite.Images(page)[1].Groups[3].Value, null, out status, out type)));
+			Assert.Equal(LibraryImageSize<Code39Barcode>(BarcodeSymbology.Code39, "HELLO-456"), ImageSize(site.Host.Request(ExampleSite.Images(page)[1].Groups[3].Value, null, out status, out type)));
+		}
+
+		// the size of the control's barcode as the library draws it here (its text height comes from this machine's fonts)
+		static System.Drawing.Size LibraryImageSize<T>(BarcodeSymbology symbology, string data)
+		{
+			BarcodeView view = new BarcodeView();
+			view.Symbology = symbology;
+			view.Data = data;
+			Assert.IsType<T>(view.Barcode);
+			using (System.Drawing.Image image = view.Barcode.GetImage(view.Resolution))
+				return image.Size;
 		}
 
 		[Fact]

@@ -56,7 +56,7 @@ namespace GARSALIX.Barcode4NET
 			float moduleW = s.ConvertToPoints (xDimension, xDimensionUnit);
 			float actualH = (GetBarcodeWidth () - leftQuietZone - rightQuietZone + topQuietZone + bottomQuietZone) * moduleW;
 
-			return actualH;
+			return actualH + base.GetActualHeight();
 		}
 		
 		/// <summary>
