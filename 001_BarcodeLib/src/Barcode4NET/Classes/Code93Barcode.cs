@@ -43,7 +43,7 @@ namespace GARSALIX.Barcode4NET
 			barcodeSymbols['1']				= new BarcodeSymbol('1',	1,	1,1,1,2,1,3);
 			barcodeSymbols['2']				= new BarcodeSymbol('2',	2,	1,1,1,3,1,2);
 			barcodeSymbols['3']				= new BarcodeSymbol('3',	3,	1,1,1,4,1,1);
-			barcodeSymbols['4']				= new BarcodeSymbol('4',	4,	1,2,1,1,1,2);
+			barcodeSymbols['4']				= new BarcodeSymbol('4',	4,	1,2,1,1,1,3);
 			barcodeSymbols['5']				= new BarcodeSymbol('5',	5,	1,2,1,2,1,2);
 			barcodeSymbols['6']				= new BarcodeSymbol('6',	6,	1,2,1,3,1,1);
 			barcodeSymbols['7']				= new BarcodeSymbol('7',	7,	1,1,1,1,1,4);
@@ -74,11 +74,11 @@ namespace GARSALIX.Barcode4NET
 			barcodeSymbols['W']				= new BarcodeSymbol('W',	32,	1,1,2,1,2,2);
 			barcodeSymbols['X']				= new BarcodeSymbol('X',	33,	1,1,2,2,2,1);
 			barcodeSymbols['Y']				= new BarcodeSymbol('Y',	34,	1,2,2,1,2,1);
-			barcodeSymbols['Z']				= new BarcodeSymbol('Z',	35,	1,2,2,1,1,1,1);
+			barcodeSymbols['Z']				= new BarcodeSymbol('Z',	35,	1,2,3,1,1,1);
 
-			barcodeSymbols['-']				= new BarcodeSymbol('-',	36,	1,1,1,1,1,3,1);
+			barcodeSymbols['-']				= new BarcodeSymbol('-',	36,	1,2,1,1,3,1);
 			barcodeSymbols['.']				= new BarcodeSymbol('.',	37,	3,1,1,1,1,2);
-			barcodeSymbols[' ']				= new BarcodeSymbol(' ',	38,	2,1,1,1,2,1,1);
+			barcodeSymbols[' ']				= new BarcodeSymbol(' ',	38,	3,1,1,2,1,1);
 			barcodeSymbols['$']				= new BarcodeSymbol('$',	39,	3,2,1,1,1,1);
 			barcodeSymbols['/']				= new BarcodeSymbol('/',	40,	1,1,2,1,3,1);
 			barcodeSymbols['+']				= new BarcodeSymbol('+',	41,	1,1,3,1,2,1);
@@ -86,7 +86,7 @@ namespace GARSALIX.Barcode4NET
 			barcodeSymbols['*']				= new BarcodeSymbol('*',	0,	1,1,1,1,4,1);
 			barcodeSymbols['\u00FF']		= new BarcodeSymbol('\u00FF',0,	1,1,1,1,4,1,1);
 
-			barcodeSymbols['\u00FB']		= new BarcodeSymbol('\u00FB',43,1,2,1,2,2,0); //($)
+			barcodeSymbols['\u00FB']		= new BarcodeSymbol('\u00FB',43,1,2,1,2,2,1); //($)
 			barcodeSymbols['\u00FC']		= new BarcodeSymbol('\u00FC',44,3,1,2,1,1,1); //(/)
 			barcodeSymbols['\u00FD']		= new BarcodeSymbol('\u00FD',45,3,1,1,1,2,1); //(+)
 			barcodeSymbols['\u00FE']		= new BarcodeSymbol('\u00FE',46,1,2,2,2,1,1); //(%)
