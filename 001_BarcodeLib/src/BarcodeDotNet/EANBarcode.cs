@@ -70,6 +70,9 @@ namespace GARSALIX.Barcode4NET
         public EANBarcode(String data)
             : base(data)
         {
+            supplementYDimension = 200;
+            supplementDisplayLocation = BarcodeTextLocation.Above;
+            supplement = "";
         }
 
         /// <summary>
