@@ -36,7 +36,7 @@ namespace GARSALIX.Barcode4NET
             barcodeSymbols['.'] = new BarcodeSymbol('.',     0, new byte[] {2, 1, 2, 1, 2, 1, 1});
             barcodeSymbols['+'] = new BarcodeSymbol('+',     0, new byte[] {1, 1, 2, 1, 2, 1, 2});
             barcodeSymbols['A'] = new BarcodeSymbol('A',     0, new byte[] {1, 1, 2, 2, 1, 2, 1});
-            barcodeSymbols['B'] = new BarcodeSymbol('B',     0, new byte[] {1, 1, 1, 2, 1, 2, 2});
+            barcodeSymbols['B'] = new BarcodeSymbol('B',     0, new byte[] {1, 2, 1, 2, 1, 1, 2});
 		}
 	}
 }
