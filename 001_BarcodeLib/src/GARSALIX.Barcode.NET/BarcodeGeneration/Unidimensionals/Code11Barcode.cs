@@ -31,7 +31,7 @@ namespace GARSALIX.Barcode4NET
             barcodeSymbols['8'] = new BarcodeSymbol('8',   8, new byte[] {2, 1, 1, 2,  1});
             barcodeSymbols['9'] = new BarcodeSymbol('9',   9, new byte[] {2, 1, 1, 1,  1});
             barcodeSymbols['-'] = new BarcodeSymbol('-',  10, new byte[] {1, 1, 2, 1,  1});
-            barcodeSymbols['*'] = new BarcodeSymbol('*',   0, new byte[] {1, 1, 2, 2,  1});
+            barcodeSymbols['*'] = new BarcodeSymbol('*',  11, new byte[] {1, 1, 2, 2,  1});
 		}
 		///<summary>Calculates the checksum for a given string</summary>
 		protected internal override char[] GetCheckSumSymbols()
