@@ -81,14 +81,14 @@ namespace GARSALIX.Barcode4NET
 			// Compute Checksum
 			char[] checkSum = GetCheckSumSymbols(upcData);
 			int systemValue = ((int) checkSum[0]) - ASCII_0;
-			systemValue = (data[0] == '0') ? systemValue : systemValue + 10;
+			bool invertParity = (data[0] != '0');
 
 			byte[] type = UPCE_ENCODE_TYPE[systemValue];
 
 			for (int i = 0 ; i < originalData.Length ; i++)
 			{
 				int digit = ((int)originalData[i])-ASCII_0;
-				newData.Append((char) (digit+type[i]));
+				newData.Append((char) (digit + (invertParity ? 16 - type[i] : type[i])));
 			}
 
 			return newData.ToString();
