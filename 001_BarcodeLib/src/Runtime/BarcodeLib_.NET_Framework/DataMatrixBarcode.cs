@@ -634,16 +634,15 @@ namespace GARSALIX.Barcode4NET
 
 			byte[] dataTmp = data;
 
-			//pad data with zero
+			//last digit of odd length data is encoded alone
 			if (dataTmp.Length % 2 == 1)
 			{
-				dataTmp = new byte[data.Length + 1];
-				dataTmp[0] = 48;
-				Array.Copy(data, 0, dataTmp, 1, data.Length);
+				dataTmp = new byte[data.Length - 1];
+				Array.Copy(data, 0, dataTmp, 0, data.Length - 1);
 			}
 
-			byte[] encodedBytes = new byte[dataTmp.Length / 2];
-			for (int i = 0; i < encodedBytes.Length; i++)
+			byte[] encodedBytes = new byte[(data.Length + 1) / 2];
+			for (int i = 0; i < dataTmp.Length / 2; i++)
 			{
 				if (dataTmp[2 * i] < 48 || dataTmp[2 * i] > 57)
 				{
@@ -655,6 +654,15 @@ namespace GARSALIX.Barcode4NET
 				}
 
 				encodedBytes[i] = (byte)((dataTmp[2 * i] - 48) * 10 + (dataTmp[2 * i + 1] - 48) + 130); //add 130
+			}
+			if (data.Length % 2 == 1)
+			{
+				int last = data.Length - 1;
+				if (data[last] < 48 || data[last] > 57)
+				{
+					throw new BarcodeEncodingException("Data can not be encoded using DataMatrix Numeric encoding because it contains an invalid character in position " + last);
+				}
+				encodedBytes[encodedBytes.Length - 1] = (byte)(data[last] + 1); //ASCII value + 1
 			}
 			return encodedBytes;
 		}
