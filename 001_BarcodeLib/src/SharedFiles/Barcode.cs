@@ -813,7 +813,7 @@ namespace GARSALIX.Barcode4NET
 				|| barcodeImageFormat == BarcodeImageFormat.Png
 				|| barcodeImageFormat == BarcodeImageFormat.Tiff)
 			{
-				Bitmap barcodeImage = GetImage(dpi);
+				using (Bitmap barcodeImage = GetImage(dpi))
 				if (barcodeImage != null)
 				{
 					switch (barcodeImageFormat)
