@@ -406,6 +406,8 @@ namespace GARSALIX.Barcode4NET
 			encoder.barcode4net_symbol06(size.Width);
 			encoder.barcode4net_symbol07(size.Height);
 			this.renderer = encoder;
+			this.left = 0f;
+			this.top = 0f;
 			encoder.vp();
 			this.Render();
 			encoder.barcode4net_symbol051(stream);
@@ -424,6 +426,8 @@ namespace GARSALIX.Barcode4NET
 			encoder.barcode4net_symbol06(size.Width);
 			encoder.barcode4net_symbol07(size.Height);
 			this.renderer = encoder;
+			this.left = 0f;
+			this.top = 0f;
 			string fontName = "Helvetica";
 			if (this.font != null)
 			{
@@ -447,6 +451,8 @@ namespace GARSALIX.Barcode4NET
 			encoder.barcode4net_symbol06(size.Width);
 			encoder.barcode4net_symbol07(size.Height);
 			this.renderer = encoder;
+			this.left = 0f;
+			this.top = 0f;
 			encoder.vs();
 			this.Render();
 			encoder.vt();
