@@ -157,16 +157,23 @@ namespace GARSALIX.Barcode4NET {
                     weight = 2;
                 }
                 string dataToChecksum = GetDataForChecksum();
-                if (dataToChecksum.Length%2==1) {
+                if (dataToChecksum.Replace(((char)240).ToString(), "").Length%2==1) {
                     dataToChecksum = "0" + dataToChecksum;
                 }
+                int pos = weight;
                 for (int i=0; i<dataToChecksum.Length; i+= 2) {
+                    if (dataToChecksum[i]==(char)240) {
+                        checkSum += 102*pos++;
+                        i--;
+                        continue;
+                    }
                     string pairS = dataToChecksum.Substring(i, 2);
                     int pairInt = Int32.Parse(pairS);
                     s = (Code128Symbol)barcodeSymbols[(char)pairInt];
                     if (s!=null) {
-                        checkSum += s.CheckValue*(i/2+weight);
+                        checkSum += s.CheckValue*pos;
                     }
+                    pos++;
                 }
 
                 checkSum %= 103;
@@ -194,10 +201,15 @@ namespace GARSALIX.Barcode4NET {
         protected override string GetDataToEncode(string originalData) {
             System.Text.StringBuilder strdata = new System.Text.StringBuilder();
             string odt = originalData;
-            if (odt.Length%2==1) {
+            if (odt.Replace(((char)240).ToString(), "").Length%2==1) {
                 odt = "0" + odt;
             }
             for (int i=0; i<odt.Length; i+=2) {
+                if (odt[i]==(char)240) {
+                    strdata.Append(odt[i]);
+                    i--;
+                    continue;
+                }
                 string pairS = odt.Substring(i, 2);
                 char pairc = (char)Int32.Parse(pairS);
                 strdata.Append(pairc);
