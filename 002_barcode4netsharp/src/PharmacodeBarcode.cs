@@ -105,8 +105,8 @@ namespace GARSALIX.Barcode4NET
             bool valid = base.ValidateData(rawData); 
             if (valid)
             {
-                int value = int.Parse(rawData); 
-                valid = value >= 3 && value <= 131070 ; 
+                int value; 
+                valid = int.TryParse(rawData, out value) && value >= 3 && value <= 131070 ; 
             }
             return valid; 
         }
