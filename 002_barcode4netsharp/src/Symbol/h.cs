@@ -86,7 +86,7 @@ namespace barcode4net_symbol01
         {
             float convertedValue = value;
 
-            if (GARSALIX.Barcode4NET.XYDimensionUnit.Point == unit)
+            if (GARSALIX.Barcode4NET.XYDimensionUnit.Inch == unit)
                 convertedValue = value * 72f;
 
             if (GARSALIX.Barcode4NET.XYDimensionUnit.Mil == unit)
