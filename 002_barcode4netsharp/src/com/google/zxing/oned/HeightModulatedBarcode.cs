@@ -91,7 +91,7 @@ namespace GARSALIX.Barcode4NET
 			{
 				TextAlignment format = (dataDisplayLocation == BarcodeTextLocation.Above || dataDisplayLocation == BarcodeTextLocation.AboveEmbedded ?
 					TextAlignment.TopCenter : TextAlignment.BottomCenter);
-				s.DrawText(text,font,left,Y,definedWidth,definedHeight+this.topQuietZone*horizontalSize,textWidth,format,textColor, backColor);
+				s.DrawText(text,font,left,(format == TextAlignment.TopCenter ? Y - textHeight : Y),definedWidth,definedHeight+this.topQuietZone*horizontalSize,textWidth,format,textColor, backColor);
 			}
 		}
 
