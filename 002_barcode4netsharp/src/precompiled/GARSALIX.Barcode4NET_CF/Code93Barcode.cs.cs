@@ -48,7 +48,7 @@ namespace GARSALIX.Barcode4NET
             barcodeSymbols['1'] = new BarcodeSymbolSet.BarcodeSymbol('1', 1, new byte[] { 1, 1, 1, 2, 1, 3 });
             barcodeSymbols['2'] = new BarcodeSymbolSet.BarcodeSymbol('2', 2, new byte[] { 1, 1, 1, 3, 1, 2 });
             barcodeSymbols['3'] = new BarcodeSymbolSet.BarcodeSymbol('3', 3, new byte[] { 1, 1, 1, 4, 1, 1 });
-            barcodeSymbols['4'] = new BarcodeSymbolSet.BarcodeSymbol('4', 4, new byte[] { 1, 2, 1, 1, 1, 2 });
+            barcodeSymbols['4'] = new BarcodeSymbolSet.BarcodeSymbol('4', 4, new byte[] { 1, 2, 1, 1, 1, 3 });
             barcodeSymbols['5'] = new BarcodeSymbolSet.BarcodeSymbol('5', 5, new byte[] { 1, 2, 1, 2, 1, 2 });
             barcodeSymbols['6'] = new BarcodeSymbolSet.BarcodeSymbol('6', 6, new byte[] { 1, 2, 1, 3, 1, 1 });
             barcodeSymbols['7'] = new BarcodeSymbolSet.BarcodeSymbol('7', 7, new byte[] { 1, 1, 1, 1, 1, 4 });
