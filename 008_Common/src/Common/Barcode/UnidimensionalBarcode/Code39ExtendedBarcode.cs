@@ -12,6 +12,7 @@ namespace GARSALIX.Barcode4NET
         }
         protected override void Initialize()
         {
+            base.Initialize();
         }
     }
 }
