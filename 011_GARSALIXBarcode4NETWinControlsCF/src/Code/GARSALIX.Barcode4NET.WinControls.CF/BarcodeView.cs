@@ -1272,15 +1272,19 @@ namespace GARSALIX.Barcode4NET.WinControls
 			tempBarcode.BarColor = _barcode.BarColor;
 			tempBarcode.TextColor = _barcode.TextColor;
 			tempBarcode.Font = _barcode.Font;
+			tempBarcode.LeftQuietZone = _barcode.LeftQuietZone;
+			tempBarcode.RightQuietZone = _barcode.RightQuietZone;
+			tempBarcode.TopQuietZone = _barcode.TopQuietZone;
+			tempBarcode.BottomQuietZone = _barcode.BottomQuietZone;
 
 			try
 			{
-				tempBarcode.Data = _barcode.Data;
+				tempBarcode.Data = (_textToEncode != null) ? _textToEncode : _barcode.Data;
 				_textToEncode = null;
 			}
 			catch
 			{
-				_textToEncode = _barcode.Data;
+				_textToEncode = (_textToEncode != null) ? _textToEncode : _barcode.Data;
 			}
 			
 			_barcode = null;
