@@ -567,6 +567,8 @@ namespace GARSALIX.Barcode4NET
 
 		private SizeF MeasureBarcode(float x, float y, GraphicsUtil graphicsUtil)
 		{
+			left = x;
+			top = y;
 			s = graphicsUtil;
 			SizeF barcodeSize = new System.Drawing.SizeF(0f, 0f);
 			barcodeSize.Width = this.GetActualWidth();
