@@ -1297,6 +1297,10 @@ namespace GARSALIX.Barcode4NET.WinControls
 			tmp_barcode.TextColor = barcode.TextColor;
 			tmp_barcode.Font = barcode.Font;
 			tmp_barcode.Rotation = barcode.Rotation;
+			tmp_barcode.LeftQuietZone = barcode.LeftQuietZone;
+			tmp_barcode.RightQuietZone = barcode.RightQuietZone;
+			tmp_barcode.TopQuietZone = barcode.TopQuietZone;
+			tmp_barcode.BottomQuietZone = barcode.BottomQuietZone;
          try
          {
 				tmp_barcode.Data = base.Text;

@@ -907,14 +907,18 @@ namespace GARSALIX.Barcode4NET.WinControls
 			tempBarcode.BarColor = barcode.BarColor;
 			tempBarcode.TextColor = barcode.TextColor;
 			tempBarcode.Font = barcode.Font;
+			tempBarcode.LeftQuietZone = barcode.LeftQuietZone;
+			tempBarcode.RightQuietZone = barcode.RightQuietZone;
+			tempBarcode.TopQuietZone = barcode.TopQuietZone;
+			tempBarcode.BottomQuietZone = barcode.BottomQuietZone;
 			try
 			{
-				tempBarcode.Data = barcode.Data;
+				tempBarcode.Data = Data;
 				data = null;
 			}
 			catch
 			{
-				data = barcode.Data;
+				data = Data;
 			}
 
 			barcode = null;

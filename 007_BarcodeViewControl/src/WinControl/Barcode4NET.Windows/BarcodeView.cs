@@ -1272,6 +1272,10 @@ namespace GARSALIX.Barcode4NET.WinControls
 			newBarcode.TextColor	= this.barcode.TextColor;
 			newBarcode.Font			= this.barcode.Font;
 			newBarcode.Rotation		= this.barcode.Rotation;
+			newBarcode.LeftQuietZone	= this.barcode.LeftQuietZone;
+			newBarcode.RightQuietZone	= this.barcode.RightQuietZone;
+			newBarcode.TopQuietZone	= this.barcode.TopQuietZone;
+			newBarcode.BottomQuietZone	= this.barcode.BottomQuietZone;
 			try
 			{
 				newBarcode.Data = this.Data;
