@@ -124,8 +124,8 @@ namespace GARSALIX.Barcode4NET
 			bool ret = base.ValidateData(rawData);
 			if(ret) 
 			{
-				int val = int.Parse(rawData);
-				ret = val >= 3 && val <= 131070;
+				int val;
+				ret = int.TryParse(rawData, out val) && val >= 3 && val <= 131070;
 			}
 
 			return ret;
