@@ -154,6 +154,17 @@ namespace Barcode4NET.Tests
 		}
 
 		[Fact]
+		public void VectorOutputIgnoresAnEarlierDrawPosition()
+		{
+			Barcode barcode = new Code128BBarcode("ABC");
+			string svg = Text(barcode, BarcodeImageFormat.Svg);
+			using (Bitmap image = new Bitmap(400, 200))
+			using (Graphics g = Graphics.FromImage(image))
+				barcode.Draw(g, 50f, 40f);
+			Assert.Equal(svg, Text(barcode, BarcodeImageFormat.Svg));
+		}
+
+		[Fact]
 		public void SvgKeepsBarsOfASmallXDimension()
 		{
 			Barcode barcode = new Code128BBarcode("ABC");

@@ -93,6 +93,7 @@ namespace Barcode4NET.Tests
         [InlineData("USPSPIC", "912345678901234567890", new[] { 105, 102, 91, 23, 45, 67, 89, 1, 23, 45, 67, 89, 3, 80, 106 })]
         [InlineData("SCC14", "1001234567890", new[] { 105, 102, 1, 10, 1, 23, 45, 67, 89, 2, 76, 106 })]
         [InlineData("SSCC18", "10614141123456789", new[] { 105, 102, 0, 10, 61, 41, 41, 12, 34, 56, 78, 97, 34, 106 })]
+        [InlineData("Code128C", "\u00F01234", new[] { 105, 102, 12, 34, 24, 106 })]   // FNC1 in the data
         public void Code128CheckCharacter(string symbology, string data, int[] expected)
         {
             Assert.Equal(expected, Values(Create(symbology, data)));
@@ -119,6 +120,7 @@ namespace Barcode4NET.Tests
         }
 
         [Theory]
+        [InlineData("Code93", '4', "121113")]
         [InlineData("Code93", 'Z', "123111")]
         [InlineData("Code93", '-', "121131")]
         [InlineData("Code93", ' ', "311211")]
@@ -135,6 +137,12 @@ namespace Barcode4NET.Tests
             UnidimensionalBarcode b = Create("Planet", "12345678901");
             string bars = string.Concat(Symbols(b).Select(c => Bars(b, c)));
             Assert.Equal("2" + "2221122121221122122121212211221222112212121221122222211" + "21221" + "2", bars);
+        }
+
+        [Fact]
+        public void PharmacodeRefusesANumberTooLongForItsRange()
+        {
+            Assert.Throws<ArgumentOutOfRangeException>(() => new PharmacodeBarcode("99999999999"));
         }
 
         [Fact]

@@ -64,6 +64,10 @@ namespace Barcode4NET.Tests
 			view.Symbology = BarcodeSymbology.Code39;
 			Assert.Equal("ABC", view.Barcode.Data);
 			Assert.Equal(BarcodeSymbology.Code39, view.Symbology);
+
+			view.LeftQuietZone = 7;
+			view.Symbology = BarcodeSymbology.DataMatrix;
+			Assert.Equal(7, view.Barcode.LeftQuietZone);
 		}
 
 		// Each per-symbology property reaches its barcode when set, and again after switching away and back.
@@ -135,6 +139,10 @@ namespace Barcode4NET.Tests
 			box.Symbology = BarcodeSymbology.Code128B;
 			Assert.Equal("0123456789", box.Text);
 			Assert.Equal("0123456789", box.Barcode.Data);
+
+			box.TopQuietZone = 7;
+			box.Symbology = BarcodeSymbology.Code16K;
+			Assert.Equal(7, box.Barcode.TopQuietZone);
 		}
 
 		[Theory]
