@@ -187,7 +187,7 @@ namespace Barcode4NET.Tests
 				ListBox list = (ListBox)c.Controls[0];
 				items = list.Items.Count;
 				for (int i = 0; i < items; i++)
-					if (((barcode4net_symbol00.SymbologyItem)list.Items[i]).Symbology == BarcodeSymbology.Pdf417)
+					if (((GARSALIX.Barcode4NET.WinControls.Design.SymbologyItem)list.Items[i]).Symbology == BarcodeSymbology.Pdf417)
 						list.SelectedIndex = i;
 			});
 			object result = new BarcodeSymbologyEditor().EditValue(host, host, BarcodeSymbology.Code39);
@@ -230,7 +230,7 @@ namespace Barcode4NET.Tests
 			Assert.Equal(Color.Red, box.BarcodeTextColor);
 		}
 
-		class Protectable : melrolin.ProtectableCollectionBase { }
+		class Protectable : Barcode4NET.Windows.ProtectableCollectionBase { }
 
 		[Fact]
 		public void ProtectableCollection_RefusesChangesOnceProtected()

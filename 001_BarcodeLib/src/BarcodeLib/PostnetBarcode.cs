@@ -1,4 +1,3 @@
-using barcode4net_symbol091 = GARSALIX.Barcode4NET.HeightModulatedSymbol;
 namespace GARSALIX.Barcode4NET
 {
 	/// <summary>
@@ -30,17 +29,17 @@ namespace GARSALIX.Barcode4NET
 			allowedSymbols = "0123456789";
 			requiredLength = new int[] {5, 9, 11};
 
-			barcodeSymbols['0'] = new barcode4net_symbol091('0', 0, new byte[]{2, 2, 1, 1, 1});
-			barcodeSymbols['1'] = new barcode4net_symbol091('1', 1, new byte[]{1, 1, 1, 2, 2});
-			barcodeSymbols['2'] = new barcode4net_symbol091('2', 2, new byte[]{1, 1, 2, 1, 2});
-			barcodeSymbols['3'] = new barcode4net_symbol091('3', 3, new byte[]{1, 1, 2, 2, 1});
-			barcodeSymbols['4'] = new barcode4net_symbol091('4', 4, new byte[]{1, 2, 1, 1, 2});
-			barcodeSymbols['5'] = new barcode4net_symbol091('5', 5, new byte[]{1, 2, 1, 2, 1});
-			barcodeSymbols['6'] = new barcode4net_symbol091('6', 6, new byte[]{1, 2, 2, 1, 1});
-			barcodeSymbols['7'] = new barcode4net_symbol091('7', 7, new byte[]{2, 1, 1, 1, 2});
-			barcodeSymbols['8'] = new barcode4net_symbol091('8', 8, new byte[]{2, 1, 1, 2, 1});
-			barcodeSymbols['9'] = new barcode4net_symbol091('9', 9, new byte[]{2, 1, 2, 1, 1});
-			barcodeSymbols[startSymbol] = new barcode4net_symbol091(startSymbol, 0, new byte[]{2});
+			barcodeSymbols['0'] = new HeightModulatedSymbol('0', 0, new byte[]{2, 2, 1, 1, 1});
+			barcodeSymbols['1'] = new HeightModulatedSymbol('1', 1, new byte[]{1, 1, 1, 2, 2});
+			barcodeSymbols['2'] = new HeightModulatedSymbol('2', 2, new byte[]{1, 1, 2, 1, 2});
+			barcodeSymbols['3'] = new HeightModulatedSymbol('3', 3, new byte[]{1, 1, 2, 2, 1});
+			barcodeSymbols['4'] = new HeightModulatedSymbol('4', 4, new byte[]{1, 2, 1, 1, 2});
+			barcodeSymbols['5'] = new HeightModulatedSymbol('5', 5, new byte[]{1, 2, 1, 2, 1});
+			barcodeSymbols['6'] = new HeightModulatedSymbol('6', 6, new byte[]{1, 2, 2, 1, 1});
+			barcodeSymbols['7'] = new HeightModulatedSymbol('7', 7, new byte[]{2, 1, 1, 1, 2});
+			barcodeSymbols['8'] = new HeightModulatedSymbol('8', 8, new byte[]{2, 1, 1, 2, 1});
+			barcodeSymbols['9'] = new HeightModulatedSymbol('9', 9, new byte[]{2, 1, 2, 1, 1});
+			barcodeSymbols[startSymbol] = new HeightModulatedSymbol(startSymbol, 0, new byte[]{2});
 		}
 
 		/// <summary>

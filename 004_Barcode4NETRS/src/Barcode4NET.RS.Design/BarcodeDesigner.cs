@@ -12,8 +12,8 @@ using System.Windows.Forms;
 
 using GARSALIX.Barcode4NET.ReportingServices.Design;
 using DesignEditor = Barcode4NET.Windows.BarcodeRotationEditor;
-using BarcodeTextLocationEditor = barcode4net_symbol00.DataDisplayLocationEditor;
-using SupplementTextLocationEditor = barcode4net_symbol00.TextLocationDropDownEditor;
+using BarcodeTextLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.DataDisplayLocationEditor;
+using SupplementTextLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.TextLocationDropDownEditor;
 using SymbologyEditor = Barcode4NET.Windows.BarcodeSymbologyEditor;
 
 namespace GARSALIX.Barcode4NET.ReportingServices.Design

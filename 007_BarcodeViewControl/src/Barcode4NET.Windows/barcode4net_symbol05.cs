@@ -1,4 +1,4 @@
-namespace barcode4net_symbol00
+namespace GARSALIX.Barcode4NET.WinControls.Design
 {
     using GARSALIX.Barcode4NET;
     using System;
@@ -7,7 +7,7 @@ namespace barcode4net_symbol00
     using System.Resources;
     using System.Windows.Forms;
 
-    internal class barcode4net_symbol05 : ListBox
+    internal class SymbologyListBox : ListBox
     {
         private IContainer components;
         private ImageList barcodeImages;
@@ -16,7 +16,7 @@ namespace barcode4net_symbol00
         private bool escapePressed;
         private BarcodeSymbology symbology;
 
-        public barcode4net_symbol05()
+        public SymbologyListBox()
         {
             this.InitializeComponent();
             this.escapePressed = false;
@@ -81,7 +81,7 @@ namespace barcode4net_symbol00
         private void InitializeComponent()
         {
             this.components = new Container();
-            ResourceManager manager = new ResourceManager(typeof(barcode4net_symbol05));
+            ResourceManager manager = new ResourceManager(typeof(SymbologyListBox));
             this.barcodeImages = new ImageList(this.components);
             this.barcodeImages.ColorDepth = ColorDepth.Depth4Bit;
             this.barcodeImages.ImageSize = new Size(100, 70);

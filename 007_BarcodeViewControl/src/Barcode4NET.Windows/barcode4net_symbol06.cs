@@ -1,4 +1,4 @@
-namespace barcode4net_symbol00
+namespace GARSALIX.Barcode4NET.WinControls.Design
 {
     using GARSALIX.Barcode4NET;
 

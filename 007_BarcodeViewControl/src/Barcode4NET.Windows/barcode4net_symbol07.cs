@@ -1,12 +1,11 @@
-namespace barcode4net_symbol00
+namespace GARSALIX.Barcode4NET.WinControls.Design
 {
-    using GARSALIX.Barcode4NET.WinControls.Design;
     using System;
     using System.ComponentModel.Design;
     using System.Windows.Forms;
     using System.Windows.Forms.Design;
 
-    internal class barcode4net_symbol07 : ControlDesigner
+    internal class BarcodeTextBoxDesigner : ControlDesigner
     {
         public override DesignerActionListCollection ActionLists
         {
@@ -28,7 +27,7 @@ namespace barcode4net_symbol00
 
         protected void ShowAboutDialog(object sender, EventArgs e)
         {
-            Barcode4NET.Windows.AboutForm aboutForm = new Barcode4NET.Windows.AboutForm();
+            global::Barcode4NET.Windows.AboutForm aboutForm = new global::Barcode4NET.Windows.AboutForm();
             aboutForm.ShowDialog();
         }
     }

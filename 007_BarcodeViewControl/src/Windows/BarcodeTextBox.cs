@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms.VisualStyles;
 using Barcode4NET.Windows;
-using BarcodeTextBoxDesigner = barcode4net_symbol00.barcode4net_symbol07;
+using BarcodeTextBoxDesigner = GARSALIX.Barcode4NET.WinControls.Design.BarcodeTextBoxDesigner;
 using BarcodeTextLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
 using EANBarcodeTextLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
 

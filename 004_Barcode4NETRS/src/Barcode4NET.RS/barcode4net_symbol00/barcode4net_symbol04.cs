@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using GARSALIX.Barcode4NET;
 
-namespace barcode4net_symbol00
+namespace GARSALIX.Barcode4NET.WinControls.Design
 {
 	// owner-drawn list box to manage visualy selecting a symbology
 	internal class SymbologyListBox : System.Windows.Forms.ListBox

@@ -1,5 +1,5 @@
 using GARSALIX.Barcode4NET;
-namespace barcode4net_symbol00
+namespace GARSALIX.Barcode4NET.WinControls.Design
 {
 	internal class SymbologySummary
 	{

@@ -4,7 +4,7 @@ using System.Windows.Forms.Design;
 using System.Drawing.Design;
 using GARSALIX.Barcode4NET;
 
-namespace barcode4net_symbol00
+namespace GARSALIX.Barcode4NET.WinControls.Design
 {
 // HRI location editor class
 	internal class DataDisplayLocationEditor : UITypeEditor

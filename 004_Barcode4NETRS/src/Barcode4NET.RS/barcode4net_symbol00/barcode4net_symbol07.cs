@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using GARSALIX.Barcode4NET;
 
-namespace barcode4net_symbol00
+namespace GARSALIX.Barcode4NET.WinControls.Design
 {
 	// visualy shows the enum values and notifies the property grid of changes
 	internal class DataDisplayLocationEditorControl : System.Windows.Forms.UserControl

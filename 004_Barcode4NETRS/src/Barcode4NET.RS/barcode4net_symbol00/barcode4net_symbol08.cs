@@ -3,9 +3,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Drawing.Design;
 using GARSALIX.Barcode4NET;
-using barcode4net_symbol09 = barcode4net_symbol00.DataDisplayLocationEditorControl;
 
-namespace barcode4net_symbol00
+namespace GARSALIX.Barcode4NET.WinControls.Design
 {
 // HRI location editor class
 	internal class TextLocationDropDownEditor : UITypeEditor
@@ -30,7 +29,7 @@ namespace barcode4net_symbol00
 				if ( editorService != null )
 				{
 					// intialize editor control
-					barcode4net_symbol09 dataDisplayLocationEditor = new barcode4net_symbol09( editorService );
+					DataDisplayLocationEditorControl dataDisplayLocationEditor = new DataDisplayLocationEditorControl( editorService );
 					dataDisplayLocationEditor.Value = (BarcodeTextLocation)value;
 
 					// show editor

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using barcode4net_symbol00;
+using GARSALIX.Barcode4NET.WinControls.Design;
 using DesignerCtrl_wrapper = GARSALIX.Barcode4NET.WinControls.Design.LicxViewDesigner;
 using BarcodeRotationHelper_wrapper = Barcode4NET.Windows.BarcodeRotationEditor;
 using BarcodeSymbologyHelper_wrapper = Barcode4NET.Windows.BarcodeSymbologyEditor;

@@ -5,7 +5,7 @@ namespace GARSALIX.Barcode4NET
 	
 	/// <summary>
 	/// <c>GdiGraphicsUtil</c> is a concrete class implementing
-	/// <c>barcode4net_symbol001</c> for drawing on a <c>System.Drawing.Graphics</c>.
+	/// <c>GraphicsUtil</c> for drawing on a <c>System.Drawing.Graphics</c>.
 	/// </summary>
 	internal class GdiGraphicsUtil : GraphicsUtil
 	{
@@ -33,7 +33,7 @@ namespace GARSALIX.Barcode4NET
 			_dotsPerInchV = dpiY;
 		}
 
-		#region barcode4net_symbol001 implementation
+		#region GraphicsUtil implementation
 
 		/// <summary>
 		/// Convert an X dimension to logical points units.

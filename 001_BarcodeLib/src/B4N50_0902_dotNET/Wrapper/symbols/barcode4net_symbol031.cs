@@ -4,20 +4,20 @@ namespace GARSALIX.Barcode4NET
 	using System.Drawing;
 	
 	/// <summary>
-	/// <c>barcode4net_symbol031</c> is a concrete class implementing
-	/// <c>barcode4net_symbol001</c> that doesn't draw anything and that
+	/// <c>NullGraphicsUtil</c> is a concrete class implementing
+	/// <c>GraphicsUtil</c> that doesn't draw anything and that
 	/// can be used as a dimension calculator.
 	/// </summary>
-	internal class barcode4net_symbol031 : GraphicsUtil
+	internal class NullGraphicsUtil : GraphicsUtil
 	{
 		/// <summary>
-		/// <c>barcode4net_symbol031</c> constructor.
+		/// <c>NullGraphicsUtil</c> constructor.
 		/// </summary>
-		public barcode4net_symbol031()
+		public NullGraphicsUtil()
 		{
 		}
 
-		#region barcode4net_symbol001 implementation
+		#region GraphicsUtil implementation
 
 		/// <summary>
 		/// Convert an X dimension to logical points units.

@@ -8,7 +8,7 @@ namespace GARSALIX.Barcode4NET
 	
 	/// <summary>
 	/// <c>PdfGraphicsUtil</c> is a concrete class implementing
-	/// <c>barcode4net_symbol001</c> for drawing into a <c>Stream</c>,
+	/// <c>GraphicsUtil</c> for drawing into a <c>Stream</c>,
 	/// in PDF format.
 	/// </summary>
 	internal class PdfGraphicsUtil : GraphicsUtil
@@ -186,7 +186,7 @@ namespace GARSALIX.Barcode4NET
 
 		#endregion
 
-		#region barcode4net_symbol001 implementation
+		#region GraphicsUtil implementation
 		public void SetWidth(float value) { width = value; }
 		public void SetHeight(float value) { height = value; }
 		public void SetRotation(int value) { rotation = value; }

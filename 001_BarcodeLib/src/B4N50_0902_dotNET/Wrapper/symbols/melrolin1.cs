@@ -5,7 +5,7 @@ namespace GARSALIX.Barcode4NET
 	
 	/// <summary>
 	/// <c>MeasureGraphicsUtil</c> is a concrete class implementing
-	/// <c>barcode4net_symbol001</c> that measures on an in-memory bitmap
+	/// <c>GraphicsUtil</c> that measures on an in-memory bitmap
 	/// and doesn't draw anything.
 	/// </summary>
 	internal class MeasureGraphicsUtil : GraphicsUtil, IDisposable
@@ -32,7 +32,7 @@ namespace GARSALIX.Barcode4NET
 			_graphics = Graphics.FromImage(_bitmap);
 		}
 
-		#region barcode4net_symbol001 implementation
+		#region GraphicsUtil implementation
 
 		/// <summary>
 		/// Convert an X dimension to logical points units.

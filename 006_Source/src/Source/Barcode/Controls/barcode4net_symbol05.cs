@@ -7,9 +7,9 @@ using System.Windows.Forms;
 
 using GARSALIX.Barcode4NET;
 
-namespace barcode4net_symbol00
+namespace GARSALIX.Barcode4NET.WinControls.Design
 {
-	internal class barcode4net_symbol05 : ListBox
+	internal class SymbologyListBox : ListBox
 	{
 		#region Private
 
@@ -41,7 +41,7 @@ namespace barcode4net_symbol00
 
 		#region Constructors
 
-		public barcode4net_symbol05()
+		public SymbologyListBox()
 		{
 			InitializeComponents();
 
@@ -178,7 +178,7 @@ namespace barcode4net_symbol00
 		private void InitializeComponents()
 		{
 			components = new System.ComponentModel.Container();
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(barcode4net_symbol05));
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(SymbologyListBox));
 			ilBarcodeImages = new ImageList(components);
 			ilBarcodeImages.ColorDepth = System.Windows.Forms.ColorDepth.Depth4Bit;
 			ilBarcodeImages.ImageSize = new Size(100, 70);

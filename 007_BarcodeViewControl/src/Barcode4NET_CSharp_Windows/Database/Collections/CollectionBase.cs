@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using Barcode4NET;
 
-namespace melrolin
+namespace Barcode4NET.Windows
 {
 	/// <summary>
 	/// Base class for collections
@@ -44,7 +44,7 @@ namespace melrolin
 		protected override void OnInsert(int index, object value)
 		{
 			if (this.readOnly)
-				throw new barcode4net_symbol03("E_CollectionReadOnly", new object[] { this.GetType() });
+				throw new CollectionReadOnlyException("E_CollectionReadOnly", new object[] { this.GetType() });
 			base.OnInsert(index, value);
 		}
 
@@ -54,7 +54,7 @@ namespace melrolin
 		protected override void OnSet(int index, object oldValue, object value)
 		{
 			if (this.readOnly)
-				throw new barcode4net_symbol03("E_CollectionReadOnly", new object[] { this.GetType() });
+				throw new CollectionReadOnlyException("E_CollectionReadOnly", new object[] { this.GetType() });
 			base.OnSet(index, oldValue, value);
 		}
 
@@ -64,7 +64,7 @@ namespace melrolin
 		protected override void OnRemove(int index, object value)
 		{
 			if (this.readOnly)
-				throw new barcode4net_symbol03("E_CollectionReadOnly", new object[] { this.GetType() });
+				throw new CollectionReadOnlyException("E_CollectionReadOnly", new object[] { this.GetType() });
 			base.OnRemove(index, value);
 		}
 
@@ -74,7 +74,7 @@ namespace melrolin
 		protected override void OnClear()
 		{
 			if (this.readOnly)
-				throw new barcode4net_symbol03("E_CollectionReadOnly", new object[] { this.GetType() });
+				throw new CollectionReadOnlyException("E_CollectionReadOnly", new object[] { this.GetType() });
 			base.OnClear();
 		}
 	}

@@ -1,14 +1,14 @@
 using System;
 
-namespace melrolin
+namespace Barcode4NET.Windows
 {
 	/// <summary>
 	/// The exception ProtectableCollectionBase throws when a protected collection is changed.
 	/// It exists nowhere else; no string table holds its message keys, so the key is the message.
 	/// </summary>
-	internal class barcode4net_symbol03 : Exception
+	internal class CollectionReadOnlyException : Exception
 	{
-		public barcode4net_symbol03(string key, object[] args)
+		public CollectionReadOnlyException(string key, object[] args)
 			: base(key + " " + String.Join(" ", args))
 		{
 		}

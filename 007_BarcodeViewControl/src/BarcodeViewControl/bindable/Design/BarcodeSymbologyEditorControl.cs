@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using GARSALIX.Barcode4NET;
-using barcode4net_symbol00;
+using GARSALIX.Barcode4NET.WinControls.Design;
 
 namespace Barcode4NET.Windows
 {
@@ -15,7 +15,7 @@ namespace Barcode4NET.Windows
 	{
 		private System.ComponentModel.Container		components;
 		private IWindowsFormsEditorService			editorService;
-		private barcode4net_symbol05		barcodeSymbologiesList;
+		private SymbologyListBox		barcodeSymbologiesList;
 
 		public BarcodeSymbologyEditorControl(IWindowsFormsEditorService editorService)
 		{
@@ -61,7 +61,7 @@ namespace Barcode4NET.Windows
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.barcodeSymbologiesList = new barcode4net_symbol05();
+			this.barcodeSymbologiesList = new SymbologyListBox();
 			this.SuspendLayout();
 			// 
 			// barcodeSymbologiesList

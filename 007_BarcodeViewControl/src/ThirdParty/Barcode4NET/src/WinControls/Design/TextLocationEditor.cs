@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.ComponentModel;
 using System.Drawing.Design;
-using TextLocationControl = barcode4net_symbol00.DataDisplayLocationEditorControl;
+using TextLocationControl = GARSALIX.Barcode4NET.WinControls.Design.DataDisplayLocationEditorControl;
 
 #endregion
 
