@@ -69,7 +69,7 @@ namespace Barcode4NET.Tests
 	}
 
 	/// <summary>
-	/// A copy of 006_Source/example (Default.aspx with a BarcodeView per streaming mode, BarcodeImage.aspx,
+	/// A copy of Barcode4NET.Web/example (Default.aspx with a BarcodeView per streaming mode, BarcodeImage.aspx,
 	/// web.config with barcodeservice.axd) in a temp folder, with the built dlls in its bin/.
 	/// </summary>
 	public class ExampleSite : IDisposable
@@ -81,9 +81,9 @@ namespace Barcode4NET.Tests
 		{
 			string bin = Path.GetDirectoryName(new Uri(typeof(WebHost).Assembly.CodeBase).LocalPath);
 			string repo = bin;
-			while (!Directory.Exists(Path.Combine(repo, "006_Source")))
+			while (!Directory.Exists(Path.Combine(repo, "Barcode4NET.Web")))
 				repo = Path.GetDirectoryName(repo);
-			string example = Path.Combine(repo, "006_Source", "example");
+			string example = Path.Combine(repo, "Barcode4NET.Web", "example");
 			Root = Path.Combine(Path.GetTempPath(), "b4n-web-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(Path.Combine(Root, "img"));
 			Directory.CreateDirectory(Path.Combine(Root, "bin"));
@@ -178,18 +178,18 @@ namespace Barcode4NET.Tests
 		}
 
 		/// <summary>
-		/// The README command: 006_Source/example/serve.sh (mono-fastcgi-server4 behind nginx on 127.0.0.1) serves the
+		/// The README command: Barcode4NET.Web/example/serve.sh (mono-fastcgi-server4 behind nginx on 127.0.0.1) serves the
 		/// page and all three images.
 		/// </summary>
 		[Fact]
 		public void ExampleSiteServedByNginxAndFastCgi()
 		{
 			string repo = Path.GetDirectoryName(new Uri(typeof(WebHost).Assembly.CodeBase).LocalPath);
-			while (!Directory.Exists(Path.Combine(repo, "006_Source")))
+			while (!Directory.Exists(Path.Combine(repo, "Barcode4NET.Web")))
 				repo = Path.GetDirectoryName(repo);
 			int http = FreePort(), fcgi = FreePort();
 			System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("bash",
-				Path.Combine(repo, "006_Source", "example", "serve.sh") + " " + http + " " + fcgi);
+				Path.Combine(repo, "Barcode4NET.Web", "example", "serve.sh") + " " + http + " " + fcgi);
 			info.UseShellExecute = false;
 			info.RedirectStandardOutput = true;
 			info.RedirectStandardError = true;
