@@ -86,9 +86,9 @@ namespace GARSALIX.Barcode4NET.WinControls
 			barcode.DimensionUnit = XYDimensionUnit.Mil;
 			barcode.XDimension		= 12;
 			barcode.YDimension		= 500;
-			((UnidimensionalBarcode)(barcode as Code39Barcode)).DataDisplayLocation = BarcodeTextLocation.Below;
-			((UnidimensionalBarcode)(barcode as Code39Barcode)).EnableCheckSum		= true;
-			((Barcode)(barcode as Code39Barcode)).Font = this.Font;
+			((Code39Barcode)barcode).DataDisplayLocation = BarcodeTextLocation.Below;
+			((Code39Barcode)barcode).EnableCheckSum		= true;
+			barcode.Font = this.Font;
 
 			memo_DataDisplayLocation	  = BarcodeTextLocation.Below;
 			memo_EnableCheckSum			  = true;
@@ -1038,47 +1038,47 @@ namespace GARSALIX.Barcode4NET.WinControls
 		private string GetDefaultData(BarcodeSymbology symbology)
 		{
 			string data = "0123456789";
-			if ((int) symbology == (int) BarcodeSymbology.Code32)
+			if (symbology == BarcodeSymbology.Code32)
 				data = "12345678";
-			if ((int) symbology == (int) BarcodeSymbology.Ean13)
+			if (symbology == BarcodeSymbology.Ean13)
 				data = "012345678901";
-			if ((int) symbology == (int) BarcodeSymbology.Ean8)
+			if (symbology == BarcodeSymbology.Ean8)
 				data = "0123456";
-			if ((int) symbology == (int) BarcodeSymbology.FedExGround96)
+			if (symbology == BarcodeSymbology.FedExGround96)
 				data = "963456789012345678901";
-			if ((int) symbology == (int) BarcodeSymbology.Identcode)
+			if (symbology == BarcodeSymbology.Identcode)
 				data = "12345678901";
-			if ((int) symbology == (int) BarcodeSymbology.Isbn)
+			if (symbology == BarcodeSymbology.Isbn)
 				data = "012345678";
-			if ((int) symbology == (int) BarcodeSymbology.Ismn)
+			if (symbology == BarcodeSymbology.Ismn)
 				data = "012345678";
-			if ((int) symbology == (int) BarcodeSymbology.Issn)
+			if (symbology == BarcodeSymbology.Issn)
 				data = "012345678";
-			if ((int) symbology == (int) BarcodeSymbology.Jan13)
+			if (symbology == BarcodeSymbology.Jan13)
 				data = "0123456789";
-			if ((int) symbology == (int) BarcodeSymbology.Leitcode)
+			if (symbology == BarcodeSymbology.Leitcode)
 				data = "1234567890123";
-			if ((int) symbology == (int) BarcodeSymbology.Pharmacode)
+			if (symbology == BarcodeSymbology.Pharmacode)
 				data = "12345";
-			if ((int) symbology == (int) BarcodeSymbology.Planet)
+			if (symbology == BarcodeSymbology.Planet)
 				data = "012345678901";
-			if ((int) symbology == (int) BarcodeSymbology.PostNet)
+			if (symbology == BarcodeSymbology.PostNet)
 				data = "01234";
-			if ((int) symbology == (int) BarcodeSymbology.PZN)
+			if (symbology == BarcodeSymbology.PZN)
 				data = "123456";
-			if ((int) symbology == (int) BarcodeSymbology.Scc14)
+			if (symbology == BarcodeSymbology.Scc14)
 				data = "0123456789012";
-			if ((int) symbology == (int) BarcodeSymbology.Sscc18)
+			if (symbology == BarcodeSymbology.Sscc18)
 				data = "01234567890123456";
-			if ((int) symbology == (int) BarcodeSymbology.UpcA)
+			if (symbology == BarcodeSymbology.UpcA)
 				data = "0123456789";
-			if ((int) symbology == (int) BarcodeSymbology.UpcE)
+			if (symbology == BarcodeSymbology.UpcE)
 				data = "012345";
-			if ((int) symbology == (int) BarcodeSymbology.USPSFIM)
+			if (symbology == BarcodeSymbology.USPSFIM)
 				data = "A";
-			if ((int) symbology == (int) BarcodeSymbology.USPSHorizontalBars)
+			if (symbology == BarcodeSymbology.USPSHorizontalBars)
 				data = "111111";
-			if ((int) symbology == (int) BarcodeSymbology.USPSPIC)
+			if (symbology == BarcodeSymbology.USPSPIC)
 				data = "912345678901234567890";
 
 			return data;
@@ -1089,177 +1089,177 @@ namespace GARSALIX.Barcode4NET.WinControls
 			Barcode newBarcode = null;
 			if (value == BarcodeSymbology.Codabar)
 				newBarcode = new CodabarBarcode();
-			if ((int) value == (int) BarcodeSymbology.Code11)
+			if (value == BarcodeSymbology.Code11)
 				newBarcode = new Code11Barcode();
-			if ((int) value == (int) BarcodeSymbology.Code128A)
+			if (value == BarcodeSymbology.Code128A)
 				newBarcode = new Code128ABarcode();
-			if ((int) value == (int) BarcodeSymbology.Code128B)
+			if (value == BarcodeSymbology.Code128B)
 				newBarcode = new Code128BBarcode();
-			if ((int) value == (int) BarcodeSymbology.Code128C)
+			if (value == BarcodeSymbology.Code128C)
 				newBarcode = new Code128CBarcode();
-			if ((int) value == (int) BarcodeSymbology.Code25)
+			if (value == BarcodeSymbology.Code25)
 				newBarcode = new Code25Barcode();
-			if ((int) value == (int) BarcodeSymbology.Code25Interleaved)
+			if (value == BarcodeSymbology.Code25Interleaved)
 				newBarcode = new Code25InterleavedBarcode();
-			if ((int) value == (int) BarcodeSymbology.Code32)
+			if (value == BarcodeSymbology.Code32)
 			{
 				newBarcode = new Code32Barcode();
-				((Code39Barcode)(newBarcode as Code32Barcode)).WideToNarrowRatio = memo_Code39WideToNarrowRatio;
+				((Code32Barcode)newBarcode).WideToNarrowRatio = memo_Code39WideToNarrowRatio;
 			}
-			if ((int) value == (int) BarcodeSymbology.Code39)
+			if (value == BarcodeSymbology.Code39)
 			{
 				newBarcode = new Code39Barcode();
-				((Code39Barcode)(newBarcode as Code39Barcode)).WideToNarrowRatio = memo_Code39WideToNarrowRatio;
+				((Code39Barcode)newBarcode).WideToNarrowRatio = memo_Code39WideToNarrowRatio;
 			}
-			if ((int) value == (int) BarcodeSymbology.Code39Extended)
+			if (value == BarcodeSymbology.Code39Extended)
 			{
 				newBarcode = new Code39ExtendedBarcode();
-				((Code39Barcode)(newBarcode as Code39ExtendedBarcode)).WideToNarrowRatio = memo_Code39WideToNarrowRatio;
+				((Code39ExtendedBarcode)newBarcode).WideToNarrowRatio = memo_Code39WideToNarrowRatio;
 			}
-			if ((int) value == (int) BarcodeSymbology.Code93)
+			if (value == BarcodeSymbology.Code93)
 				newBarcode = new Code93Barcode();
-			if ((int) value == (int) BarcodeSymbology.Code93Extended)
+			if (value == BarcodeSymbology.Code93Extended)
 				newBarcode = new Code93ExtendedBarcode();
-			if ((int) value == (int) BarcodeSymbology.Coop25)
+			if (value == BarcodeSymbology.Coop25)
 				newBarcode = new COOP25Barcode();
-			if ((int) value == (int) BarcodeSymbology.Ean128)
+			if (value == BarcodeSymbology.Ean128)
 			{
 				newBarcode = new EAN128Barcode();
-				((EAN128Barcode)(newBarcode as EAN128Barcode)).ApplicationIdentifier = memo_EAN128ApplicationIdentifier;
+				((EAN128Barcode)newBarcode).ApplicationIdentifier = memo_EAN128ApplicationIdentifier;
 			}
-			if ((int) value == (int) BarcodeSymbology.Ean13)
+			if (value == BarcodeSymbology.Ean13)
 			{
 				newBarcode = new EAN13Barcode();
-				((EANBarcode)(newBarcode as EAN13Barcode)).Supplement = memo_EANSupplement;
-				((EANBarcode)(newBarcode as EAN13Barcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
-				((EANBarcode)(newBarcode as EAN13Barcode)).SupplementYDimension = memo_EANSupplementYDimension;
+				((EAN13Barcode)newBarcode).Supplement = memo_EANSupplement;
+				((EAN13Barcode)newBarcode).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((EAN13Barcode)newBarcode).SupplementYDimension = memo_EANSupplementYDimension;
 			}
-			if ((int) value == (int) BarcodeSymbology.Ean8)
+			if (value == BarcodeSymbology.Ean8)
 			{
 				newBarcode = new EAN8Barcode();
-				((EANBarcode)(newBarcode as EAN8Barcode)).Supplement = memo_EANSupplement;
-				((EANBarcode)(newBarcode as EAN8Barcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
-				((EANBarcode)(newBarcode as EAN8Barcode)).SupplementYDimension = memo_EANSupplementYDimension;
+				((EAN8Barcode)newBarcode).Supplement = memo_EANSupplement;
+				((EAN8Barcode)newBarcode).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((EAN8Barcode)newBarcode).SupplementYDimension = memo_EANSupplementYDimension;
 			}
-			if ((int) value == (int) BarcodeSymbology.FedExGround96)
+			if (value == BarcodeSymbology.FedExGround96)
 				newBarcode = new FedExGround96Barcode();
-			if ((int) value == (int) BarcodeSymbology.Iata25)
+			if (value == BarcodeSymbology.Iata25)
 				newBarcode = new IATA25Barcode();
-			if ((int) value == (int) BarcodeSymbology.Identcode)
+			if (value == BarcodeSymbology.Identcode)
 				newBarcode = new IdentcodeBarcode();
-			if ((int) value == (int) BarcodeSymbology.Isbn)
+			if (value == BarcodeSymbology.Isbn)
 			{
 				newBarcode = new ISBNBarcode();
-				((EANBarcode)(newBarcode as ISBNBarcode)).Supplement = memo_EANSupplement;
-				((EANBarcode)(newBarcode as ISBNBarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
-				((EANBarcode)(newBarcode as ISBNBarcode)).SupplementYDimension = memo_EANSupplementYDimension;
+				((ISBNBarcode)newBarcode).Supplement = memo_EANSupplement;
+				((ISBNBarcode)newBarcode).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((ISBNBarcode)newBarcode).SupplementYDimension = memo_EANSupplementYDimension;
 			}
-			if ((int) value == (int) BarcodeSymbology.Ismn)
+			if (value == BarcodeSymbology.Ismn)
 			{
 				newBarcode = new ISMNBarcode();
-				((EANBarcode)(newBarcode as ISMNBarcode)).Supplement = memo_EANSupplement;
-				((EANBarcode)(newBarcode as ISMNBarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
-				((EANBarcode)(newBarcode as ISMNBarcode)).SupplementYDimension = memo_EANSupplementYDimension;
+				((ISMNBarcode)newBarcode).Supplement = memo_EANSupplement;
+				((ISMNBarcode)newBarcode).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((ISMNBarcode)newBarcode).SupplementYDimension = memo_EANSupplementYDimension;
 			}
-			if ((int) value == (int) BarcodeSymbology.Issn)
+			if (value == BarcodeSymbology.Issn)
 			{
 				newBarcode = new ISSNBarcode();
-				((EANBarcode)(newBarcode as ISSNBarcode)).Supplement = memo_EANSupplement;
-				((EANBarcode)(newBarcode as ISSNBarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
-				((EANBarcode)(newBarcode as ISSNBarcode)).SupplementYDimension = memo_EANSupplementYDimension;
+				((ISSNBarcode)newBarcode).Supplement = memo_EANSupplement;
+				((ISSNBarcode)newBarcode).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((ISSNBarcode)newBarcode).SupplementYDimension = memo_EANSupplementYDimension;
 			}
-			if ((int) value == (int) BarcodeSymbology.Jan13)
+			if (value == BarcodeSymbology.Jan13)
 			{
 				newBarcode = new JAN13Barcode();
-				((EANBarcode)(newBarcode as JAN13Barcode)).Supplement = memo_EANSupplement;
-				((EANBarcode)(newBarcode as JAN13Barcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
-				((EANBarcode)(newBarcode as JAN13Barcode)).SupplementYDimension = memo_EANSupplementYDimension;
+				((JAN13Barcode)newBarcode).Supplement = memo_EANSupplement;
+				((JAN13Barcode)newBarcode).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((JAN13Barcode)newBarcode).SupplementYDimension = memo_EANSupplementYDimension;
 			}
-			if ((int) value == (int) BarcodeSymbology.Kix)
+			if (value == BarcodeSymbology.Kix)
 				newBarcode = new KixBarcode();
-			if ((int) value == (int) BarcodeSymbology.Leitcode)
+			if (value == BarcodeSymbology.Leitcode)
 				newBarcode = new LeitcodeBarcode();
-			if ((int) value == (int) BarcodeSymbology.Matrix25)
+			if (value == BarcodeSymbology.Matrix25)
 				newBarcode = new Matrix25Barcode();
-			if ((int) value == (int) BarcodeSymbology.MsiPlessey)
+			if (value == BarcodeSymbology.MsiPlessey)
 				newBarcode = new MSIPlesseyBarcode();
-			if ((int) value == (int) BarcodeSymbology.Pharmacode)
+			if (value == BarcodeSymbology.Pharmacode)
 			{
 				newBarcode = new PharmacodeBarcode();
-				((PharmacodeBarcode)(newBarcode as PharmacodeBarcode)).WideToNarrowRatio = memo_PharmacodeWideToNarrowRatio;
-				((PharmacodeBarcode)(newBarcode as PharmacodeBarcode)).BarSpacing = memo_PharmacodeBarSpacing;
+				((PharmacodeBarcode)newBarcode).WideToNarrowRatio = memo_PharmacodeWideToNarrowRatio;
+				((PharmacodeBarcode)newBarcode).BarSpacing = memo_PharmacodeBarSpacing;
 			}
-			if ((int) value == (int) BarcodeSymbology.Planet)
+			if (value == BarcodeSymbology.Planet)
 				newBarcode = new PlanetBarcode();
-			if ((int) value == (int) BarcodeSymbology.PostNet)
+			if (value == BarcodeSymbology.PostNet)
 				newBarcode = new PostnetBarcode();
-			if ((int) value == (int) BarcodeSymbology.PZN)
+			if (value == BarcodeSymbology.PZN)
 				newBarcode = new PZNBarcode();
-			if ((int) value == (int) BarcodeSymbology.Rm4Scc)
+			if (value == BarcodeSymbology.Rm4Scc)
 				newBarcode = new RM4SCCBarcode();
-			if ((int) value == (int) BarcodeSymbology.Scc14)
+			if (value == BarcodeSymbology.Scc14)
 				newBarcode = new SCC14Barcode();
-			if ((int) value == (int) BarcodeSymbology.SingaporePost)
+			if (value == BarcodeSymbology.SingaporePost)
 				newBarcode = new SingaporePostBarcode();
-			if ((int) value == (int) BarcodeSymbology.Sscc18)
+			if (value == BarcodeSymbology.Sscc18)
 				newBarcode = new SSCC18Barcode();
-			if ((int) value == (int) BarcodeSymbology.UpcA)
+			if (value == BarcodeSymbology.UpcA)
 			{
 				newBarcode = new UPCABarcode();
-				((EANBarcode)(newBarcode as UPCABarcode)).Supplement = memo_EANSupplement;
-				((EANBarcode)(newBarcode as UPCABarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
-				((EANBarcode)(newBarcode as UPCABarcode)).SupplementYDimension = memo_EANSupplementYDimension;
+				((UPCABarcode)newBarcode).Supplement = memo_EANSupplement;
+				((UPCABarcode)newBarcode).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((UPCABarcode)newBarcode).SupplementYDimension = memo_EANSupplementYDimension;
 			}
-			if ((int) value == (int) BarcodeSymbology.UpcE)
+			if (value == BarcodeSymbology.UpcE)
 			{
 				newBarcode = new UPCEBarcode();
-				((EANBarcode)(newBarcode as UPCEBarcode)).Supplement = memo_EANSupplement;
-				((EANBarcode)(newBarcode as UPCEBarcode)).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
-				((EANBarcode)(newBarcode as UPCEBarcode)).SupplementYDimension = memo_EANSupplementYDimension;
+				((UPCEBarcode)newBarcode).Supplement = memo_EANSupplement;
+				((UPCEBarcode)newBarcode).SupplementDisplayLocation = memo_EANSupplementDisplayLocation;
+				((UPCEBarcode)newBarcode).SupplementYDimension = memo_EANSupplementYDimension;
 			}
-			if ((int) value == (int) BarcodeSymbology.USPSFIM)
+			if (value == BarcodeSymbology.USPSFIM)
 				newBarcode = new USPSFIMBarcode();
-			if ((int) value == (int) BarcodeSymbology.USPSHorizontalBars)
+			if (value == BarcodeSymbology.USPSHorizontalBars)
 				newBarcode = new USPSHorizontalBarcode();
-			if ((int) value == (int) BarcodeSymbology.USPSPIC)
+			if (value == BarcodeSymbology.USPSPIC)
 				newBarcode = new USPSPICBarcode();
 
 			if (newBarcode != null)
 			{
-				((UnidimensionalBarcode)(newBarcode as UnidimensionalBarcode)).EnableCheckSum = memo_EnableCheckSum;
-				((UnidimensionalBarcode)(newBarcode as UnidimensionalBarcode)).DisplayCheckSum = memo_DisplayCheckSum;
-				((UnidimensionalBarcode)(newBarcode as UnidimensionalBarcode)).DataDisplayLocation = memo_DataDisplayLocation;
+				((UnidimensionalBarcode)newBarcode).EnableCheckSum = memo_EnableCheckSum;
+				((UnidimensionalBarcode)newBarcode).DisplayCheckSum = memo_DisplayCheckSum;
+				((UnidimensionalBarcode)newBarcode).DataDisplayLocation = memo_DataDisplayLocation;
 			}
 
-			if ((int) value == (int) BarcodeSymbology.CodablockF)
+			if (value == BarcodeSymbology.CodablockF)
 			{
 				newBarcode = new CodablockFBarcode();
-				((CodablockFBarcode)(newBarcode as CodablockFBarcode)).Rows = memo_CodablockFRows;
-				((CodablockFBarcode)(newBarcode as CodablockFBarcode)).Columns = memo_CodablockFColumns;
+				((CodablockFBarcode)newBarcode).Rows = memo_CodablockFRows;
+				((CodablockFBarcode)newBarcode).Columns = memo_CodablockFColumns;
 			}
-			if ((int) value == (int) BarcodeSymbology.Code16K)
+			if (value == BarcodeSymbology.Code16K)
 			{
 				newBarcode = new Code16KBarcode();
-				((Code16KBarcode)(newBarcode as Code16KBarcode)).Rows = memo_Code16KRows;
+				((Code16KBarcode)newBarcode).Rows = memo_Code16KRows;
 			}
-			if ((int) value == (int) BarcodeSymbology.DataMatrix)
+			if (value == BarcodeSymbology.DataMatrix)
 			{
 				newBarcode = new DataMatrixBarcode();
-				((DataMatrixBarcode)(newBarcode as DataMatrixBarcode)).Encoding = memo_DataMatrixEncoding;
-				((DataMatrixBarcode)(newBarcode as DataMatrixBarcode)).SymbolSize = memo_DataMatrixSymbolSize;
+				((DataMatrixBarcode)newBarcode).Encoding = memo_DataMatrixEncoding;
+				((DataMatrixBarcode)newBarcode).SymbolSize = memo_DataMatrixSymbolSize;
 			}
-			if ((int) value == (int) BarcodeSymbology.MicroPdf417)
+			if (value == BarcodeSymbology.MicroPdf417)
 			{
 				newBarcode = new MicroPDF417Barcode();
-				((MicroPDF417Barcode)(newBarcode as MicroPDF417Barcode)).SymbolSize = memo_MicroPDF417SymbolSize;
+				((MicroPDF417Barcode)newBarcode).SymbolSize = memo_MicroPDF417SymbolSize;
 			}
-			if ((int) value == (int) BarcodeSymbology.Pdf417)
+			if (value == BarcodeSymbology.Pdf417)
 			{
 				newBarcode = new PDF417Barcode();
-				((PDF417Barcode)(newBarcode as PDF417Barcode)).Rows = memo_Pdf417Rows;
-				((PDF417Barcode)(newBarcode as PDF417Barcode)).Columns = memo_Pdf417Columns;
-				((PDF417Barcode)(newBarcode as PDF417Barcode)).ErrorCorrectionLevel = memo_Pdf417ErrorCorrectionLevel;
-				((BasePDF417Barcode)(newBarcode as PDF417Barcode)).CompactionMode = memo_Pdf417DataCompactionMode;
+				((PDF417Barcode)newBarcode).Rows = memo_Pdf417Rows;
+				((PDF417Barcode)newBarcode).Columns = memo_Pdf417Columns;
+				((PDF417Barcode)newBarcode).ErrorCorrectionLevel = memo_Pdf417ErrorCorrectionLevel;
+				((PDF417Barcode)newBarcode).CompactionMode = memo_Pdf417DataCompactionMode;
 			}
 
 			newBarcode.SerialNumber = this.barcode.SerialNumber;

@@ -503,7 +503,7 @@ namespace GARSALIX.Barcode4NET
 		private void SavePdf(Stream stream)
 		{
 			PdfGraphicsUtil pdfUtil = new GARSALIX.Barcode4NET.PdfGraphicsUtil(0.0F, 0.0F);
-			SizeF barcodeSize = MeasureBarcode(0, 0, (GraphicsUtil)pdfUtil);
+			SizeF barcodeSize = MeasureBarcode(0, 0, pdfUtil);
 			if (this.rotation == BarcodeRotation.NoRotation || this.rotation == BarcodeRotation.Rotation180Degrees)
 			{
 				pdfUtil.SetWidth(barcodeSize.Width);
@@ -525,7 +525,7 @@ namespace GARSALIX.Barcode4NET
 		private void SavePostScript(Stream stream, bool encapsulated)
 		{
 			PostScriptGraphicsUtil postScriptUtil = new GARSALIX.Barcode4NET.PostScriptGraphicsUtil(0.0F, 0.0F, this.font.Size, encapsulated);
-			SizeF barcodeSize = MeasureBarcode(0.0F, 0.0F, (GraphicsUtil)postScriptUtil);
+			SizeF barcodeSize = MeasureBarcode(0.0F, 0.0F, postScriptUtil);
 			if (this.rotation == BarcodeRotation.NoRotation || this.rotation == BarcodeRotation.Rotation180Degrees)
 			{
 				postScriptUtil.SetWidth(barcodeSize.Width);
@@ -553,7 +553,7 @@ namespace GARSALIX.Barcode4NET
 		private void SaveSvg(Stream stream)
 		{
 			SvgGraphicsUtil svgUtil = new GARSALIX.Barcode4NET.SvgGraphicsUtil(0.0F, 0.0F);
-			SizeF barcodeSize = MeasureBarcode(0.0F, 0.0F, (GraphicsUtil)svgUtil);
+			SizeF barcodeSize = MeasureBarcode(0.0F, 0.0F, svgUtil);
 			svgUtil.SetWidth(barcodeSize.Width);
 			svgUtil.SetHeight(barcodeSize.Height);
 			svgUtil.SetRotation((int) this.rotation);
@@ -691,7 +691,7 @@ namespace GARSALIX.Barcode4NET
 		public SizeF GetSize(float dpiX, float dpiY)
 		{
 			MeasureGraphicsUtil g = new GARSALIX.Barcode4NET.MeasureGraphicsUtil(dpiX, dpiY);
-			SizeF n = MeasureBarcode(0.0F, 0.0F, (GraphicsUtil)g);
+			SizeF n = MeasureBarcode(0.0F, 0.0F, g);
 			n.Width = (float)Math.Ceiling(n.Width);
 			n.Height = (float)Math.Ceiling(n.Height);
 			g.Dispose();
