@@ -11,10 +11,8 @@ using System.Globalization;
 using System.Windows.Forms;
 
 using GARSALIX.Barcode4NET.ReportingServices.Design;
-using DesignEditor = Barcode4NET.Windows.BarcodeRotationEditor;
-using BarcodeTextLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.DataDisplayLocationEditor;
-using SupplementTextLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.TextLocationDropDownEditor;
-using SymbologyEditor = Barcode4NET.Windows.BarcodeSymbologyEditor;
+using Barcode4NET.Windows;
+using GARSALIX.Barcode4NET.WinControls.Design;
 
 namespace GARSALIX.Barcode4NET.ReportingServices.Design
 {
@@ -87,7 +85,7 @@ namespace GARSALIX.Barcode4NET.ReportingServices.Design
 	  /// </summary>
 	  [DefaultValue(BarcodeRotation.NoRotation)]
 	  [Category("Appearance")]
-	  [Editor(typeof(DesignEditor), typeof(UITypeEditor))]
+	  [Editor(typeof(BarcodeRotationEditor), typeof(UITypeEditor))]
 	  [Description("The rotation angle of the barcode.")]
 	  [Browsable(true)]
 	  public BarcodeRotation Rotation
@@ -280,7 +278,7 @@ namespace GARSALIX.Barcode4NET.ReportingServices.Design
 	  [Description("The location of the barcode data for 1D barcodes.")]
 	  [DefaultValue(BarcodeTextLocation.BelowEmbedded)]
 	  [Browsable(true)]
-	  [Editor(typeof(BarcodeTextLocationEditor), typeof(UITypeEditor))]        
+	  [Editor(typeof(DataDisplayLocationEditor), typeof(UITypeEditor))]        
 	  public BarcodeTextLocation DataDisplayLocation
 	  {
 		get
@@ -561,7 +559,7 @@ namespace GARSALIX.Barcode4NET.ReportingServices.Design
 	  [Description("The location of the supplement text for EAN based barcodes.")]
 	  [DefaultValue(BarcodeTextLocation.Above)]
 	  [Browsable(true)]
-	  [Editor(typeof(SupplementTextLocationEditor), typeof(UITypeEditor))]
+	  [Editor(typeof(TextLocationDropDownEditor), typeof(UITypeEditor))]
 	  public BarcodeTextLocation EANSupplementDisplayLocation
 	  {
 		get
@@ -804,7 +802,7 @@ namespace GARSALIX.Barcode4NET.ReportingServices.Design
 	  [Description("Indicates the type of the barcode displayed in the control.")]
 	  [Browsable(true)]
 	  [DefaultValue(BarcodeSymbology.Code39)]
-	  [Editor(typeof(SymbologyEditor), typeof(UITypeEditor)), RefreshProperties(RefreshProperties.All)]
+	  [Editor(typeof(BarcodeSymbologyEditor), typeof(UITypeEditor)), RefreshProperties(RefreshProperties.All)]
 	  public BarcodeSymbology Symbology
 	  {
 		get

@@ -7,9 +7,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms.VisualStyles;
 using Barcode4NET.Windows;
-using BarcodeTextBoxDesigner = GARSALIX.Barcode4NET.WinControls.Design.BarcodeTextBoxDesigner;
-using BarcodeTextLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
-using EANBarcodeTextLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
+using GARSALIX.Barcode4NET.WinControls.Design;
 
 namespace GARSALIX.Barcode4NET.WinControls
 {
@@ -379,7 +377,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		/// Gets or sets the location of the data.
 		/// </summary>
       [Description("The location of the barcode data for 1D barcodes."), DefaultValue(BarcodeTextLocation.Below),
-      Editor(typeof(BarcodeTextLocationEditor), typeof(UITypeEditor)), Category("Symbology - 1D")]
+      Editor(typeof(TextLocationEditor), typeof(UITypeEditor)), Category("Symbology - 1D")]
 		public BarcodeTextLocation DataDisplayLocation
 		{
 			get
@@ -700,7 +698,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		/// <summary>
 		/// Gets or sets the location of the EAN supplement.
 		/// </summary>
-      [Editor(typeof(EANBarcodeTextLocationEditor), typeof(UITypeEditor))]
+      [Editor(typeof(TextLocationEditor), typeof(UITypeEditor))]
 		[Category("Symbology - EAN/UPC based barcodes"), Description("The location of the supplement text for EAN based barcodes."), DefaultValue(BarcodeTextLocation.Above)]
 		public BarcodeTextLocation EANSupplementDisplayLocation
 		{

@@ -5,15 +5,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using GARSALIX.Barcode4NET.WinControls.Design;
-using DesignerCtrl_wrapper = GARSALIX.Barcode4NET.WinControls.Design.LicxViewDesigner;
-using BarcodeRotationHelper_wrapper = Barcode4NET.Windows.BarcodeRotationEditor;
-using BarcodeSymbologyHelper_wrapper = Barcode4NET.Windows.BarcodeSymbologyEditor;
-using UnidimensionalTextDataDisplayLocation_wrapper = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
-using EANSupplementDisplayLocation_wrapper = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
+using Barcode4NET.Windows;
 
 namespace GARSALIX.Barcode4NET.WinControls
 {
-	[Designer(typeof(DesignerCtrl_wrapper))]
+	[Designer(typeof(LicxViewDesigner))]
 	[DefaultBindingProperty("Data")]
 	[ToolboxBitmap(typeof(BarcodeView), "WinControl.Images.BarcodeView.ico")]
 	public class BarcodeView : Control
@@ -298,7 +294,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 
 		[Description("The rotation angle of the barcode.")]
 		[DefaultValue(BarcodeRotation.NoRotation)]
-		[Editor(typeof(BarcodeRotationHelper_wrapper), typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor(typeof(BarcodeRotationEditor), typeof(System.Drawing.Design.UITypeEditor))]
 		[Category("Appearance")]
 		public BarcodeRotation Rotation
 		{
@@ -407,7 +403,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 
 		[Description("The location of the barcode data for 1D barcodes.")]
 		[DefaultValue(BarcodeTextLocation.Below)]
-		[Editor(typeof(UnidimensionalTextDataDisplayLocation_wrapper), typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor(typeof(TextLocationEditor), typeof(System.Drawing.Design.UITypeEditor))]
 		[Category("Symbology - 1D")]
 		public BarcodeTextLocation DataDisplayLocation
 		{
@@ -723,7 +719,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 		[Description("The location of the supplement text for EAN based barcodes.")]
 		[DefaultValue(BarcodeTextLocation.Above)]
 		[Category("Symbology - EAN/UPC based barcodes")]
-		[Editor(typeof(EANSupplementDisplayLocation_wrapper), typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor(typeof(TextLocationEditor), typeof(System.Drawing.Design.UITypeEditor))]
 		public BarcodeTextLocation EANSupplementDisplayLocation
 		{
 			get 
@@ -996,7 +992,7 @@ namespace GARSALIX.Barcode4NET.WinControls
 
 		[Description("Indicates the type of the barcode displayed in the control.")]
 		[DefaultValue(BarcodeSymbology.Code39)]
-		[Editor(typeof(BarcodeSymbologyHelper_wrapper), typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor(typeof(BarcodeSymbologyEditor), typeof(System.Drawing.Design.UITypeEditor))]
 		[RefreshProperties(RefreshProperties.All)]
 		[Category("Barcode")]
 		public BarcodeSymbology Symbology

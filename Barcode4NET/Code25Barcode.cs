@@ -1,6 +1,5 @@
 namespace GARSALIX.Barcode4NET {
     using System;
-    using Code128Symbol = GARSALIX.Barcode4NET.BarcodeSymbol;
 
     /// <summary>
     /// Summary description for Code25Barcode.
@@ -25,18 +24,18 @@ namespace GARSALIX.Barcode4NET {
             stopSymbol = (char)255;
             allowedSymbols = "0123456789";
 
-            barcodeSymbols['0'] = new Code128Symbol('0', 0, new byte[] {1, 1, 1, 1, 3, 1, 3, 1, 1});
-            barcodeSymbols['1'] = new Code128Symbol('1', 1, new byte[] {3, 1, 1, 1, 1, 1, 1, 1, 3});
-            barcodeSymbols['2'] = new Code128Symbol('2', 2, new byte[] {1, 1, 3, 1, 1, 1, 1, 1, 3});
-            barcodeSymbols['3'] = new Code128Symbol('3', 3, new byte[] {3, 1, 3, 1, 1, 1, 1, 1, 1});
-            barcodeSymbols['4'] = new Code128Symbol('4', 4, new byte[] {1, 1, 1, 1, 3, 1, 1, 1, 3});
-            barcodeSymbols['5'] = new Code128Symbol('5', 5, new byte[] {3, 1, 1, 1, 3, 1, 1, 1, 1});
-            barcodeSymbols['6'] = new Code128Symbol('6', 6, new byte[] {1, 1, 3, 1, 3, 1, 1, 1, 1});
-            barcodeSymbols['7'] = new Code128Symbol('7', 7, new byte[] {1, 1, 1, 1, 1, 1, 3, 1, 3});
-            barcodeSymbols['8'] = new Code128Symbol('8', 8, new byte[] {3, 1, 1, 1, 1, 1, 3, 1, 1});
-            barcodeSymbols['9'] = new Code128Symbol('9', 9, new byte[] {1, 1, 3, 1, 1, 1, 3, 1, 1});
-            barcodeSymbols[(char)254] = new Code128Symbol((char)254, 0, new byte[] {2, 1, 2, 1, 1});
-            barcodeSymbols[(char)255] = new Code128Symbol((char)255, 0, new byte[] {2, 1, 1, 1, 2});
+            barcodeSymbols['0'] = new BarcodeSymbol('0', 0, new byte[] {1, 1, 1, 1, 3, 1, 3, 1, 1});
+            barcodeSymbols['1'] = new BarcodeSymbol('1', 1, new byte[] {3, 1, 1, 1, 1, 1, 1, 1, 3});
+            barcodeSymbols['2'] = new BarcodeSymbol('2', 2, new byte[] {1, 1, 3, 1, 1, 1, 1, 1, 3});
+            barcodeSymbols['3'] = new BarcodeSymbol('3', 3, new byte[] {3, 1, 3, 1, 1, 1, 1, 1, 1});
+            barcodeSymbols['4'] = new BarcodeSymbol('4', 4, new byte[] {1, 1, 1, 1, 3, 1, 1, 1, 3});
+            barcodeSymbols['5'] = new BarcodeSymbol('5', 5, new byte[] {3, 1, 1, 1, 3, 1, 1, 1, 1});
+            barcodeSymbols['6'] = new BarcodeSymbol('6', 6, new byte[] {1, 1, 3, 1, 3, 1, 1, 1, 1});
+            barcodeSymbols['7'] = new BarcodeSymbol('7', 7, new byte[] {1, 1, 1, 1, 1, 1, 3, 1, 3});
+            barcodeSymbols['8'] = new BarcodeSymbol('8', 8, new byte[] {3, 1, 1, 1, 1, 1, 3, 1, 1});
+            barcodeSymbols['9'] = new BarcodeSymbol('9', 9, new byte[] {1, 1, 3, 1, 1, 1, 3, 1, 1});
+            barcodeSymbols[(char)254] = new BarcodeSymbol((char)254, 0, new byte[] {2, 1, 2, 1, 1});
+            barcodeSymbols[(char)255] = new BarcodeSymbol((char)255, 0, new byte[] {2, 1, 1, 1, 2});
         } 
         
 

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using SymbolDefinitions = GARSALIX.Barcode4NET;
 
 namespace GARSALIX.Barcode4NET
 {
@@ -175,44 +174,44 @@ namespace GARSALIX.Barcode4NET
 			//*******************************
 			//           {Odd,Even,Right}
 			
-			barcodeSymbols['\x0000'] = new SymbolDefinitions.BarcodeSymbol('\x0000',0,new byte[]{0,3,2,1,1}); //0
-			barcodeSymbols['\x0001'] = new SymbolDefinitions.BarcodeSymbol('\x0001',1,new byte[]{0,2,2,2,1}); //1
-			barcodeSymbols['\x0002'] = new SymbolDefinitions.BarcodeSymbol('\x0002',2,new byte[]{0,2,1,2,2}); //2
-			barcodeSymbols['\x0003'] = new SymbolDefinitions.BarcodeSymbol('\x0003',3,new byte[]{0,1,4,1,1}); //3
-			barcodeSymbols['\x0004'] = new SymbolDefinitions.BarcodeSymbol('\x0004',4,new byte[]{0,1,1,3,2});	//4
-			barcodeSymbols['\x0005'] = new SymbolDefinitions.BarcodeSymbol('\x0005',5,new byte[]{0,1,2,3,1});	//5
-			barcodeSymbols['\x0006'] = new SymbolDefinitions.BarcodeSymbol('\x0006',6,new byte[]{0,1,1,1,4});	//6	
-			barcodeSymbols['\x0007'] = new SymbolDefinitions.BarcodeSymbol('\x0007',7,new byte[]{0,1,3,1,2});	//7
-			barcodeSymbols['\x0008'] = new SymbolDefinitions.BarcodeSymbol('\x0008',8,new byte[]{0,1,2,1,3});	//8
-			barcodeSymbols['\x0009'] = new SymbolDefinitions.BarcodeSymbol('\x0009',9,new byte[]{0,3,1,1,2}); //9
+			barcodeSymbols['\x0000'] = new BarcodeSymbol('\x0000',0,new byte[]{0,3,2,1,1}); //0
+			barcodeSymbols['\x0001'] = new BarcodeSymbol('\x0001',1,new byte[]{0,2,2,2,1}); //1
+			barcodeSymbols['\x0002'] = new BarcodeSymbol('\x0002',2,new byte[]{0,2,1,2,2}); //2
+			barcodeSymbols['\x0003'] = new BarcodeSymbol('\x0003',3,new byte[]{0,1,4,1,1}); //3
+			barcodeSymbols['\x0004'] = new BarcodeSymbol('\x0004',4,new byte[]{0,1,1,3,2});	//4
+			barcodeSymbols['\x0005'] = new BarcodeSymbol('\x0005',5,new byte[]{0,1,2,3,1});	//5
+			barcodeSymbols['\x0006'] = new BarcodeSymbol('\x0006',6,new byte[]{0,1,1,1,4});	//6	
+			barcodeSymbols['\x0007'] = new BarcodeSymbol('\x0007',7,new byte[]{0,1,3,1,2});	//7
+			barcodeSymbols['\x0008'] = new BarcodeSymbol('\x0008',8,new byte[]{0,1,2,1,3});	//8
+			barcodeSymbols['\x0009'] = new BarcodeSymbol('\x0009',9,new byte[]{0,3,1,1,2}); //9
 			
-			barcodeSymbols['\x0010'] = new SymbolDefinitions.BarcodeSymbol('\x0010',0,new byte[]{0,1,1,2,3}); //0
-			barcodeSymbols['\x0011'] = new SymbolDefinitions.BarcodeSymbol('\x0011',1,new byte[]{0,1,2,2,2}); //1
-			barcodeSymbols['\x0012'] = new SymbolDefinitions.BarcodeSymbol('\x0012',2,new byte[]{0,2,2,1,2}); //2
-			barcodeSymbols['\x0013'] = new SymbolDefinitions.BarcodeSymbol('\x0013',3,new byte[]{0,1,1,4,1}); //3
-			barcodeSymbols['\x0014'] = new SymbolDefinitions.BarcodeSymbol('\x0014',4,new byte[]{0,2,3,1,1}); //4
-			barcodeSymbols['\x0015'] = new SymbolDefinitions.BarcodeSymbol('\x0015',5,new byte[]{0,1,3,2,1}); //5	
-			barcodeSymbols['\x0016'] = new SymbolDefinitions.BarcodeSymbol('\x0016',6,new byte[]{0,4,1,1,1}); //6
-			barcodeSymbols['\x0017'] = new SymbolDefinitions.BarcodeSymbol('\x0017',7,new byte[]{0,2,1,3,1});	//7
-			barcodeSymbols['\x0018'] = new SymbolDefinitions.BarcodeSymbol('\x0018',8,new byte[]{0,3,1,2,1});	//8
-			barcodeSymbols['\x0019'] = new SymbolDefinitions.BarcodeSymbol('\x0019',9,new byte[]{0,2,1,1,3}); //9
+			barcodeSymbols['\x0010'] = new BarcodeSymbol('\x0010',0,new byte[]{0,1,1,2,3}); //0
+			barcodeSymbols['\x0011'] = new BarcodeSymbol('\x0011',1,new byte[]{0,1,2,2,2}); //1
+			barcodeSymbols['\x0012'] = new BarcodeSymbol('\x0012',2,new byte[]{0,2,2,1,2}); //2
+			barcodeSymbols['\x0013'] = new BarcodeSymbol('\x0013',3,new byte[]{0,1,1,4,1}); //3
+			barcodeSymbols['\x0014'] = new BarcodeSymbol('\x0014',4,new byte[]{0,2,3,1,1}); //4
+			barcodeSymbols['\x0015'] = new BarcodeSymbol('\x0015',5,new byte[]{0,1,3,2,1}); //5	
+			barcodeSymbols['\x0016'] = new BarcodeSymbol('\x0016',6,new byte[]{0,4,1,1,1}); //6
+			barcodeSymbols['\x0017'] = new BarcodeSymbol('\x0017',7,new byte[]{0,2,1,3,1});	//7
+			barcodeSymbols['\x0018'] = new BarcodeSymbol('\x0018',8,new byte[]{0,3,1,2,1});	//8
+			barcodeSymbols['\x0019'] = new BarcodeSymbol('\x0019',9,new byte[]{0,2,1,1,3}); //9
 					
-			barcodeSymbols['0'] = new SymbolDefinitions.BarcodeSymbol('0',0,new byte[]{3,2,1,1});	//0
-			barcodeSymbols['1'] = new SymbolDefinitions.BarcodeSymbol('1',1,new byte[]{2,2,2,1});	//1
-			barcodeSymbols['2'] = new SymbolDefinitions.BarcodeSymbol('2',2,new byte[]{2,1,2,2});	//2
-			barcodeSymbols['3'] = new SymbolDefinitions.BarcodeSymbol('3',3,new byte[]{1,4,1,1});	//3
-			barcodeSymbols['4'] = new SymbolDefinitions.BarcodeSymbol('4',4,new byte[]{1,1,3,2});	//4
-			barcodeSymbols['5'] = new SymbolDefinitions.BarcodeSymbol('5',5,new byte[]{1,2,3,1});	//5	
-			barcodeSymbols['6'] = new SymbolDefinitions.BarcodeSymbol('6',6,new byte[]{1,1,1,4});	//6
-			barcodeSymbols['7'] = new SymbolDefinitions.BarcodeSymbol('7',7,new byte[]{1,3,1,2});	//7
-			barcodeSymbols['8'] = new SymbolDefinitions.BarcodeSymbol('8',8,new byte[]{1,2,1,3});	//8
-			barcodeSymbols['9'] = new SymbolDefinitions.BarcodeSymbol('9',9,new byte[]{3,1,1,2});	//9
+			barcodeSymbols['0'] = new BarcodeSymbol('0',0,new byte[]{3,2,1,1});	//0
+			barcodeSymbols['1'] = new BarcodeSymbol('1',1,new byte[]{2,2,2,1});	//1
+			barcodeSymbols['2'] = new BarcodeSymbol('2',2,new byte[]{2,1,2,2});	//2
+			barcodeSymbols['3'] = new BarcodeSymbol('3',3,new byte[]{1,4,1,1});	//3
+			barcodeSymbols['4'] = new BarcodeSymbol('4',4,new byte[]{1,1,3,2});	//4
+			barcodeSymbols['5'] = new BarcodeSymbol('5',5,new byte[]{1,2,3,1});	//5	
+			barcodeSymbols['6'] = new BarcodeSymbol('6',6,new byte[]{1,1,1,4});	//6
+			barcodeSymbols['7'] = new BarcodeSymbol('7',7,new byte[]{1,3,1,2});	//7
+			barcodeSymbols['8'] = new BarcodeSymbol('8',8,new byte[]{1,2,1,3});	//8
+			barcodeSymbols['9'] = new BarcodeSymbol('9',9,new byte[]{3,1,1,2});	//9
 			
-			barcodeSymbols['ð'] = new SymbolDefinitions.BarcodeSymbol('ð',0,new byte[]{1,1,2});	
-			barcodeSymbols['ñ'] = new SymbolDefinitions.BarcodeSymbol('ñ',1,new byte[]{0,1,1}); //Supplement character delineator
-			barcodeSymbols['ý'] = new SymbolDefinitions.BarcodeSymbol('ý',0,new byte[]{1,1,1});	
-			barcodeSymbols['þ'] = new SymbolDefinitions.BarcodeSymbol('þ',0,new byte[]{0,1,1,1,1,1});	
-			barcodeSymbols['ÿ'] = new SymbolDefinitions.BarcodeSymbol('ÿ',0,new byte[]{1,1,1});
+			barcodeSymbols['ð'] = new BarcodeSymbol('ð',0,new byte[]{1,1,2});	
+			barcodeSymbols['ñ'] = new BarcodeSymbol('ñ',1,new byte[]{0,1,1}); //Supplement character delineator
+			barcodeSymbols['ý'] = new BarcodeSymbol('ý',0,new byte[]{1,1,1});	
+			barcodeSymbols['þ'] = new BarcodeSymbol('þ',0,new byte[]{0,1,1,1,1,1});	
+			barcodeSymbols['ÿ'] = new BarcodeSymbol('ÿ',0,new byte[]{1,1,1});
 		}
 
 		protected virtual string GetFirstDigit()
@@ -470,7 +469,7 @@ namespace GARSALIX.Barcode4NET
 				string symbols = GetSupplementSymbols();
 				for(int i=0; i< symbols.Length; i++)
 				{
-					SymbolDefinitions.BarcodeSymbol barSymbol = (SymbolDefinitions.BarcodeSymbol) barcodeSymbols[symbols[i]];
+					BarcodeSymbol barSymbol = (BarcodeSymbol) barcodeSymbols[symbols[i]];
 					totalWidth += barSymbol.GetWidth(1f) * horizontalSize;
 				}
 				

@@ -6,8 +6,6 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Reflection;
 using Barcode4NET.Windows;
-using BarcodeTextLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
-using EANSupplementLocationEditor = GARSALIX.Barcode4NET.WinControls.Design.TextLocationEditor;
 
 namespace GARSALIX.Barcode4NET.WinControls.Design
 {
@@ -243,7 +241,7 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 
 		#region Properties (Symbology - 1D)
 
-		[Editor(typeof(BarcodeTextLocationEditor), typeof(UITypeEditor))]
+		[Editor(typeof(TextLocationEditor), typeof(UITypeEditor))]
 		public BarcodeTextLocation DataDisplayLocation
 		{
 			get { return this.barcodeTextBox.DataDisplayLocation; }
@@ -334,7 +332,7 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 			set { this.SetValue("EANSupplement", value); }
 		}
 
-		[Editor(typeof(EANSupplementLocationEditor), typeof(UITypeEditor))]
+		[Editor(typeof(TextLocationEditor), typeof(UITypeEditor))]
 		public BarcodeTextLocation EANSupplementDisplayLocation
 		{
 			get { return this.barcodeTextBox.EANSupplementDisplayLocation; }

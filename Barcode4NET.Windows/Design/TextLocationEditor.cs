@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.ComponentModel;
 using System.Drawing.Design;
-using TextLocationControl = GARSALIX.Barcode4NET.WinControls.Design.DataDisplayLocationEditorControl;
 
 #endregion
 
@@ -37,7 +36,7 @@ namespace GARSALIX.Barcode4NET.WinControls.Design
 
 				if (editorService != null)
 				{
-					TextLocationControl control = new TextLocationControl(editorService);
+					DataDisplayLocationEditorControl control = new DataDisplayLocationEditorControl(editorService);
 
 					control.Value = (
 						(GARSALIX.Barcode4NET.BarcodeTextLocation)value);
