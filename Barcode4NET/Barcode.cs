@@ -13,7 +13,7 @@ namespace GARSALIX.Barcode4NET
 	public abstract class Barcode
 	{
 		// the graphics utility used for rendering
-		internal GraphicsUtil s;
+		internal GraphicsUtil graphicsUtil;
 		
 		// indicates the evaluation mode
 		protected bool isEvaluationMode;
@@ -76,9 +76,9 @@ namespace GARSALIX.Barcode4NET
 		/// </summary>
 		internal GraphicsUtil GraphicsUtility
 		{
-			get {return s;}
+			get {return graphicsUtil;}
 
-			set {s = value;}
+			set {graphicsUtil = value;}
 		}
 
 		/// <summary>
@@ -362,11 +362,11 @@ namespace GARSALIX.Barcode4NET
 			float fontSize = 0;
 			if (isEvaluationMode)
 			{
-				fontSize = s.ConvertToPoints(YDimension/4, DimensionUnit);
+				fontSize = graphicsUtil.ConvertToPoints(YDimension/4, DimensionUnit);
 				if (fontSize < 10) { fontSize = 10; }
 				using (Font barcodeTrialFont = new Font("Tahoma", fontSize, FontStyle.Bold, GraphicsUnit.Point))
 				{
-					trialHeight = s.MeasureText(barcodeTrialFont, "TRIAL").Height;
+					trialHeight = graphicsUtil.MeasureText(barcodeTrialFont, "TRIAL").Height;
 				}
 			}
 			return trialHeight;
@@ -381,12 +381,12 @@ namespace GARSALIX.Barcode4NET
 			float fontSize = 0;
 			if (isEvaluationMode)
 			{
-				fontSize = s.ConvertToPoints(YDimension / 4, DimensionUnit);
+				fontSize = graphicsUtil.ConvertToPoints(YDimension / 4, DimensionUnit);
 				if (fontSize < 10) { fontSize = 10; }
 				using (Font barcodeTrialFont = new Font("Tahoma", fontSize, FontStyle.Bold, GraphicsUnit.Point))
 				{
-					trialMessageSize = s.MeasureText(barcodeTrialFont, "TRIAL");
-					s.DrawText("TRIAL", barcodeTrialFont, this.left, this.top, trialMessageSize.Width, trialMessageSize.Height, trialMessageSize.Width, TextAlignment.TopCenter, Color.Red, Color.Empty);
+					trialMessageSize = graphicsUtil.MeasureText(barcodeTrialFont, "TRIAL");
+					graphicsUtil.DrawText("TRIAL", barcodeTrialFont, this.left, this.top, trialMessageSize.Width, trialMessageSize.Height, trialMessageSize.Width, TextAlignment.TopCenter, Color.Red, Color.Empty);
 				}
 			}
 			return trialMessageSize;
@@ -422,7 +422,7 @@ namespace GARSALIX.Barcode4NET
 			{
 				if (isBar)
 				{
-					s.FillRectangle(left, top, bars[i] * barWidth, barHeight, this.barColor);
+					graphicsUtil.FillRectangle(left, top, bars[i] * barWidth, barHeight, this.barColor);
 				}
 				left += bars[i] * barWidth;
 				isBar = !isBar;
@@ -515,11 +515,11 @@ namespace GARSALIX.Barcode4NET
 				pdfUtil.SetHeight(barcodeSize.Width);
 			}
 			pdfUtil.SetRotation((int) this.rotation);
-			s = pdfUtil;
+			graphicsUtil = pdfUtil;
 			pdfUtil.BeginDocument();
 			Render();
 			pdfUtil.WriteTo(stream);
-			s = null;
+			graphicsUtil = null;
 		}
 
 		private void SavePostScript(Stream stream, bool encapsulated)
@@ -537,7 +537,7 @@ namespace GARSALIX.Barcode4NET
 				postScriptUtil.SetHeight(barcodeSize.Width);
 			}
 			postScriptUtil.SetRotation((int) this.rotation);
-			s = postScriptUtil;
+			graphicsUtil = postScriptUtil;
 			string fontName = "Helvetica";
 			if (this.font != null)
 			{
@@ -547,7 +547,7 @@ namespace GARSALIX.Barcode4NET
 			Render();
 			postScriptUtil.EndDocument();
 			postScriptUtil.Save(stream);
-			s = null;
+			graphicsUtil = null;
 		}
 
 		private void SaveSvg(Stream stream)
@@ -557,19 +557,19 @@ namespace GARSALIX.Barcode4NET
 			svgUtil.SetWidth(barcodeSize.Width);
 			svgUtil.SetHeight(barcodeSize.Height);
 			svgUtil.SetRotation((int) this.rotation);
-			s = svgUtil;
+			graphicsUtil = svgUtil;
 			svgUtil.BeginDocument();
 			Render();
 			svgUtil.EndDocument();
 			svgUtil.Save(stream);
-			s = null;
+			graphicsUtil = null;
 		}
 
 		private SizeF MeasureBarcode(float x, float y, GraphicsUtil graphicsUtil)
 		{
 			left = x;
 			top = y;
-			s = graphicsUtil;
+			this.graphicsUtil = graphicsUtil;
 			SizeF barcodeSize = new System.Drawing.SizeF(0f, 0f);
 			barcodeSize.Width = this.GetActualWidth();
 			barcodeSize.Height = this.GetActualHeight();
@@ -579,7 +579,7 @@ namespace GARSALIX.Barcode4NET
 				barcodeSize.Width = barcodeSize.Height;
 				barcodeSize.Height = swap;
 			}
-			s = null;
+			graphicsUtil = null;
 			return barcodeSize;
 		}
 
@@ -608,9 +608,9 @@ namespace GARSALIX.Barcode4NET
 			}
 			left = x;
 			top = y;
-			s = new GARSALIX.Barcode4NET.GdiGraphicsUtil(graphics, dpiX, dpiY);
+			graphicsUtil = new GARSALIX.Barcode4NET.GdiGraphicsUtil(graphics, dpiX, dpiY);
 			Render();
-			s = null;
+			graphicsUtil = null;
 			if (state != null)
 			{
 				graphics.Restore(state);

@@ -36,7 +36,7 @@ namespace GARSALIX.Barcode4NET
         protected internal void RenderCodeword(float left, float top, float width, float height, byte[] codeword, Color color)
         {
                 for (int i = 0; i < codeword.Length; left += codeword[i] * width, i += 1)
-                    if (i % 2 == 0) s.FillRectangle(left, top, codeword[i] * width, height, color);
+                    if (i % 2 == 0) graphicsUtil.FillRectangle(left, top, codeword[i] * width, height, color);
                 return;
                 
         }

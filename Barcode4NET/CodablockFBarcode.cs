@@ -144,7 +144,7 @@ namespace GARSALIX.Barcode4NET
 
         protected override float GetActualWidth()
         {
-            float module = s.ConvertToPoints(xDimension, xDimensionUnit);
+            float module = graphicsUtil.ConvertToPoints(xDimension, xDimensionUnit);
             return (leftQuietZone + (columns + 2) * 11 + 2 + rightQuietZone) * module;
         }
 
@@ -153,8 +153,8 @@ namespace GARSALIX.Barcode4NET
             int[][] symbol = EncodeRows();
             if (symbol == null)
                 return -1;
-            float module = s.ConvertToPoints(xDimension, xDimensionUnit);
-            float rowHeight = s.ConvertToPointsY(yDimension, xDimensionUnit);
+            float module = graphicsUtil.ConvertToPoints(xDimension, xDimensionUnit);
+            float rowHeight = graphicsUtil.ConvertToPointsY(yDimension, xDimensionUnit);
             return (topQuietZone + bottomQuietZone + symbol.Length + 1) * module + symbol.Length * rowHeight + base.GetActualHeight();
         }
 
@@ -165,17 +165,17 @@ namespace GARSALIX.Barcode4NET
             {
                 throw new BarcodeEncodingException("The data can not be encoded as a Codablock F barcode.");
             }
-            float module = s.ConvertToPoints(xDimension, xDimensionUnit);
-            float rowHeight = s.ConvertToPointsY(yDimension, xDimensionUnit);
+            float module = graphicsUtil.ConvertToPoints(xDimension, xDimensionUnit);
+            float rowHeight = graphicsUtil.ConvertToPointsY(yDimension, xDimensionUnit);
             float symbolWidth = ((columns + 2) * 11 + 2) * module;
 
-            s.FillRectangle(left, top, GetActualWidth(), GetActualHeight(), backColor);
+            graphicsUtil.FillRectangle(left, top, GetActualWidth(), GetActualHeight(), backColor);
             SizeF trialMessageSize = RenderTrialMessage();
 
             float x = left + leftQuietZone * module;
             float y = top + topQuietZone * module + trialMessageSize.Height;
             // top boundary bar
-            s.FillRectangle(x, y, symbolWidth, module, barColor);
+            graphicsUtil.FillRectangle(x, y, symbolWidth, module, barColor);
             for (int r = 0; r < symbol.Length; r++)
             {
                 y += module;
@@ -185,10 +185,10 @@ namespace GARSALIX.Barcode4NET
                 y += rowHeight;
                 if (r < symbol.Length - 1)
                     // separator bar between rows, clear of the Start A and Stop characters
-                    s.FillRectangle(x + 11 * module, y, symbolWidth - 24 * module, module, barColor);
+                    graphicsUtil.FillRectangle(x + 11 * module, y, symbolWidth - 24 * module, module, barColor);
                 else
                     // bottom boundary bar
-                    s.FillRectangle(x, y, symbolWidth, module, barColor);
+                    graphicsUtil.FillRectangle(x, y, symbolWidth, module, barColor);
             }
         }
     }

@@ -248,7 +248,7 @@ namespace GARSALIX.Barcode4NET
 
         protected override float GetActualWidth()
         {
-            float module = s.ConvertToPoints(xDimension, xDimensionUnit);
+            float module = graphicsUtil.ConvertToPoints(xDimension, xDimensionUnit);
             return (leftQuietZone + 70 + rightQuietZone) * module;
         }
 
@@ -257,8 +257,8 @@ namespace GARSALIX.Barcode4NET
             int[][] symbol = EncodeRows();
             if (symbol == null)
                 return -1;
-            float module = s.ConvertToPoints(xDimension, xDimensionUnit);
-            float rowHeight = s.ConvertToPointsY(yDimension, xDimensionUnit);
+            float module = graphicsUtil.ConvertToPoints(xDimension, xDimensionUnit);
+            float rowHeight = graphicsUtil.ConvertToPointsY(yDimension, xDimensionUnit);
             return (topQuietZone + bottomQuietZone + symbol.Length + 1) * module + symbol.Length * rowHeight + base.GetActualHeight();
         }
 
@@ -269,10 +269,10 @@ namespace GARSALIX.Barcode4NET
             {
                 throw new BarcodeEncodingException("The data can not be encoded as a Code 16K barcode.");
             }
-            float module = s.ConvertToPoints(xDimension, xDimensionUnit);
-            float rowHeight = s.ConvertToPointsY(yDimension, xDimensionUnit);
+            float module = graphicsUtil.ConvertToPoints(xDimension, xDimensionUnit);
+            float rowHeight = graphicsUtil.ConvertToPointsY(yDimension, xDimensionUnit);
 
-            s.FillRectangle(left, top, GetActualWidth(), GetActualHeight(), backColor);
+            graphicsUtil.FillRectangle(left, top, GetActualWidth(), GetActualHeight(), backColor);
             SizeF trialMessageSize = RenderTrialMessage();
 
             float x = left + leftQuietZone * module;
@@ -281,9 +281,9 @@ namespace GARSALIX.Barcode4NET
             {
                 // separator bar above each row; the top one spans the quiet zones too
                 if (r == 0)
-                    s.FillRectangle(left, y, GetActualWidth(), module, barColor);
+                    graphicsUtil.FillRectangle(left, y, GetActualWidth(), module, barColor);
                 else
-                    s.FillRectangle(x, y, 70 * module, module, barColor);
+                    graphicsUtil.FillRectangle(x, y, 70 * module, module, barColor);
                 y += module;
                 // start pattern, 1X guard bar, 5 characters, stop pattern
                 float cx = x + RenderBars(startStopPatterns[r % 8], x, y, module, rowHeight, true);
@@ -293,7 +293,7 @@ namespace GARSALIX.Barcode4NET
                 RenderBars(startStopPatterns[stopPattern[r]], cx, y, module, rowHeight, false);
                 y += rowHeight;
             }
-            s.FillRectangle(left, y, GetActualWidth(), module, barColor);
+            graphicsUtil.FillRectangle(left, y, GetActualWidth(), module, barColor);
         }
     }
 }

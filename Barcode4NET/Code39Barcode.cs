@@ -134,7 +134,7 @@ namespace GARSALIX.Barcode4NET
                     float elementWidth = (bs.Bars[i] > 1 ? wideToNarrowRatio : 1) * moduleUnit;
                     if (i % 2 == 0)
                     {
-                        s.FillRectangle(x, y, elementWidth, height, barColor);
+                        graphicsUtil.FillRectangle(x, y, elementWidth, height, barColor);
                     }
                     x += elementWidth;
                 }

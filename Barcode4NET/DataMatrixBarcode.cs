@@ -82,7 +82,7 @@ namespace GARSALIX.Barcode4NET
 			{
 				// 10.5.1 Width
 				// Width = (Symbol Columns + Left/Right Quiet Zone) * Module Width
-				float moduleWidth = s.ConvertToPoints(this.xDimension, this.xDimensionUnit);
+				float moduleWidth = graphicsUtil.ConvertToPoints(this.xDimension, this.xDimensionUnit);
 				actualWidth = (symbolSize.SymbolColumns() + this.leftQuietZone + this.rightQuietZone) * moduleWidth;
 			}
 			return actualWidth;
@@ -98,7 +98,7 @@ namespace GARSALIX.Barcode4NET
 			{
 				// 10.5.1 Height
 				// Height = (Symbol Rows + Top/Bottom Quiet Zone) * Module Height
-				float moduleHeight = s.ConvertToPoints(this.xDimension, this.xDimensionUnit);
+				float moduleHeight = graphicsUtil.ConvertToPoints(this.xDimension, this.xDimensionUnit);
                 actualHeight = (symbolSize.SymbolRows() + this.topQuietZone + this.bottomQuietZone) * moduleHeight;
 			}
             return actualHeight + base.GetActualHeight();
@@ -371,11 +371,11 @@ namespace GARSALIX.Barcode4NET
 			int[] positions = placement.Placement(symbolSize.MatrixRows(), symbolSize.MatrixColumns());
 			placement = null;
 			
-			float moduleWidth = s.ConvertToPoints(this.xDimension, this.xDimensionUnit);
+			float moduleWidth = graphicsUtil.ConvertToPoints(this.xDimension, this.xDimensionUnit);
 			float moduleHeight = moduleWidth;
 
 			// Initial Clear
-			s.FillRectangle(this.left, this.top, this.GetActualWidth(), this.GetActualHeight(), this.backColor);
+			graphicsUtil.FillRectangle(this.left, this.top, this.GetActualWidth(), this.GetActualHeight(), this.backColor);
 
 			// clause 10.5.3
             SizeF trialMessageSize = RenderTrialMessage();
@@ -397,12 +397,12 @@ namespace GARSALIX.Barcode4NET
 					// Vertical Lines - Black
 					// Horizontal Lines - Black
 					// Generated top and bottom lines by clause 10.5.1
-					s.FillRectangle(x + horzontalIndex * dataRegionWidth,
+					graphicsUtil.FillRectangle(x + horzontalIndex * dataRegionWidth,
 											   y + verticalIndex * dataRegionHeight,
 											   moduleWidth,
 											   dataRegionHeight,
 											   this.barColor);						
-					s.FillRectangle(x + horzontalIndex * dataRegionWidth,
+					graphicsUtil.FillRectangle(x + horzontalIndex * dataRegionWidth,
 											   (y + verticalIndex * dataRegionHeight) + dataRegionHeight - moduleHeight,
 											   dataRegionWidth,
 											   moduleHeight,
@@ -414,7 +414,7 @@ namespace GARSALIX.Barcode4NET
 						if ((widthModIndex % 2) == 1)
 						{
 							// Vertical surrounding Border lines
-							s.FillRectangle(x + horzontalIndex * dataRegionWidth + moduleWidth + widthModIndex * moduleWidth,
+							graphicsUtil.FillRectangle(x + horzontalIndex * dataRegionWidth + moduleWidth + widthModIndex * moduleWidth,
 													   y + verticalIndex * dataRegionHeight,
 													   moduleWidth,
 													   moduleHeight,
@@ -428,7 +428,7 @@ namespace GARSALIX.Barcode4NET
 						if ((heightModIndex % 2) == 1)
 						{
 							// Horizontal Surrounding border lines
-							s.FillRectangle(x + horzontalIndex * dataRegionWidth + dataRegionWidth - moduleWidth ,
+							graphicsUtil.FillRectangle(x + horzontalIndex * dataRegionWidth + dataRegionWidth - moduleWidth ,
 													   (y + verticalIndex * dataRegionHeight) + heightModIndex * moduleHeight,
 													   moduleWidth,
 													   moduleHeight,
@@ -462,7 +462,7 @@ namespace GARSALIX.Barcode4NET
 						if (position == 1) 
 						{
 							//draw
-							s.FillRectangle(symbolX, symbolY, moduleWidth, moduleHeight, this.barColor);
+							graphicsUtil.FillRectangle(symbolX, symbolY, moduleWidth, moduleHeight, this.barColor);
 						} 
 						else
 						{
@@ -475,7 +475,7 @@ namespace GARSALIX.Barcode4NET
 							if (((block & 0x01) == 1))
 							{
 								// draw
-								s.FillRectangle(symbolX, symbolY, moduleWidth, moduleHeight, this.barColor);		
+								graphicsUtil.FillRectangle(symbolX, symbolY, moduleWidth, moduleHeight, this.barColor);		
 							}
 						}				
 					}

@@ -233,18 +233,18 @@ namespace GARSALIX.Barcode4NET
 				string leftGroup = GetFirstDigit();
 				if(leftGroup. Length > 0)
 				{
-					allGroupWidth += s.MeasureText(font,leftGroup).Width;
+					allGroupWidth += graphicsUtil.MeasureText(font,leftGroup).Width;
 				}
 				if(separateCheckDigit)
 				{
 					char[] checkSumSymbols = GetCheckSumSymbols();
-					allGroupWidth += s.MeasureText(font,new string(checkSumSymbols)).Width;
+					allGroupWidth += graphicsUtil.MeasureText(font,new string(checkSumSymbols)).Width;
 				}
 				else
 				{
 					if(leftGroup.Length > 0)
 					{
-						allGroupWidth += s.MeasureText(font,leftGroup).Width;
+						allGroupWidth += graphicsUtil.MeasureText(font,leftGroup).Width;
 					}
 				}
 			}
@@ -260,14 +260,14 @@ namespace GARSALIX.Barcode4NET
 		protected override float GetActualHeight()
 		{
 			//Calculate the Horizontal Size of the Bars
-			float horizontalSize = s.ConvertToPoints(xDimension,xDimensionUnit);
+			float horizontalSize = graphicsUtil.ConvertToPoints(xDimension,xDimensionUnit);
 			
 			//Initialize the result
-			float height = s.ConvertToPointsY(yDimension,xDimensionUnit) + 
+			float height = graphicsUtil.ConvertToPointsY(yDimension,xDimensionUnit) + 
 				(this.topQuietZone + this.bottomQuietZone) * horizontalSize;
 			if(dataDisplayLocation != BarcodeTextLocation.None)
 			{
-				float textHeight = s.MeasureText(font,"Ag").Height;
+				float textHeight = graphicsUtil.MeasureText(font,"Ag").Height;
 				if(dataDisplayLocation == BarcodeTextLocation.Above || dataDisplayLocation == BarcodeTextLocation.Below)
 				{
 					height += textHeight;
@@ -464,7 +464,7 @@ namespace GARSALIX.Barcode4NET
 			if(supplement != null && supplement.Length > 0)
 			{
 				//Calculate the Horizontal Size of the Bars
-				float horizontalSize = s.ConvertToPoints(xDimension,xDimensionUnit); 
+				float horizontalSize = graphicsUtil.ConvertToPoints(xDimension,xDimensionUnit); 
 				
 				string symbols = GetSupplementSymbols();
 				for(int i=0; i< symbols.Length; i++)
@@ -483,8 +483,8 @@ namespace GARSALIX.Barcode4NET
 		protected internal override void Render()
 		{	
 			//Calculate the Horizontal Size of the Bars
-			float horizontalSize = s.ConvertToPoints(xDimension,xDimensionUnit);
-			float definedHeight = s.ConvertToPointsY(yDimension,xDimensionUnit);
+			float horizontalSize = graphicsUtil.ConvertToPoints(xDimension,xDimensionUnit);
+			float definedHeight = graphicsUtil.ConvertToPointsY(yDimension,xDimensionUnit);
 			float height = this.GetActualHeight();
 			float definedWidth = ActualWidth;
 			float textWidth = 0;
@@ -492,7 +492,7 @@ namespace GARSALIX.Barcode4NET
 
 			//Get the measurements from the text which will be displayed
 			string barText = GetBarcodeText();
-			SizeF measure1 = s.MeasureText(font,barText);
+			SizeF measure1 = graphicsUtil.MeasureText(font,barText);
 			textWidth = measure1.Width;
 			textHeight = measure1.Height;
 			SizeF trialSize = RenderTrialMessage();
@@ -515,7 +515,7 @@ namespace GARSALIX.Barcode4NET
 				//Draw Background Rectangle
 				if(!backColor.IsEmpty)
 				{
-					s.FillRectangle(left,top,definedWidth,height,backColor);	
+					graphicsUtil.FillRectangle(left,top,definedWidth,height,backColor);	
 				}
 
 				//Draw Message on Top if Trial
@@ -530,13 +530,13 @@ namespace GARSALIX.Barcode4NET
 				float leftDigitsW = 0;
 				float rightDigitsW = 0;
 				string leftGroup = GetFirstDigit();
-				SizeF measureLG= s.MeasureText(font,leftGroup);
+				SizeF measureLG= graphicsUtil.MeasureText(font,leftGroup);
 				leftDigitsW = measureLG.Width;
 
 				if(separateCheckDigit)
 				{
 					char[] checkSumSymbols = GetCheckSumSymbols();
-					SizeF measureRG = s.MeasureText(font,new string(checkSumSymbols));
+					SizeF measureRG = graphicsUtil.MeasureText(font,new string(checkSumSymbols));
 					rightDigitsW = measureRG.Width;
 				}
 
@@ -573,33 +573,33 @@ namespace GARSALIX.Barcode4NET
 					TextAlignment.TopCenter : TextAlignment.BottomCenter);
 				if(leftDigitsW > 0)
 				{
-					s.DrawText(GetFirstDigit(),font,left+leftQuietZone * horizontalSize,
+					graphicsUtil.DrawText(GetFirstDigit(),font,left+leftQuietZone * horizontalSize,
 						Y + textHeight/2,leftDigitsW,height-textHeight-trialSize.Height,leftDigitsW,format,textColor, Color.Empty);
 				}
 
 				//Now divide the barcode data into two sections
-				float leftWidth = 3 * s.ConvertToPoints(xDimension,xDimensionUnit);
+				float leftWidth = 3 * graphicsUtil.ConvertToPoints(xDimension,xDimensionUnit);
 				if(splitData)
 				{
 					int begindigit=leftDigitsW>0 ?1:0;
-					float newWidth = barcodeSize * s.ConvertToPoints(xDimension,xDimensionUnit) * groupEncodeCount;
+					float newWidth = barcodeSize * graphicsUtil.ConvertToPoints(xDimension,xDimensionUnit) * groupEncodeCount;
 					string leftData = barText.Substring(begindigit,groupDisplayCount);
-					SizeF measuredLeftGroup =  s.MeasureText(font,leftData);
+					SizeF measuredLeftGroup =  graphicsUtil.MeasureText(font,leftData);
 					textWidth = measuredLeftGroup.Width;
-					s.DrawText(leftData,font,left+leftQuietZone * horizontalSize + leftDigitsW + leftWidth,
+					graphicsUtil.DrawText(leftData,font,left+leftQuietZone * horizontalSize + leftDigitsW + leftWidth,
 						Y,newWidth,height-trialSize.Height,textWidth,format,textColor, Color.Empty);
 					string rightData = barText.Substring( groupDisplayCount+begindigit);
 					if(separateCheckDigit)
 					{
 						rightData = rightData.Substring(0,rightData.Length-1);
 					}
-					textWidth = s.MeasureText(font,rightData).Width;
-					s.DrawText(rightData,font,left+leftQuietZone * horizontalSize + leftDigitsW + leftWidth + newWidth + leftWidth + horizontalSize,
+					textWidth = graphicsUtil.MeasureText(font,rightData).Width;
+					graphicsUtil.DrawText(rightData,font,left+leftQuietZone * horizontalSize + leftDigitsW + leftWidth + newWidth + leftWidth + horizontalSize,
 						Y,newWidth,height-trialSize.Height ,textWidth,format,textColor, Color.Empty);
 				}
 				else
 				{
-					textWidth = barcodeSize * s.ConvertToPoints(xDimension,xDimensionUnit) * requiredLength[0] + leftWidth;
+					textWidth = barcodeSize * graphicsUtil.ConvertToPoints(xDimension,xDimensionUnit) * requiredLength[0] + leftWidth;
 					string theData=barText;
 					if(leftDigitsW > 0)
 					{
@@ -609,7 +609,7 @@ namespace GARSALIX.Barcode4NET
 					{
 						theData = theData.Substring(0,theData.Length-1);
 					}						  
-					s.DrawText(theData,font,left+leftQuietZone * horizontalSize + leftDigitsW + 1 + leftWidth,
+					graphicsUtil.DrawText(theData,font,left+leftQuietZone * horizontalSize + leftDigitsW + 1 + leftWidth,
 						Y,textWidth,height-trialSize.Height,textWidth,format,textColor, Color.Empty);
 				}
 
@@ -618,7 +618,7 @@ namespace GARSALIX.Barcode4NET
 				{
 					float realDataWidth = base.GetActualWidth() - (leftQuietZone+rightQuietZone)*horizontalSize;	
 					string rightGroup = barText.Substring(barText.Length-1);
-					s.DrawText(rightGroup,font,left+leftQuietZone * horizontalSize + leftDigitsW + realDataWidth,
+					graphicsUtil.DrawText(rightGroup,font,left+leftQuietZone * horizontalSize + leftDigitsW + realDataWidth,
 						Y + textHeight/2,rightDigitsW,height-textHeight-trialSize.Height,rightDigitsW,format,textColor, Color.Empty);
 				}
 
@@ -630,8 +630,8 @@ namespace GARSALIX.Barcode4NET
 			if(supplement != null && supplement.Length > 0)
 			{
 				//Calculate the Horizontal Size of the Bars
-				float horizontalSize = s.ConvertToPoints(xDimension,xDimensionUnit);
-				float supplementDefinedHeight = s.ConvertToPointsY(supplementYDimension,xDimensionUnit);
+				float horizontalSize = graphicsUtil.ConvertToPoints(xDimension,xDimensionUnit);
+				float supplementDefinedHeight = graphicsUtil.ConvertToPointsY(supplementYDimension,xDimensionUnit);
 				float sDefinedH2 = supplementDefinedHeight;
 				if(supplementDisplayLocation != BarcodeTextLocation.None)
 				{
@@ -665,8 +665,8 @@ namespace GARSALIX.Barcode4NET
 						supplementDisplayLocation == BarcodeTextLocation.Above ? 
 						TextAlignment.TopCenter : TextAlignment.BottomCenter);
 					
-					float textWidth = s.MeasureText(font,supplement).Width;
-					s.DrawText(supplement,font,left+ActualWidth - supplementWidth,Y,supplementWidth,
+					float textWidth = graphicsUtil.MeasureText(font,supplement).Width;
+					graphicsUtil.DrawText(supplement,font,left+ActualWidth - supplementWidth,Y,supplementWidth,
 						sDefinedH2,textWidth ,format,textColor, Color.Empty);
 				}
 			}

@@ -19,14 +19,14 @@ namespace GARSALIX.Barcode4NET
 		protected override float GetActualHeight()
 		{
 			//Calculate the Horizontal Size of the Bars
-			float horizontalSize = s.ConvertToPoints(xDimension,xDimensionUnit);
+			float horizontalSize = graphicsUtil.ConvertToPoints(xDimension,xDimensionUnit);
 			
 			//Initialize the result
-			float height = s.ConvertToPointsY(yDimension,xDimensionUnit) + 
+			float height = graphicsUtil.ConvertToPointsY(yDimension,xDimensionUnit) + 
 				(this.topQuietZone + this.bottomQuietZone) * horizontalSize;
 			if(dataDisplayLocation != BarcodeTextLocation.None)
 			{
-				height += s.MeasureText(font,"Ag").Height;
+				height += graphicsUtil.MeasureText(font,"Ag").Height;
 			}
 			//Add the trial Height
 			height += GetTrialMessageHeight();  
@@ -47,10 +47,10 @@ namespace GARSALIX.Barcode4NET
 			}
 						
 			//Calculate the Horizontal Size of the Bars
-			float horizontalSize = s.ConvertToPoints(xDimension,xDimensionUnit);
+			float horizontalSize = graphicsUtil.ConvertToPoints(xDimension,xDimensionUnit);
 			float textWidth = 0;
 			float textHeight = 0;
-			float height = s.ConvertToPointsY(yDimension,xDimensionUnit);
+			float height = graphicsUtil.ConvertToPointsY(yDimension,xDimensionUnit);
 			float definedHeight = height;  
 
 			float definedWidth = ActualWidth;
@@ -60,7 +60,7 @@ namespace GARSALIX.Barcode4NET
 			if (dataDisplayLocation != BarcodeTextLocation.None)
 			{			
 			
-				SizeF measure = s.MeasureText(font,text);
+				SizeF measure = graphicsUtil.MeasureText(font,text);
 				textWidth = measure.Width;
 				textHeight = measure.Height;
 				definedHeight = height + textHeight;  //To account for text at bottom or top -add extra space
@@ -74,7 +74,7 @@ namespace GARSALIX.Barcode4NET
 			//Draw Background Rectangle
 			if(!backColor.IsEmpty)
 			{
-				s.FillRectangle(left,top,GetActualWidth(),GetActualHeight(),backColor);	
+				graphicsUtil.FillRectangle(left,top,GetActualWidth(),GetActualHeight(),backColor);	
 			}
 			
 			//Draw Message on Top if Trial
@@ -91,7 +91,7 @@ namespace GARSALIX.Barcode4NET
 			{
 				TextAlignment format = (dataDisplayLocation == BarcodeTextLocation.Above || dataDisplayLocation == BarcodeTextLocation.AboveEmbedded ?
 					TextAlignment.TopCenter : TextAlignment.BottomCenter);
-				s.DrawText(text,font,left,(format == TextAlignment.TopCenter ? Y - textHeight : Y),definedWidth,definedHeight+this.topQuietZone*horizontalSize,textWidth,format,textColor, backColor);
+				graphicsUtil.DrawText(text,font,left,(format == TextAlignment.TopCenter ? Y - textHeight : Y),definedWidth,definedHeight+this.topQuietZone*horizontalSize,textWidth,format,textColor, backColor);
 			}
 		}
 
@@ -113,23 +113,23 @@ namespace GARSALIX.Barcode4NET
 				{
 					if (barcodeSymbol.Bars[j] == 1)
 					{
-						s.FillRectangle(X,Y+height/2f,horizontalSize,height/2f, barColor); 
+						graphicsUtil.FillRectangle(X,Y+height/2f,horizontalSize,height/2f, barColor); 
 					}
 					if (barcodeSymbol.Bars[j] == 2 )
 					{
-						s.FillRectangle(X,Y,horizontalSize, height, barColor);
+						graphicsUtil.FillRectangle(X,Y,horizontalSize, height, barColor);
 					}
 					if (barcodeSymbol.Bars[j] == 3)
 					{
-						s.FillRectangle(X,Y,horizontalSize, 0.625f*height, barColor);
+						graphicsUtil.FillRectangle(X,Y,horizontalSize, 0.625f*height, barColor);
 					}
 					if (barcodeSymbol.Bars[j] == 0)
 					{
-						s.FillRectangle(X,Y + 0.375f *height, horizontalSize, 0.25f*height, barColor);
+						graphicsUtil.FillRectangle(X,Y + 0.375f *height, horizontalSize, 0.25f*height, barColor);
 					}
 					if (barcodeSymbol.Bars[j] == 6 )
 					{
-						s.FillRectangle(X, Y+ 0.375f*height,horizontalSize, 0.625f*height,barColor);
+						graphicsUtil.FillRectangle(X, Y+ 0.375f*height,horizontalSize, 0.625f*height,barColor);
 					}
 					
 					X+= horizontalSize;

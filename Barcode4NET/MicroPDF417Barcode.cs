@@ -140,7 +140,7 @@ namespace GARSALIX.Barcode4NET
             PDF417SymbolInfo info;
             if (EncodeSymbol(out info) != null)
             {
-                float moduleWidth = s.ConvertToPoints(this.xDimension, this.xDimensionUnit);
+                float moduleWidth = graphicsUtil.ConvertToPoints(this.xDimension, this.xDimensionUnit);
                 actualWidth = (GetModuleColumns(info) + this.leftQuietZone + this.rightQuietZone) * moduleWidth;
             }
             return actualWidth;
@@ -152,7 +152,7 @@ namespace GARSALIX.Barcode4NET
             PDF417SymbolInfo info;
             if (EncodeSymbol(out info) != null)
             {
-                float moduleWidth = s.ConvertToPoints(this.xDimension, this.xDimensionUnit);
+                float moduleWidth = graphicsUtil.ConvertToPoints(this.xDimension, this.xDimensionUnit);
                 actualHeight = (2 * info.Rows + this.topQuietZone + this.bottomQuietZone) * moduleWidth;
             }
             return actualHeight + base.GetActualHeight();
@@ -166,8 +166,8 @@ namespace GARSALIX.Barcode4NET
             {
                 throw new BarcodeEncodingException("The data can not be encoded as a MicroPDF417 barcode.");
             }
-            float moduleWidth = s.ConvertToPoints(this.xDimension, this.xDimensionUnit);
-            s.FillRectangle(this.left, this.top, this.GetActualWidth(), this.GetActualHeight(), this.backColor);
+            float moduleWidth = graphicsUtil.ConvertToPoints(this.xDimension, this.xDimensionUnit);
+            graphicsUtil.FillRectangle(this.left, this.top, this.GetActualWidth(), this.GetActualHeight(), this.backColor);
             SizeF trialMessageSize = RenderTrialMessage();
             float x = this.left + this.leftQuietZone * moduleWidth;
             float y = this.top + this.topQuietZone * moduleWidth + trialMessageSize.Height;

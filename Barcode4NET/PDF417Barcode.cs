@@ -124,7 +124,7 @@ namespace GARSALIX.Barcode4NET
             if (EncodeSymbol() != null)
             {
                 // 17 modules per codeword and row indicator, start 17, stop 18
-                float moduleWidth = s.ConvertToPoints(this.xDimension, this.xDimensionUnit);
+                float moduleWidth = graphicsUtil.ConvertToPoints(this.xDimension, this.xDimensionUnit);
                 actualWidth = (17 * (actualColumns + 4) + 1 + this.leftQuietZone + this.rightQuietZone) * moduleWidth;
             }
             return actualWidth;
@@ -135,7 +135,7 @@ namespace GARSALIX.Barcode4NET
             float actualHeight = -1;
             if (EncodeSymbol() != null)
             {
-                float moduleWidth = s.ConvertToPoints(this.xDimension, this.xDimensionUnit);
+                float moduleWidth = graphicsUtil.ConvertToPoints(this.xDimension, this.xDimensionUnit);
                 actualHeight = (3 * actualRows + this.topQuietZone + this.bottomQuietZone) * moduleWidth;
             }
             return actualHeight + base.GetActualHeight();
@@ -148,8 +148,8 @@ namespace GARSALIX.Barcode4NET
             {
                 throw new BarcodeEncodingException("The data can not be encoded as a PDF417 barcode.");
             }
-            float moduleWidth = s.ConvertToPoints(this.xDimension, this.xDimensionUnit);
-            s.FillRectangle(this.left, this.top, this.GetActualWidth(), this.GetActualHeight(), this.backColor);
+            float moduleWidth = graphicsUtil.ConvertToPoints(this.xDimension, this.xDimensionUnit);
+            graphicsUtil.FillRectangle(this.left, this.top, this.GetActualWidth(), this.GetActualHeight(), this.backColor);
             SizeF trialMessageSize = RenderTrialMessage();
             float x = this.left + this.leftQuietZone * moduleWidth;
             float y = this.top + this.topQuietZone * moduleWidth + trialMessageSize.Height;

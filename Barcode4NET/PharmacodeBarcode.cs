@@ -60,12 +60,12 @@ namespace GARSALIX.Barcode4NET
             currentX = left + currentX; 
             if (barcodeSymbol.Bars[0] > 1)
             {
-                s.FillRectangle(currentX, barY, barWidth * wideToNarrowRatio, barHeight, barColor); 
+                graphicsUtil.FillRectangle(currentX, barY, barWidth * wideToNarrowRatio, barHeight, barColor); 
                 currentX += barWidth * wideToNarrowRatio; 
             }
             else 
             {
-                s.FillRectangle(currentX, barY, barWidth, barHeight, barColor); 
+                graphicsUtil.FillRectangle(currentX, barY, barWidth, barHeight, barColor); 
                 currentX += barWidth; 
             }
             return currentX - left - startX; 

@@ -41,8 +41,8 @@ namespace GARSALIX.Barcode4NET
 		/// <returns>Actual width of barcode.</returns>
 		protected override float GetActualWidth()
 		{
-			float moduleW = s.ConvertToPoints (xDimension, xDimensionUnit);
-			float actualW = s.ConvertToPointsY (yDimension, xDimensionUnit) + (leftQuietZone + rightQuietZone)* moduleW;
+			float moduleW = graphicsUtil.ConvertToPoints (xDimension, xDimensionUnit);
+			float actualW = graphicsUtil.ConvertToPointsY (yDimension, xDimensionUnit) + (leftQuietZone + rightQuietZone)* moduleW;
 
 			return actualW;
 		}
@@ -53,7 +53,7 @@ namespace GARSALIX.Barcode4NET
 		/// <returns>Actual height of barcode.</returns>
 		protected override float GetActualHeight()
 		{
-			float moduleW = s.ConvertToPoints (xDimension, xDimensionUnit);
+			float moduleW = graphicsUtil.ConvertToPoints (xDimension, xDimensionUnit);
 			float actualH = (GetBarcodeWidth () - leftQuietZone - rightQuietZone + topQuietZone + bottomQuietZone) * moduleW;
 
 			return actualH + base.GetActualHeight();
@@ -66,7 +66,7 @@ namespace GARSALIX.Barcode4NET
 		{
 			string barcodeSymbols = GetBarcodeSymbols ();
 
-			float moduleW = s.ConvertToPoints (xDimension, xDimensionUnit);
+			float moduleW = graphicsUtil.ConvertToPoints (xDimension, xDimensionUnit);
 			float barcodeW = GetBarcodeWidth () * moduleW;
 
 			if (barcodeW == 0)
@@ -85,7 +85,7 @@ namespace GARSALIX.Barcode4NET
 			// Draw data area and get text height
 			if (dataDisplayLocation != BarcodeTextLocation.None)
 			{
-				SizeF sizeText = s.MeasureText (font, text);
+				SizeF sizeText = graphicsUtil.MeasureText (font, text);
 				float textH = sizeText.Height;
 				float textW = sizeText.Width;
 
@@ -95,7 +95,7 @@ namespace GARSALIX.Barcode4NET
 			// Draw background
 			if (backColor != Color.Empty)
 			{
-				s.FillRectangle (left, top, actualW, actualH, backColor);
+				graphicsUtil.FillRectangle (left, top, actualW, actualH, backColor);
 			}
 			
 			// Draw trial message if any
@@ -105,7 +105,7 @@ namespace GARSALIX.Barcode4NET
 			actualH -= (topQuietZone + bottomQuietZone) * moduleW;
 
 			// Get bar height
-			float barH = s.ConvertToPointsY (yDimension, xDimensionUnit);
+			float barH = graphicsUtil.ConvertToPointsY (yDimension, xDimensionUnit);
 
 			if (dataDisplayLocation != BarcodeTextLocation.None)
 			{
@@ -123,7 +123,7 @@ namespace GARSALIX.Barcode4NET
 
 			for (int i = 0; i < barcodeSymbols.Length; i ++)
 			{
-				s.FillRectangle (currentL, currentT, barH, moduleW, barColor);
+				graphicsUtil.FillRectangle (currentL, currentT, barH, moduleW, barColor);
 				currentT += 2 * moduleW;
 			}
 		}

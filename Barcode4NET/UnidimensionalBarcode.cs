@@ -232,7 +232,7 @@ namespace GARSALIX.Barcode4NET
         /// <returns>Width</returns>
         protected override float GetActualWidth()
         {
-            float baseCharWidth = s.ConvertToPoints(xDimension, xDimensionUnit);
+            float baseCharWidth = graphicsUtil.ConvertToPoints(xDimension, xDimensionUnit);
             float barcodeWidth = (GetBarcodeWidth() * baseCharWidth);
             return barcodeWidth;
         }
@@ -242,11 +242,11 @@ namespace GARSALIX.Barcode4NET
         /// <returns>Height</returns>
         protected override float GetActualHeight()
         {
-            float baseCharWidth = s.ConvertToPoints(xDimension, xDimensionUnit);
-            float barcodeHeight = s.ConvertToPointsY(yDimension, xDimensionUnit) + (topQuietZone + bottomQuietZone) * baseCharWidth;//quiet zones
+            float baseCharWidth = graphicsUtil.ConvertToPoints(xDimension, xDimensionUnit);
+            float barcodeHeight = graphicsUtil.ConvertToPointsY(yDimension, xDimensionUnit) + (topQuietZone + bottomQuietZone) * baseCharWidth;//quiet zones
             if (dataDisplayLocation == BarcodeTextLocation.Above || dataDisplayLocation == BarcodeTextLocation.Below)
             {// +two text display locations
-                barcodeHeight += s.MeasureText(font, "Ag").Height;
+                barcodeHeight += graphicsUtil.MeasureText(font, "Ag").Height;
             }
             return barcodeHeight + base.GetActualHeight();// Base class behavior
         }
@@ -283,7 +283,7 @@ namespace GARSALIX.Barcode4NET
         protected internal override void Render()
         {
             string barcodeSymbols = GetBarcodeSymbols();
-            float moduleUnit = s.ConvertToPoints(xDimension, xDimensionUnit);
+            float moduleUnit = graphicsUtil.ConvertToPoints(xDimension, xDimensionUnit);
             float barcodeWidth = GetBarcodeWidth() * moduleUnit;
             if (barcodeWidth == 0)
                 return;
@@ -295,18 +295,18 @@ namespace GARSALIX.Barcode4NET
             string barcodeText = GetBarcodeText();
             if (this.dataDisplayLocation != BarcodeTextLocation.None)
             {
-                SizeF textSize = s.MeasureText(this.font, barcodeText);
+                SizeF textSize = graphicsUtil.MeasureText(this.font, barcodeText);
                 textSectionWidth = textSize.Width;
                 textSectionHeight = textSize.Height;
             }
             if (!backColor.IsEmpty)
             {
-                s.FillRectangle(left, top, backgroundWidth, barcodeHeight, backColor);
+                graphicsUtil.FillRectangle(left, top, backgroundWidth, barcodeHeight, backColor);
             }
             SizeF trialMessageSize = RenderTrialMessage();
             y += trialMessageSize.Height;
             barcodeHeight -= (this.topQuietZone + this.bottomQuietZone) * moduleUnit;
-            float barcodeSymbolHeight = s.ConvertToPointsY(this.yDimension, xDimensionUnit);
+            float barcodeSymbolHeight = graphicsUtil.ConvertToPointsY(this.yDimension, xDimensionUnit);
             if (this.dataDisplayLocation != BarcodeTextLocation.None)
             {
                 if (this.dataDisplayLocation == BarcodeTextLocation.Above || this.dataDisplayLocation == BarcodeTextLocation.Below)
@@ -326,7 +326,7 @@ namespace GARSALIX.Barcode4NET
             if (this.dataDisplayLocation != BarcodeTextLocation.None)
             {
                 TextAlignment dataDisplayMethod = this.dataDisplayLocation == BarcodeTextLocation.Above || this.dataDisplayLocation == BarcodeTextLocation.AboveEmbedded ? TextAlignment.TopCenter : TextAlignment.BottomCenter;
-                s.DrawText(barcodeText, font, left, top + topQuietZone * moduleUnit + trialMessageSize.Height,
+                graphicsUtil.DrawText(barcodeText, font, left, top + topQuietZone * moduleUnit + trialMessageSize.Height,
                     barcodeWidth, barcodeHeight - trialMessageSize.Height
                     , textSectionWidth, dataDisplayMethod, this.textColor, backColor);
             }
@@ -351,7 +351,7 @@ namespace GARSALIX.Barcode4NET
                 {
                     if (i % 2 == 0)
                     {
-                        s.FillRectangle(x, y, bs.Bars[i] * moduleUnit, height, barColor);
+                        graphicsUtil.FillRectangle(x, y, bs.Bars[i] * moduleUnit, height, barColor);
                     }
                     x += bs.Bars[i] * moduleUnit;
                 }
