@@ -27,8 +27,8 @@ namespace GARSALIX.Barcode4NET {
 		/// </summary>
 		public PostScriptGraphicsUtil(float width, float height, float fontSize, bool isEps)
 	{
-			mbfield = width;
-			mhfield = height;
+			mwidth = width;
+			mheight = height;
 			mascender_height = fontSize;
 			misEpsFlag = isEps;
 			m_stream = new MemoryStream();
@@ -38,8 +38,8 @@ namespace GARSALIX.Barcode4NET {
 
 		#region Privat fields
 
-		private float mbfield;
-		private float mhfield;
+		private float mwidth;
+		private float mheight;
 		private int mangle;
 		private float mascender_height;
 		private bool misEpsFlag;
@@ -56,13 +56,13 @@ namespace GARSALIX.Barcode4NET {
 
 		public float bBoundingBox 
 		{ 
-			get{ return mbfield; }
-			set{ mbfield = value; }
+			get{ return mwidth; }
+			set{ mwidth = value; }
 		}
 		public float hBoundingBox 
 		{ 
-			get{ return mhfield; }
-			set{ mhfield = value; }
+			get{ return mheight; }
+			set{ mheight = value; }
 		}
 		public int Angle 
 		{ 
@@ -97,7 +97,7 @@ namespace GARSALIX.Barcode4NET {
 		public void SetFontName(string font)
 		{
 			if (misEpsFlag)
-				writeLine(m_stream,String.Format(CultureInfo.InvariantCulture,"%!PS-Adobe-3.0 EPSF-3.0\n%%BoundingBox: 0 0 {0:0.####} {1:0.####}\n",Math.Round(mangle % 180 == 0 ? mbfield : mhfield),Math.Round(mangle % 180 == 0 ? mhfield : mbfield)));
+				writeLine(m_stream,String.Format(CultureInfo.InvariantCulture,"%!PS-Adobe-3.0 EPSF-3.0\n%%BoundingBox: 0 0 {0:0.####} {1:0.####}\n",Math.Round(mangle % 180 == 0 ? mwidth : mheight),Math.Round(mangle % 180 == 0 ? mheight : mwidth)));
 			else
 				writeLine(m_stream,"%!\n");
 
@@ -105,15 +105,15 @@ namespace GARSALIX.Barcode4NET {
 
 			if (mangle == 90)
 			{
-				writeLine(m_stream,String.Format(CultureInfo.InvariantCulture,"{0:0.####} 0 translate 90 rotate\n",mhfield));
+				writeLine(m_stream,String.Format(CultureInfo.InvariantCulture,"{0:0.####} 0 translate 90 rotate\n",mheight));
 			}
 			if (mangle == 180)
 			{
-				writeLine(m_stream,String.Format(CultureInfo.InvariantCulture,"{0:0.####} {1:0.####} translate 180 rotate\n",mbfield,mhfield));
+				writeLine(m_stream,String.Format(CultureInfo.InvariantCulture,"{0:0.####} {1:0.####} translate 180 rotate\n",mwidth,mheight));
 			}
 			if (mangle == 270)
 			{
-				writeLine(m_stream,String.Format(CultureInfo.InvariantCulture,"0 {0:0.####} translate 270 rotate\n",mbfield));
+				writeLine(m_stream,String.Format(CultureInfo.InvariantCulture,"0 {0:0.####} translate 270 rotate\n",mwidth));
 			}
 		}
 
@@ -188,7 +188,7 @@ namespace GARSALIX.Barcode4NET {
 				writeLine(m_stream,s);
 			}
 
-			string str = String.Format(CultureInfo.InvariantCulture,"newpath {0:0.####} {1:0.####} moveto {2:0.####} {3:0.####} lineto stroke\n",x1,mhfield - y1,x2,mhfield - y2);
+			string str = String.Format(CultureInfo.InvariantCulture,"newpath {0:0.####} {1:0.####} moveto {2:0.####} {3:0.####} lineto stroke\n",x1,mheight - y1,x2,mheight - y2);
 			writeLine(m_stream,str);
 		}
 
@@ -206,7 +206,7 @@ namespace GARSALIX.Barcode4NET {
 				string s = String.Format(CultureInfo.InvariantCulture,"{0:0.####} {1:0.####} {2:0.####} setrgbcolor\n",r,g,b);
 				writeLine(m_stream,s);
 			}
-			string str = String.Format(CultureInfo.InvariantCulture,"{0:0.####} {1:0.####} {2:0.####} {3:0.####} rectfill\n",x,mhfield - y - h,w,h);
+			string str = String.Format(CultureInfo.InvariantCulture,"{0:0.####} {1:0.####} {2:0.####} {3:0.####} rectfill\n",x,mheight - y - h,w,h);
 			writeLine(m_stream,str);
 		}
 
@@ -231,7 +231,7 @@ namespace GARSALIX.Barcode4NET {
 					s = String.Format(CultureInfo.InvariantCulture,"{0:0.####} {1:0.####} {2:0.####} setrgbcolor\n",r,g,b);
 					writeLine(m_stream,s);
 				}
-				s = String.Format(CultureInfo.InvariantCulture,"{0:0.####} {1:0.####} moveto {2} show\n",x + bBoundingBox/2f - adjustedTextWidth/2f,mhfield - y - font.Size * CAP_HEIGHT/1000f,str);
+				s = String.Format(CultureInfo.InvariantCulture,"{0:0.####} {1:0.####} moveto {2} show\n",x + bBoundingBox/2f - adjustedTextWidth/2f,mheight - y - font.Size * CAP_HEIGHT/1000f,str);
 				writeLine(m_stream,s);
 			}
 
@@ -249,7 +249,7 @@ namespace GARSALIX.Barcode4NET {
 					s = String.Format(CultureInfo.InvariantCulture,"{0:0.####} {1:0.####} {2:0.####} setrgbcolor\n",r,g,b);
 					writeLine(m_stream,s);
 				}
-				s = String.Format(CultureInfo.InvariantCulture,"{0:0.####} {1:0.####} moveto {2} show\n",x + bBoundingBox/2f - adjustedTextWidth/2f,mhfield - y - hBoundingBox,str);
+				s = String.Format(CultureInfo.InvariantCulture,"{0:0.####} {1:0.####} moveto {2} show\n",x + bBoundingBox/2f - adjustedTextWidth/2f,mheight - y - hBoundingBox,str);
 				writeLine(m_stream,s);
 			}
 		}

@@ -25,8 +25,8 @@ namespace GARSALIX.Barcode4NET {
 		/// </summary>
 		public SvgGraphicsUtil(float width, float height)
 		{
-			mbfield = width;
-			mhfield = height;
+			mwidth = width;
+			mheight = height;
 			m_stream = new MemoryStream();
 			m_writer = new XmlTextWriter(m_stream, Encoding.UTF8);
 			m_writer.Formatting = Formatting.Indented;
@@ -34,8 +34,8 @@ namespace GARSALIX.Barcode4NET {
 
 		#region Privat fields
 
-		private float mbfield;
-		private float mhfield;
+		private float mwidth;
+		private float mheight;
 		private int mangle;
 		private MemoryStream m_stream;
 		private XmlTextWriter m_writer;
@@ -49,13 +49,13 @@ namespace GARSALIX.Barcode4NET {
 
 		public float bBoundingBox 
 		{ 
-			get{ return mbfield; }
-			set{ mbfield = value; }
+			get{ return mwidth; }
+			set{ mwidth = value; }
 		}
 		public float hBoundingBox 
 		{ 
-			get{ return mhfield; }
-			set{ mhfield = value; }
+			get{ return mheight; }
+			set{ mheight = value; }
 		}
 		public int Angle 
 		{ 
@@ -76,23 +76,23 @@ namespace GARSALIX.Barcode4NET {
 			m_writer.WriteStartDocument();
 			m_writer.WriteStartElement("svg");
 			m_writer.WriteAttributeString("xmlns","http://www.w3.org/2000/svg");
-			m_writer.WriteAttributeString("width", XmlConvert.ToString(mbfield) + "px");
-			m_writer.WriteAttributeString("height", XmlConvert.ToString(mhfield) + "px");
+			m_writer.WriteAttributeString("width", XmlConvert.ToString(mwidth) + "px");
+			m_writer.WriteAttributeString("height", XmlConvert.ToString(mheight) + "px");
 
 			if (mangle > 0)
 			{
 				m_writer.WriteStartElement("g");
 				if (mangle == 90)
 				{
-					m_writer.WriteAttributeString("transform","translate(0," + XmlConvert.ToString(mhfield) + "),rotate(-90)");
+					m_writer.WriteAttributeString("transform","translate(0," + XmlConvert.ToString(mheight) + "),rotate(-90)");
 				}
 				if (mangle == 180)
 				{
-					m_writer.WriteAttributeString("transform","translate(" + XmlConvert.ToString(mbfield) + "," + XmlConvert.ToString(mhfield) + "),rotate(-180)");
+					m_writer.WriteAttributeString("transform","translate(" + XmlConvert.ToString(mwidth) + "," + XmlConvert.ToString(mheight) + "),rotate(-180)");
 				}
 				if (mangle == 270)
 				{
-					m_writer.WriteAttributeString("transform","translate(" + XmlConvert.ToString(mbfield) + ",0),rotate(-270)");
+					m_writer.WriteAttributeString("transform","translate(" + XmlConvert.ToString(mwidth) + ",0),rotate(-270)");
 				}
 			}
 		}

@@ -8,7 +8,7 @@ namespace GARSALIX.Barcode4NET
 	/// </summary>
 	public class UPCEBarcode : EANBarcode
 	{
-		private byte [][] dp;
+		private byte [][] parityPatterns;
 
 		/// <summary>
 		/// Create a new instance of UPC-E barcode.
@@ -36,17 +36,17 @@ namespace GARSALIX.Barcode4NET
 			splitData = false;
 			requiredLength = new int [] {7};	// just to make API user safe
 			
-			dp = new byte [10][];
-			dp [0] = new byte [] {16, 16, 16,  0,  0,  0};
-			dp [1] = new byte [] {16, 16,  0, 16,  0,  0};
-			dp [2] = new byte [] {16, 16,  0,  0, 16,  0};
-			dp [3] = new byte [] {16, 16,  0,  0,  0, 16};
-			dp [4] = new byte [] {16,  0, 16, 16,  0,  0};
-			dp [5] = new byte [] {16,  0,  0, 16, 16,  0};
-			dp [6] = new byte [] {16,  0,  0,  0, 16, 16};
-			dp [7] = new byte [] {16,  0, 16,  0, 16,  0};
-			dp [8] = new byte [] {16,  0, 16,  0,  0, 16};
-			dp [9] = new byte [] {16,  0,  0, 16,  0, 16};
+			parityPatterns = new byte [10][];
+			parityPatterns [0] = new byte [] {16, 16, 16,  0,  0,  0};
+			parityPatterns [1] = new byte [] {16, 16,  0, 16,  0,  0};
+			parityPatterns [2] = new byte [] {16, 16,  0,  0, 16,  0};
+			parityPatterns [3] = new byte [] {16, 16,  0,  0,  0, 16};
+			parityPatterns [4] = new byte [] {16,  0, 16, 16,  0,  0};
+			parityPatterns [5] = new byte [] {16,  0,  0, 16, 16,  0};
+			parityPatterns [6] = new byte [] {16,  0,  0,  0, 16, 16};
+			parityPatterns [7] = new byte [] {16,  0, 16,  0, 16,  0};
+			parityPatterns [8] = new byte [] {16,  0, 16,  0,  0, 16};
+			parityPatterns [9] = new byte [] {16,  0,  0, 16,  0, 16};
 			
 			barcodeSymbols ['\u00FF'] = new BarcodeSymbol ('\u00FF', 0, new byte [] {0, 1, 1, 1, 1, 1, 1});
 		}
@@ -94,7 +94,7 @@ namespace GARSALIX.Barcode4NET
 			char [] sum = GetCheckSumSymbols (dataEncoded);
 			int index = sum [0] - 48;
 
-			byte [] decoderRule = (byte []) dp [index];
+			byte [] decoderRule = (byte []) parityPatterns [index];
 			
 			for (int i = 0; i < originalData.Length; i ++)
 			{
