@@ -279,7 +279,7 @@ namespace GARSALIX.Barcode4NET
 			byte[] originalDataWithPadding = this.PadData(originalData, symbolSize);
 			if (symbolSize.InterleavedBlocks() == 1)
 			{
-				byte[] block0ErrorData = ReedSolomon.Encode(originalDataWithPadding, symbolSize.ErrorCorrectionCodewords(), 256, 301);
+				byte[] block0ErrorData = ReedSolomon.Encode(originalDataWithPadding, symbolSize.ErrorCorrectionCodewords(), 256, MODULUSX);
 								
 				data = new byte[originalDataWithPadding.Length + block0ErrorData.Length - 1];
 				Array.Copy(originalDataWithPadding, 0, data, 0, originalDataWithPadding.Length);
