@@ -9,7 +9,7 @@ using Barcode4NET.Windows;
 
 namespace GARSALIX.Barcode4NET.WinControls
 {
-	[Designer(typeof(LicxViewDesigner))]
+	[Designer(typeof(BarcodeViewDesigner))]
 	[DefaultBindingProperty("Data")]
 	[ToolboxBitmap(typeof(BarcodeView), "WinControl.Images.BarcodeView.ico")]
 	public class BarcodeView : Control

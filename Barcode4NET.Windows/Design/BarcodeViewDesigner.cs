@@ -5,9 +5,9 @@ using Barcode4NET.Windows;
 
 namespace GARSALIX.Barcode4NET.WinControls.Design
 {
-	class LicxViewDesigner : ControlDesigner
+	class BarcodeViewDesigner : ControlDesigner
 	{
-		public LicxViewDesigner()
+		public BarcodeViewDesigner()
 		{
 			;
 		}
