@@ -155,24 +155,12 @@ namespace GARSALIX.Barcode4NET {
                     checkSum += 102;
                     weight = 2;
                 }
-                string dataToChecksum = GetDataForChecksum();
-                if (dataToChecksum.Replace(((char)240).ToString(), "").Length%2==1) {
-                    dataToChecksum = "0" + dataToChecksum;
-                }
-                int pos = weight;
-                for (int i=0; i<dataToChecksum.Length; i+= 2) {
-                    if (dataToChecksum[i]==(char)240) {
-                        checkSum += 102*pos++;
-                        i--;
-                        continue;
-                    }
-                    string pairS = dataToChecksum.Substring(i, 2);
-                    int pairInt = Int32.Parse(pairS);
-                    s = (BarcodeSymbol)barcodeSymbols[(char)pairInt];
+                string dataToChecksum = GetDataToEncode(GetDataForChecksum());
+                for (int i=0; i<dataToChecksum.Length; i++) {
+                    s = (BarcodeSymbol)barcodeSymbols[dataToChecksum[i]];
                     if (s!=null) {
-                        checkSum += s.CheckValue*pos;
+                        checkSum += s.CheckValue*(i+weight);
                     }
-                    pos++;
                 }
 
                 checkSum %= 103;
