@@ -748,6 +748,7 @@ namespace GARSALIX.Barcode4NET
 					{ image.Dispose(); }
 					if (g != null) 
 					{ g.Dispose(); }
+					throw;
 				}
 			}
 			return null;

@@ -111,6 +111,16 @@ namespace Barcode4NET.Tests
 		}
 
 		[Fact]
+		public void SaveReportsABitmapThatCannotBeMade()
+		{
+			Barcode barcode = new Code128BBarcode("ABC");
+			barcode.DimensionUnit = XYDimensionUnit.Inch;
+			barcode.XDimension = 10;
+			MemoryStream stream = new MemoryStream();
+			Assert.ThrowsAny<Exception>(() => barcode.Save(stream, BarcodeImageFormat.Png, 300));
+		}
+
+		[Fact]
 		public void RotationSwapsTheSize()
 		{
 			Barcode barcode = new Code128BBarcode("ABC");
