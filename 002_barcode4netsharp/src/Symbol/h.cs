@@ -98,7 +98,7 @@ namespace barcode4net_symbol01
 			// Use nearest whole number. Fraction points cause blurred SVG.
 			convertedValue = (float)Math.Round(convertedValue);
 
-			if (convertedValue < 0)
+			if (convertedValue < 1)
 				convertedValue = 1;
 
             return convertedValue;
