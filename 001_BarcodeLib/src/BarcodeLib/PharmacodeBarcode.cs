@@ -74,7 +74,7 @@ namespace GARSALIX.Barcode4NET
 			
 			offset = left + offset;
 			
-			if (symbol.barcode4net_symbol01()[0] > 1)
+			if (symbol.Bars[0] > 1)
 			{ // wide bar
 				s.barcode4net_symbol04(offset, top, narrowWidth * wideToNarrowRatio, height, barColor);
 				offset += narrowWidth * wideToNarrowRatio;

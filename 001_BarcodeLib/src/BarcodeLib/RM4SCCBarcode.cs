@@ -115,18 +115,18 @@ namespace GARSALIX.Barcode4NET
 				int row = 0;
 				int result = 0;
 				int[] weight = new int[] {4, 2, 1, 0};
-				for (int j = 0; j < sym.barcode4net_symbol01().Length; j++)
+				for (int j = 0; j < sym.Bars.Length; j++)
 				{
-					if (sym.barcode4net_symbol01()[j] == 2)
+					if (sym.Bars[j] == 2)
 					{
 						col += weight[j];
 						row += weight[j];
 					}
-					if (sym.barcode4net_symbol01()[j] == 3)
+					if (sym.Bars[j] == 3)
 					{
 						col += weight[j];
 					}
-					if (sym.barcode4net_symbol01()[j] == 6)
+					if (sym.Bars[j] == 6)
 					{
 						row += weight[j];
 					}
